@@ -1,0 +1,19 @@
+using System.Linq.Expressions;
+using Acr.UserDialogs;
+using Shared.MivaLin.Model;
+using Cirrious.CrossCore;
+using Shared.MivaLin.Comms;
+
+namespace Shared
+{
+    /// <summary>
+    /// Store screen for this app whose only action leads to the exit screen.
+    /// </summary>
+    public class GarnonoMarketViewModel : BaseViewModel
+    {
+        public void GoExit()
+        {
+            ShowViewModel<ExitAppViewModel>();
+        }
+    }
+}

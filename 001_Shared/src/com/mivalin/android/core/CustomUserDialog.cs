@@ -1,0 +1,100 @@
+using System;
+using Acr.UserDialogs;
+using Android.App;
+using Android.Content;
+using Android.Views;
+using Android.Widget;
+
+namespace com.mivalin.android.core
+{
+    /// <summary>
+    /// Alert and confirm dialogs shown on the activity that is on top when called, using the app's
+    /// own layouts in place of the library's stock ones.
+    /// </summary>
+    public class CustomUserDialog : UserDialogsImpl
+    {
+        public CustomUserDialog() : base(null) { }
+        public CustomUserDialog(Func<Activity> getTopActivity) : base(getTopActivity) { }
+
+        public override IDisposable Alert(AlertConfig config)
+        {
+            var topActivityProvider = Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
+            var activity = topActivityProvider.Activity;
+
+            var builder = VersionCheck.GetBuilder(activity);
+
+            var module = activity.LayoutInflater.Inflate(Resource.Layout.customAlertDialog, null, false);
+            builder.SetView(module);
+            var customText = (TextView)module.FindViewById(Resource.Id.dialogText);
+
+            customText.SetText(config.Message, TextView.BufferType.Spannable);
+
+            var okBtn = (Button)module.FindViewById(Resource.Id.okBtn);
+            okBtn.SetOnClickListener(new ButtonOnClickListener(builder.Dismiss));
+
+            // The action runs on any dismissal, so it fires once whether OK was pressed or the
+            // dialog was closed another way.
+            builder.SetOnDismissListener(new DialogOnDismissListener(config.OnAction));
+
+
+            builder.Show();
+
+
+            return builder;
+        }
+
+
+        public override IDisposable Prompt(PromptConfig config)
+        {
+            // Hands the prompt to the shared dialog instance rather than building one here.
+            var dialog = UserDialogs.Instance.Prompt(config);
+            return dialog;
+        }
+
+        public IDisposable Confirm(ConfirmConfig config)
+        {
+            var topActivityProvider = Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
+            var activity = topActivityProvider.Activity;
+
+            var builder = VersionCheck.GetBuilder(activity);
+
+
+            var module = activity.LayoutInflater.Inflate(Resource.Layout.customUserDialogOkCancel, null, false);
+            builder.SetView(module);
+            var customText = (TextView)module.FindViewById(Resource.Id.dialogText);
+            customText.SetTextColor(Android.Graphics.Color.ParseColor("#000000"));
+            customText.SetText(config.Message, Android.Widget.TextView.BufferType.Spannable);
+
+            var okBtn = (Button)module.FindViewById(Resource.Id.okBtn);
+            var okClicking = new ButtonOnClickListener(() =>
+            {
+                // OK reports true and then closes the dialog.
+                config.OnAction.Invoke(true);
+                builder.Dismiss();
+            });
+            okBtn.SetOnClickListener(okClicking);
+
+            var cancelBtn = (Button)module.FindViewById(Resource.Id.cancelBtn);
+            // Cancel reports false but leaves the dialog open.
+            var cancelClicking = new ButtonOnClickListener(() =>
+            {
+                config.OnAction.Invoke(false);
+            });
+            cancelBtn.SetOnClickListener(cancelClicking);
+            // Null texts keep whatever labels the layout defines.
+            if (config.CancelText != null)
+            {
+                cancelBtn.Text = config.CancelText;
+            }
+
+            if (config.OkText != null)
+            {
+                okBtn.Text = config.OkText;
+            }
+
+            builder.Show();
+
+            return builder;
+        }
+    }
+}

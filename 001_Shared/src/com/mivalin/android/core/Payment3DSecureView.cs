@@ -1,0 +1,100 @@
+using System;
+using System.Net.Http;
+using Android.App;
+using Android.OS;
+using Android.Webkit;
+using Android.Widget;
+using Cirrious.CrossCore;
+using Cirrious.MvvmCross.Plugins.WebBrowser;
+using Java.Security;
+using Java.Security.Cert;
+using Shared;
+using System.Threading;
+using System.Net;
+using Android.Content.PM;
+using Cirrious.MvvmCross.Views;
+
+namespace com.mivalin.android.core
+{
+    [Activity(Label = "Payment3DSecureView", ScreenOrientation = ScreenOrientation.Portrait)]
+    public class Payment3DSecureView : BaseView<Payment3DSecureViewModel>
+    {
+        private DateTime lastPressTime;
+
+        private const long doublePressInterval_ms = 1500;
+
+        /// <summary>
+        /// Back here never navigates back, so the secure check page cannot be left half finished.
+        /// </summary>
+        public override void OnBackPressed()
+        {
+            DateTime now = DateTime.Now;
+
+            if ((now - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
+            {
+                FinishAffinity();
+            }
+            Toast.MakeText(this, Resources.GetString(Resource.String.pressAgain), ToastLength.Short).Show();
+
+            lastPressTime = now;
+        }
+    }
+
+    public class Payment3DSecureWebViewClient : WebViewClient
+    {
+        static HttpClient client = new HttpClient(new HttpClientHandler { AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate });
+        private Payment3DSecureView View;
+
+        public Payment3DSecureWebViewClient(Payment3DSecureView view)
+        {
+            View = view;
+        }
+
+        public override bool ShouldOverrideUrlLoading(WebView view, string url)
+        {
+            // Every URL loads inside the WebView.
+            return false;
+        }
+
+        public override void OnPageFinished(WebView view, string url)
+        {
+            // Each finished page posts the device UUID to ask for a secure-check token; Result
+            // blocks the UI thread for up to 20 s.
+            string xDeviceUUID = AppManager.instance.appUser.uuid;
+            HttpClient httpClient = new HttpClient(new HttpClientHandler { AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate });
+            httpClient.Timeout = TimeSpan.FromSeconds(20);
+            string responseString = null;
+            HttpContent requestJSON = new StringContent(xDeviceUUID, System.Text.Encoding.UTF8, "application/json");
+            var response = httpClient.PostAsync(Configuration.getUserPayment3DSecureTokenFullUrl(), requestJSON).Result;
+            if (response.IsSuccessStatusCode)
+            {
+                var content = response.Content;
+                responseString = content.ReadAsStringAsync().Result;
+                if (!string.IsNullOrEmpty(responseString))
+                {
+                    // Error replies have the form "Error_<code>"; the code after the first
+                    // underscore goes to the view model.
+                    if (responseString.StartsWith("Error"))
+                    {
+                        string[] values = responseString.Split('_');
+                        string errorCodeStr = values[1];
+
+                        IMvxViewDispatcher dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
+                        View.ViewModel.HandleErrorResponse(dispatcher, errorCodeStr);
+                    }
+                    else
+                    {
+                        // Any other non-empty reply is the token used to pay.
+                        View.ViewModel.payTransaction(responseString);
+                    }
+                }
+
+                //After receiving the success URL
+                if (url.Contains("mivalin"))
+                {
+                    view.Visibility = Android.Views.ViewStates.Invisible;
+                }
+            }
+        }
+    }
+}
