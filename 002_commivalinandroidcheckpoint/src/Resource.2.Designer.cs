@@ -3,7 +3,6 @@
 namespace com.mivalin.android.checkpoint {
 	
 	
-	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
 		public class Id {

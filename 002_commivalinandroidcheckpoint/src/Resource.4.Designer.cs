@@ -2,7 +2,6 @@
 
 namespace com.mivalin.android.checkpoint
 {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	[System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("CodeQuality", "IDE0055:Fix formatting", Justification = "Generated code.")]
 	public partial class Resource
 	{

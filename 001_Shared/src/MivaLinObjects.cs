@@ -1,0 +1,4 @@
+// Namespaces that files import and that hold no type of their own.
+namespace MivaLinObjects
+{
+}

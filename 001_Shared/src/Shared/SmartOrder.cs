@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace Shared
+{
+	/// <summary>
+	/// The server's state of an order.
+	/// </summary>
+	public class SmartOrder
+	{
+		public long id {get;set;}
+		public double totalPrice {get;set;}
+		public double totalGrossPrice {get;set;}
+		public int totalItems {get;set;}
+		public List<ScannedItem> items {get;set;}
+		public Cart cart {get;set;}
+		public Store store {get;set;}
+		public Validation validation {get;set;}
+		public bool pushed {get;set;}
+	}
+}
