@@ -1,0 +1,318 @@
+// Stand-in of Android.App.Activity: a screen with a window, a content view and Android's
+// lifecycle, run by the task stack on the UI thread.
+using System;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Views;
+
+namespace Android.App
+{
+	/// <summary>Where an activity is in its lifecycle.</summary>
+	public enum ActivityState
+	{
+		Initialized,
+		Created,
+		Started,
+		Resumed,
+		Paused,
+		Stopped,
+		Destroyed
+	}
+
+	/// <summary>A screen of the app: its window, content view, intent and lifecycle callbacks.</summary>
+	public class Activity : ContextThemeWrapper
+	{
+		private Window window;
+
+		public Activity()
+		{
+		}
+
+		public Activity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer)
+		{
+		}
+
+		/// <summary>Where the activity is in its lifecycle.</summary>
+		public ActivityState State { get; internal set; }
+
+		public Intent Intent { get; set; }
+
+		public bool IsFinishing { get; internal set; }
+
+		public bool IsDestroyed
+		{
+			get { return State == ActivityState.Destroyed; }
+		}
+
+		public string Title { get; set; }
+
+		public Window Window
+		{
+			get
+			{
+				if (window == null)
+				{
+					window = new Window(this);
+				}
+				return window;
+			}
+		}
+
+		public IWindowManager WindowManager
+		{
+			get { return WindowManagerImpl.Instance; }
+		}
+
+		public LayoutInflater LayoutInflater
+		{
+			get { return new LayoutInflater(this); }
+		}
+
+		public Application Application
+		{
+			get { return (Application)Application.Context; }
+		}
+
+		public string LocalClassName
+		{
+			get { return GetType().FullName; }
+		}
+
+		public ComponentName ComponentName
+		{
+			get { return new ComponentName(this, GetType()); }
+		}
+
+		public View CurrentFocus
+		{
+			get { return null; }
+		}
+
+		public virtual void SetContentView(int layoutResID)
+		{
+			Window.ContentFrame.RemoveAllViews();
+			LayoutInflater.Inflate(layoutResID, Window.ContentFrame, true);
+		}
+
+		public virtual void SetContentView(View view)
+		{
+			Window.ContentFrame.RemoveAllViews();
+			Window.ContentFrame.AddView(view);
+		}
+
+		public virtual void SetContentView(View view, ViewGroup.LayoutParams @params)
+		{
+			view.LayoutParameters = @params;
+			SetContentView(view);
+		}
+
+		public View FindViewById(int id)
+		{
+			return Window.FindViewById(id);
+		}
+
+		public T FindViewById<T>(int id) where T : View
+		{
+			return (T)Window.FindViewById(id);
+		}
+
+		public bool RequestWindowFeature(WindowFeatures featureId)
+		{
+			return true;
+		}
+
+		/// <summary>Runs the action on the UI thread: at once when called there, else posted.</summary>
+		public void RunOnUiThread(Action action)
+		{
+			var looper = Looper.MainLooper;
+			if (looper.IsCurrentThread)
+			{
+				action();
+			}
+			else
+			{
+				new Handler(looper).Post(action);
+			}
+		}
+
+		public void RunOnUiThread(Java.Lang.IRunnable action)
+		{
+			RunOnUiThread(action.Run);
+		}
+
+		/// <summary>Closes this activity: it is paused, stopped and destroyed, and the one below resumes.</summary>
+		public virtual void Finish()
+		{
+			if (IsFinishing)
+			{
+				return;
+			}
+			IsFinishing = true;
+			TaskStack.Remove(this);
+		}
+
+		/// <summary>Closes this activity and every one below it in the task.</summary>
+		public void FinishAffinity()
+		{
+			TaskStack.FinishAll();
+		}
+
+		public bool MoveTaskToBack(bool nonRoot)
+		{
+			return true;
+		}
+
+		public virtual void OnBackPressed()
+		{
+			Finish();
+		}
+
+		public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
+		{
+			if (keyCode == Keycode.Back)
+			{
+				OnBackPressed();
+				return true;
+			}
+			return false;
+		}
+
+		public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
+		{
+		}
+
+		/// <summary>The device grants every permission; the answer comes back on the UI thread.</summary>
+		public void RequestPermissions(string[] permissions, int requestCode)
+		{
+			var results = Array.ConvertAll(permissions, p => Permission.Granted);
+			new Handler(Looper.MainLooper).Post(() => OnRequestPermissionsResult(requestCode, permissions, results));
+		}
+
+		public Permission CheckSelfPermission(string permission)
+		{
+			return Permission.Granted;
+		}
+
+		public virtual void OnWindowFocusChanged(bool hasFocus)
+		{
+		}
+
+		public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
+		{
+		}
+
+		public virtual bool OnTouchEvent(MotionEvent e)
+		{
+			return false;
+		}
+
+		public virtual void OnUserInteraction()
+		{
+		}
+
+		protected virtual void OnCreate(Bundle savedInstanceState)
+		{
+		}
+
+		protected virtual void OnPostCreate(Bundle savedInstanceState)
+		{
+		}
+
+		protected virtual void OnStart()
+		{
+		}
+
+		protected virtual void OnRestart()
+		{
+		}
+
+		protected virtual void OnResume()
+		{
+		}
+
+		protected virtual void OnPostResume()
+		{
+		}
+
+		protected virtual void OnPause()
+		{
+		}
+
+		protected virtual void OnStop()
+		{
+		}
+
+		protected virtual void OnDestroy()
+		{
+		}
+
+		protected virtual void OnSaveInstanceState(Bundle outState)
+		{
+		}
+
+		protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
+		{
+		}
+
+		protected virtual void OnNewIntent(Intent intent)
+		{
+		}
+
+		internal void PerformCreate()
+		{
+			State = ActivityState.Created;
+			OnCreate(null);
+		}
+
+		internal void PerformStart()
+		{
+			OnStart();
+			State = ActivityState.Started;
+		}
+
+		internal void PerformPostCreate()
+		{
+			OnPostCreate(null);
+		}
+
+		internal void PerformRestart()
+		{
+			OnRestart();
+		}
+
+		internal void PerformResume()
+		{
+			OnResume();
+			State = ActivityState.Resumed;
+			OnPostResume();
+			OnWindowFocusChanged(true);
+		}
+
+		internal void PerformPause()
+		{
+			OnPause();
+			State = ActivityState.Paused;
+		}
+
+		internal void PerformStop()
+		{
+			OnStop();
+			State = ActivityState.Stopped;
+		}
+
+		internal void PerformDestroy()
+		{
+			OnDestroy();
+			State = ActivityState.Destroyed;
+		}
+	}
+
+	/// <summary>The result of an activity started for a result.</summary>
+	public enum Result
+	{
+		Canceled = 0,
+		Ok = -1,
+		FirstUser = 1
+	}
+}

@@ -1,0 +1,197 @@
+// Stand-in of Android.Content.Intent (with ActivityFlags and ComponentName): what to start, with
+// its extras.
+using System;
+using Android.OS;
+
+namespace Android.Content
+{
+	/// <summary>Flags of an activity start.</summary>
+	[Flags]
+	public enum ActivityFlags
+	{
+		GrantReadUriPermission = 1,
+		GrantWriteUriPermission = 2,
+		NoHistory = 0x40000000,
+		SingleTop = 0x20000000,
+		NewTask = 0x10000000,
+		ClearTop = 0x04000000,
+		ClearTask = 0x00008000,
+		ReorderToFront = 0x00020000,
+		NoAnimation = 0x00010000
+	}
+
+	/// <summary>An activity class by name.</summary>
+	public class ComponentName : Java.Lang.Object
+	{
+		public ComponentName(Context context, Type type)
+		{
+			Type = type;
+		}
+
+		public Type Type { get; private set; }
+
+		public string ClassName
+		{
+			get { return Type.FullName; }
+		}
+	}
+
+	/// <summary>A request to start an activity (by class) or to act (by action), with extras.</summary>
+	public class Intent : Java.Lang.Object
+	{
+		public const string ActionBatteryChanged = "android.intent.action.BATTERY_CHANGED";
+		public const string ActionSend = "android.intent.action.SEND";
+		public const string ActionView = "android.intent.action.VIEW";
+		public const string ActionMain = "android.intent.action.MAIN";
+		public const string ActionChooser = "android.intent.action.CHOOSER";
+		public const string ActionPowerConnected = "android.intent.action.ACTION_POWER_CONNECTED";
+		public const string ActionPowerDisconnected = "android.intent.action.ACTION_POWER_DISCONNECTED";
+		public const string CategoryLauncher = "android.intent.category.LAUNCHER";
+		public const string ExtraText = "android.intent.extra.TEXT";
+		public const string ExtraSubject = "android.intent.extra.SUBJECT";
+		public const string ExtraStream = "android.intent.extra.STREAM";
+		public const string ExtraTitle = "android.intent.extra.TITLE";
+		public const string ExtraIntent = "android.intent.extra.INTENT";
+
+		private Bundle extras = new Bundle();
+
+		public Intent()
+		{
+		}
+
+		public Intent(string action)
+		{
+			Action = action;
+		}
+
+		public Intent(Context packageContext, Type type)
+		{
+			Component = new ComponentName(packageContext, type);
+		}
+
+		public Intent(Intent other)
+		{
+			Action = other.Action;
+			Component = other.Component;
+			Flags = other.Flags;
+			Type = other.Type;
+			Data = other.Data;
+			extras = new Bundle(other.extras);
+		}
+
+		public string Action { get; set; }
+
+		public ComponentName Component { get; set; }
+
+		public ActivityFlags Flags { get; set; }
+
+		public string Type { get; set; }
+
+		public Android.Net.Uri Data { get; set; }
+
+		public Bundle Extras
+		{
+			get { return extras; }
+		}
+
+		public Intent SetClass(Context packageContext, Type type)
+		{
+			Component = new ComponentName(packageContext, type);
+			return this;
+		}
+
+		public Intent SetAction(string action)
+		{
+			Action = action;
+			return this;
+		}
+
+		public Intent SetType(string type)
+		{
+			Type = type;
+			return this;
+		}
+
+		public Intent SetData(Android.Net.Uri data)
+		{
+			Data = data;
+			return this;
+		}
+
+		public Intent AddFlags(ActivityFlags flags)
+		{
+			Flags |= flags;
+			return this;
+		}
+
+		public Intent SetFlags(ActivityFlags flags)
+		{
+			Flags = flags;
+			return this;
+		}
+
+		public static Intent CreateChooser(Intent target, string title)
+		{
+			var chooser = new Intent(ActionChooser);
+			chooser.extras.Values[ExtraIntent] = target;
+			chooser.PutExtra(ExtraTitle, title);
+			return chooser;
+		}
+
+		public bool HasExtra(string name) { return extras.ContainsKey(name); }
+
+		public Intent PutExtra(string name, string value) { extras.Values[name] = value; return this; }
+		public Intent PutExtra(string name, int value) { extras.Values[name] = value; return this; }
+		public Intent PutExtra(string name, long value) { extras.Values[name] = value; return this; }
+		public Intent PutExtra(string name, bool value) { extras.Values[name] = value; return this; }
+		public Intent PutExtra(string name, double value) { extras.Values[name] = value; return this; }
+		public Intent PutExtra(string name, float value) { extras.Values[name] = value; return this; }
+		public Intent PutExtra(string name, string[] value) { extras.Values[name] = value; return this; }
+		public Intent PutExtra(string name, Bundle value) { extras.Values[name] = value; return this; }
+		public Intent PutExtra(string name, Java.Lang.Object value) { extras.Values[name] = value; return this; }
+		public Intent PutExtras(Bundle values) { foreach (var p in values.Values) { extras.Values[p.Key] = p.Value; } return this; }
+
+		public string GetStringExtra(string name) { return extras.GetString(name); }
+		public int GetIntExtra(string name, int defaultValue) { return extras.GetInt(name, defaultValue); }
+		public long GetLongExtra(string name, long defaultValue) { return extras.GetLong(name, defaultValue); }
+		public bool GetBooleanExtra(string name, bool defaultValue) { return extras.GetBoolean(name, defaultValue); }
+		public double GetDoubleExtra(string name, double defaultValue) { return extras.GetDouble(name, defaultValue); }
+		public float GetFloatExtra(string name, float defaultValue) { return extras.GetFloat(name, defaultValue); }
+		public string[] GetStringArrayExtra(string name) { return extras.GetStringArray(name); }
+		public Bundle GetBundleExtra(string name) { return extras.GetBundle(name); }
+	}
+}
+
+namespace Android.Net
+{
+	/// <summary>A URI (kept as its text).</summary>
+	public class Uri : Java.Lang.Object
+	{
+		private readonly string text;
+
+		private Uri(string text)
+		{
+			this.text = text;
+		}
+
+		public static Uri Parse(string uriString)
+		{
+			return new Uri(uriString);
+		}
+
+		public static Uri FromFile(Java.IO.File file)
+		{
+			return new Uri("file://" + file.AbsolutePath);
+		}
+
+		public string Scheme
+		{
+			get { int i = text.IndexOf(':'); return i < 0 ? null : text.Substring(0, i); }
+		}
+
+		public override string ToString()
+		{
+			return text;
+		}
+	}
+}

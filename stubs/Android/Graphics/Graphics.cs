@@ -1,0 +1,215 @@
+// Stand-in of Android.Graphics (Color, Typeface, Point, Rect, Bitmap, BitmapFactory) and
+// Android.Graphics.Drawables (Drawable, ColorDrawable): values kept, nothing drawn.
+using System.IO;
+
+namespace Android.Graphics
+{
+	/// <summary>An ARGB colour.</summary>
+	public struct Color
+	{
+		public readonly int ToArgb;
+
+		public Color(int argb)
+		{
+			ToArgb = argb;
+		}
+
+		public Color(int r, int g, int b) : this(255, r, g, b)
+		{
+		}
+
+		public Color(int a, int r, int g, int b)
+		{
+			ToArgb = (a << 24) | ((r & 255) << 16) | ((g & 255) << 8) | (b & 255);
+		}
+
+		public byte A { get { return (byte)(ToArgb >> 24); } }
+		public byte R { get { return (byte)(ToArgb >> 16); } }
+		public byte G { get { return (byte)(ToArgb >> 8); } }
+		public byte B { get { return (byte)ToArgb; } }
+
+		public static Color Argb(int a, int r, int g, int b) { return new Color(a, r, g, b); }
+		public static Color Rgb(int r, int g, int b) { return new Color(r, g, b); }
+		public static Color ParseColor(string colorString) { return new Color(Android.Content.Res.ResourceTable.ParseColor(colorString)); }
+
+		public static implicit operator int(Color c) { return c.ToArgb; }
+
+		public static readonly Color Transparent = new Color(0);
+		public static readonly Color Black = new Color(255, 0, 0, 0);
+		public static readonly Color White = new Color(255, 255, 255, 255);
+		public static readonly Color Red = new Color(255, 255, 0, 0);
+		public static readonly Color Green = new Color(255, 0, 255, 0);
+		public static readonly Color Blue = new Color(255, 0, 0, 255);
+		public static readonly Color Gray = new Color(255, 136, 136, 136);
+		public static readonly Color LightGray = new Color(255, 204, 204, 204);
+		public static readonly Color DarkGray = new Color(255, 68, 68, 68);
+		public static readonly Color Yellow = new Color(255, 255, 255, 0);
+
+		public override string ToString()
+		{
+			return "#" + ToArgb.ToString("X8");
+		}
+	}
+
+	/// <summary>Font styles.</summary>
+	public enum TypefaceStyle
+	{
+		Normal = 0,
+		Bold = 1,
+		Italic = 2,
+		BoldItalic = 3
+	}
+
+	/// <summary>A font (by name; fonts are not drawn here).</summary>
+	public class Typeface : Java.Lang.Object
+	{
+		private Typeface(string name)
+		{
+			Name = name;
+		}
+
+		public string Name { get; private set; }
+
+		public static readonly Typeface Default = new Typeface("default");
+		public static readonly Typeface DefaultBold = new Typeface("default-bold");
+
+		public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path)
+		{
+			return new Typeface(path);
+		}
+
+		public static Typeface Create(Typeface family, TypefaceStyle style)
+		{
+			return new Typeface((family == null ? "default" : family.Name) + "-" + style);
+		}
+	}
+
+	/// <summary>A point in pixels.</summary>
+	public class Point : Java.Lang.Object
+	{
+		public int X;
+		public int Y;
+
+		public Point()
+		{
+		}
+
+		public Point(int x, int y)
+		{
+			X = x;
+			Y = y;
+		}
+	}
+
+	/// <summary>A rectangle in pixels.</summary>
+	public class Rect : Java.Lang.Object
+	{
+		public int Left;
+		public int Top;
+		public int Right;
+		public int Bottom;
+
+		public Rect()
+		{
+		}
+
+		public Rect(int left, int top, int right, int bottom)
+		{
+			Left = left;
+			Top = top;
+			Right = right;
+			Bottom = bottom;
+		}
+
+		public int Width() { return Right - Left; }
+		public int Height() { return Bottom - Top; }
+	}
+
+	/// <summary>An image of ARGB pixels.</summary>
+	public class Bitmap : Java.Lang.Object
+	{
+		/// <summary>Pixel formats.</summary>
+		public sealed class Config : Java.Lang.Object
+		{
+			public static readonly Config Argb8888 = new Config();
+			public static readonly Config Rgb565 = new Config();
+		}
+
+		private readonly int[] pixels;
+
+		private Bitmap(int width, int height)
+		{
+			Width = width;
+			Height = height;
+			pixels = new int[width * height];
+		}
+
+		public int Width { get; private set; }
+		public int Height { get; private set; }
+
+		public static Bitmap CreateBitmap(int width, int height, Config config)
+		{
+			return new Bitmap(width, height);
+		}
+
+		public void SetPixel(int x, int y, int color) { pixels[y * Width + x] = color; }
+		public int GetPixel(int x, int y) { return pixels[y * Width + x]; }
+
+		public void SetPixels(int[] source, int offset, int stride, int x, int y, int width, int height)
+		{
+			for (int r = 0; r < height; r++)
+			{
+				for (int c = 0; c < width; c++)
+				{
+					pixels[(y + r) * Width + x + c] = source[offset + r * stride + c];
+				}
+			}
+		}
+
+		public void Recycle()
+		{
+		}
+	}
+
+	/// <summary>Decodes images: any bytes give a blank 1 × 1 bitmap (images are not drawn here).</summary>
+	public static class BitmapFactory
+	{
+		public static Bitmap DecodeStream(Stream stream)
+		{
+			if (stream == null)
+			{
+				return null;
+			}
+			stream.CopyTo(Stream.Null);
+			return Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
+		}
+
+		public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
+		{
+			return data == null || length == 0 ? null : Bitmap.CreateBitmap(1, 1, Bitmap.Config.Argb8888);
+		}
+	}
+}
+
+namespace Android.Graphics.Drawables
+{
+	/// <summary>Something that can be drawn (a placeholder here).</summary>
+	public class Drawable : Java.Lang.Object
+	{
+	}
+
+	/// <summary>A plain colour.</summary>
+	public class ColorDrawable : Drawable
+	{
+		public ColorDrawable()
+		{
+		}
+
+		public ColorDrawable(Android.Graphics.Color color)
+		{
+			Color = color;
+		}
+
+		public Android.Graphics.Color Color { get; set; }
+	}
+}

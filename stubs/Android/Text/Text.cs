@@ -1,0 +1,99 @@
+// Stand-in of Android.Text: text-change event args, editable text, input types and TextUtils.
+using System;
+using System.Collections.Generic;
+
+namespace Android.Text
+{
+	/// <summary>Editable text (the text of an EditText).</summary>
+	public interface IEditable : Android.Runtime.IJavaObject, IEnumerable<char>
+	{
+		int Length();
+	}
+
+	/// <summary>A string as editable text.</summary>
+	internal class Editable : Java.Lang.Object, IEditable
+	{
+		private readonly string text;
+
+		public Editable(string text)
+		{
+			this.text = text ?? "";
+		}
+
+		public int Length()
+		{
+			return text.Length;
+		}
+
+		public IEnumerator<char> GetEnumerator()
+		{
+			return text.GetEnumerator();
+		}
+
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+		{
+			return text.GetEnumerator();
+		}
+
+		public override string ToString()
+		{
+			return text;
+		}
+	}
+
+	/// <summary>A change of a text view's text: the new text and which characters changed.</summary>
+	public class TextChangedEventArgs : EventArgs
+	{
+		public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
+		{
+			Text = text;
+			Start = start;
+			BeforeCount = before;
+			AfterCount = after;
+		}
+
+		public IEnumerable<char> Text { get; private set; }
+		public int Start { get; private set; }
+		public int BeforeCount { get; private set; }
+		public int AfterCount { get; private set; }
+	}
+
+	/// <summary>The text after a change.</summary>
+	public class AfterTextChangedEventArgs : EventArgs
+	{
+		public AfterTextChangedEventArgs(IEditable editable)
+		{
+			Editable = editable;
+		}
+
+		public IEditable Editable { get; private set; }
+	}
+
+	/// <summary>The kind of text a field takes.</summary>
+	[Flags]
+	public enum InputTypes
+	{
+		Null = 0,
+		ClassText = 1,
+		ClassNumber = 2,
+		ClassPhone = 3,
+		ClassDatetime = 4,
+		NumberFlagSigned = 4096,
+		NumberFlagDecimal = 8192,
+		NumberVariationPassword = 16,
+		TextVariationPassword = 128,
+		TextVariationVisiblePassword = 144,
+		TextVariationEmailAddress = 32,
+		TextFlagNoSuggestions = 524288,
+		TextFlagCapCharacters = 4096
+	}
+
+	/// <summary>Text helpers.</summary>
+	public static class TextUtils
+	{
+		public static bool IsEmpty(string str)
+		{
+			return string.IsNullOrEmpty(str);
+		}
+	}
+}

@@ -1,0 +1,186 @@
+// Stand-in of Android.Webkit: a WebView that records the page it loads and calls its client's
+// callbacks on the UI thread; pages are not rendered.
+using System;
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Webkit
+{
+	/// <summary>Settings of a web view (kept, not used).</summary>
+	public class WebSettings : Java.Lang.Object
+	{
+		/// <summary>Render priority.</summary>
+		public enum RenderPriority
+		{
+			Normal = 0,
+			High = 1,
+			Low = 2
+		}
+
+		/// <summary>Cache modes.</summary>
+		public enum CacheModes
+		{
+			Default = -1,
+			NoCache = 2
+		}
+
+		public bool JavaScriptEnabled { get; set; }
+		public bool LoadWithOverviewMode { get; set; }
+		public bool UseWideViewPort { get; set; }
+		public bool BuiltInZoomControls { get; set; }
+		public bool DisplayZoomControls { get; set; }
+		public bool DomStorageEnabled { get; set; }
+		public bool AllowFileAccess { get; set; }
+		public bool AllowContentAccess { get; set; }
+		public bool LoadsImagesAutomatically { get; set; }
+		public bool MediaPlaybackRequiresUserGesture { get; set; }
+		public bool JavaScriptCanOpenWindowsAutomatically { get; set; }
+		public int TextZoom { get; set; } = 100;
+		public string DefaultTextEncodingName { get; set; }
+		public CacheModes CacheMode { get; set; }
+
+		public void SetRenderPriority(RenderPriority priority) { }
+		public void SetSupportZoom(bool support) { }
+		public void SetAppCacheEnabled(bool flag) { }
+	}
+
+	/// <summary>Told by a web view about its page loads.</summary>
+	public class WebViewClient : Java.Lang.Object
+	{
+		public virtual bool ShouldOverrideUrlLoading(WebView view, string url)
+		{
+			return false;
+		}
+
+		public virtual void OnPageStarted(WebView view, string url, Android.Graphics.Bitmap favicon)
+		{
+		}
+
+		public virtual void OnPageFinished(WebView view, string url)
+		{
+		}
+
+		public virtual bool ShouldOverrideKeyEvent(WebView view, KeyEvent e)
+		{
+			return false;
+		}
+	}
+
+	/// <summary>Told by a web view about page progress and titles.</summary>
+	public class WebChromeClient : Java.Lang.Object
+	{
+	}
+
+	/// <summary>A web page view: it records the URL (or data) it loads and calls its client.</summary>
+	public class WebView : ViewGroup
+	{
+		private WebViewClient client;
+
+		public WebView(Context context) : base(context)
+		{
+			Settings = new WebSettings();
+		}
+
+		public WebView(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+			Settings = new WebSettings();
+		}
+
+		public WebView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs)
+		{
+		}
+
+		public WebSettings Settings { get; private set; }
+
+		/// <summary>The URL of the page loaded last (a data load gives its base URL or "data:").</summary>
+		public string Url { get; private set; }
+
+		/// <summary>The HTML of the last data load, or null.</summary>
+		public string LoadedData { get; private set; }
+
+		public bool VerticalScrollBarEnabled { get; set; }
+
+		public bool HorizontalScrollBarEnabled { get; set; }
+
+		public WebViewClient WebViewClient
+		{
+			get { return client; }
+		}
+
+		public void SetWebViewClient(WebViewClient client)
+		{
+			this.client = client;
+		}
+
+		public void SetWebChromeClient(WebChromeClient client)
+		{
+		}
+
+		public virtual void LoadUrl(string url)
+		{
+			Url = url;
+			LoadedData = null;
+			Loaded(url);
+		}
+
+		public void LoadData(string data, string mimeType, string encoding)
+		{
+			LoadDataWithBaseURL(null, data, mimeType, encoding, null);
+		}
+
+		public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
+		{
+			Url = baseUrl ?? "data:";
+			LoadedData = data;
+			Loaded(Url);
+		}
+
+		private void Loaded(string url)
+		{
+			var c = client;
+			if (c == null)
+			{
+				return;
+			}
+			new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() =>
+			{
+				c.OnPageStarted(this, url, null);
+				c.OnPageFinished(this, url);
+			});
+		}
+
+		public void Reload()
+		{
+			if (Url != null)
+			{
+				Loaded(Url);
+			}
+		}
+
+		public void StopLoading()
+		{
+		}
+
+		public bool CanGoBack()
+		{
+			return false;
+		}
+
+		public void GoBack()
+		{
+		}
+
+		public void ClearCache(bool includeDiskFiles)
+		{
+		}
+
+		public void ClearHistory()
+		{
+		}
+
+		public void Destroy()
+		{
+		}
+	}
+}

@@ -1,0 +1,328 @@
+// Stand-in of Android.Widget's layouts and image views: LinearLayout, RelativeLayout (with its
+// rules), FrameLayout, ScrollView, ImageView, ImageButton, ProgressBar.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.Graphics;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+	/// <summary>The direction of a linear layout.</summary>
+	public enum Orientation
+	{
+		Horizontal = 0,
+		Vertical = 1
+	}
+
+	/// <summary>Rules of a child of a relative layout.</summary>
+	public enum LayoutRules
+	{
+		LeftOf = 0,
+		RightOf = 1,
+		Above = 2,
+		Below = 3,
+		AlignBaseline = 4,
+		AlignLeft = 5,
+		AlignTop = 6,
+		AlignRight = 7,
+		AlignBottom = 8,
+		AlignParentLeft = 9,
+		AlignParentTop = 10,
+		AlignParentRight = 11,
+		AlignParentBottom = 12,
+		CenterInParent = 13,
+		CenterHorizontal = 14,
+		CenterVertical = 15,
+		StartOf = 16,
+		EndOf = 17,
+		AlignStart = 18,
+		AlignEnd = 19,
+		AlignParentStart = 20,
+		AlignParentEnd = 21
+	}
+
+	/// <summary>Children in a row or a column.</summary>
+	public class LinearLayout : ViewGroup
+	{
+		/// <summary>Layout params with weight and gravity.</summary>
+		public new class LayoutParams : MarginLayoutParams
+		{
+			public LayoutParams(int width, int height) : base(width, height)
+			{
+			}
+
+			public LayoutParams(int width, int height, float weight) : base(width, height)
+			{
+				Weight = weight;
+			}
+
+			public LayoutParams(ViewGroup.LayoutParams source) : base(source)
+			{
+			}
+
+			public float Weight { get; set; }
+
+			public GravityFlags Gravity { get; set; }
+		}
+
+		public LinearLayout(Context context) : base(context)
+		{
+		}
+
+		public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+			string v = attrs == null ? null : attrs.GetAttributeValue(null, "orientation");
+			Orientation = v == "vertical" ? Orientation.Vertical : Orientation.Horizontal;
+		}
+
+		public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs)
+		{
+		}
+
+		public LinearLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+		{
+		}
+
+		public Orientation Orientation { get; set; }
+
+		public GravityFlags Gravity { get; set; }
+
+		public void SetGravity(GravityFlags gravity)
+		{
+			Gravity = gravity;
+		}
+	}
+
+	/// <summary>Children placed by rules relative to the parent and each other.</summary>
+	public class RelativeLayout : ViewGroup
+	{
+		/// <summary>Layout params with placement rules.</summary>
+		public new class LayoutParams : MarginLayoutParams
+		{
+			private readonly Dictionary<LayoutRules, int> rules = new Dictionary<LayoutRules, int>();
+
+			public LayoutParams(int width, int height) : base(width, height)
+			{
+			}
+
+			public LayoutParams(ViewGroup.LayoutParams source) : base(source)
+			{
+			}
+
+			public void AddRule(LayoutRules verb)
+			{
+				rules[verb] = -1;
+			}
+
+			public void AddRule(LayoutRules verb, int subject)
+			{
+				rules[verb] = subject;
+			}
+
+			public void RemoveRule(LayoutRules verb)
+			{
+				rules.Remove(verb);
+			}
+
+			/// <summary>The rules in force, with their subject ids (-1 for "true").</summary>
+			public IDictionary<LayoutRules, int> Rules
+			{
+				get { return rules; }
+			}
+		}
+
+		public RelativeLayout(Context context) : base(context)
+		{
+		}
+
+		public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public RelativeLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+		{
+		}
+
+		public RelativeLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+		{
+		}
+
+		public void SetGravity(GravityFlags gravity)
+		{
+		}
+	}
+
+	/// <summary>Children stacked on each other.</summary>
+	public class FrameLayout : ViewGroup
+	{
+		/// <summary>Layout params with gravity.</summary>
+		public new class LayoutParams : MarginLayoutParams
+		{
+			public LayoutParams(int width, int height) : base(width, height)
+			{
+			}
+
+			public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height)
+			{
+				Gravity = gravity;
+			}
+
+			public GravityFlags Gravity { get; set; }
+		}
+
+		public FrameLayout(Context context) : base(context)
+		{
+		}
+
+		public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+		{
+		}
+
+		public FrameLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+		{
+		}
+	}
+
+	/// <summary>A frame whose one child scrolls.</summary>
+	public class ScrollView : FrameLayout
+	{
+		public ScrollView(Context context) : base(context)
+		{
+		}
+
+		public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public void ScrollTo(int x, int y)
+		{
+		}
+
+		public bool FullScroll(FocusSearchDirection direction)
+		{
+			return true;
+		}
+	}
+
+	/// <summary>Directions of a focus search or full scroll.</summary>
+	public enum FocusSearchDirection
+	{
+		Up = 33,
+		Down = 130
+	}
+
+	/// <summary>A view that shows an image (kept by resource id, bitmap or drawable).</summary>
+	public class ImageView : View
+	{
+		/// <summary>How an image is scaled.</summary>
+		public sealed class ScaleType : Java.Lang.Object
+		{
+			public static readonly ScaleType Center = new ScaleType();
+			public static readonly ScaleType CenterCrop = new ScaleType();
+			public static readonly ScaleType CenterInside = new ScaleType();
+			public static readonly ScaleType FitCenter = new ScaleType();
+			public static readonly ScaleType FitXy = new ScaleType();
+			public static readonly ScaleType Matrix = new ScaleType();
+		}
+
+		public ImageView(Context context) : base(context)
+		{
+		}
+
+		public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+			string v = attrs == null ? null : attrs.GetAttributeValue(null, "src");
+			if (v != null && v.StartsWith("@drawable/", StringComparison.Ordinal))
+			{
+				ImageResource = Android.Content.Res.ResourceTable.IdOf("drawable", v.Substring(10));
+			}
+		}
+
+		public ImageView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs)
+		{
+		}
+
+		public ImageView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+		{
+		}
+
+		/// <summary>The drawable resource shown, or 0.</summary>
+		public int ImageResource { get; private set; }
+
+		public Bitmap ImageBitmap { get; private set; }
+
+		public Android.Graphics.Drawables.Drawable Drawable { get; private set; }
+
+		public void SetImageResource(int resId)
+		{
+			ImageResource = resId;
+			ImageBitmap = null;
+			Drawable = new Android.Graphics.Drawables.Drawable();
+		}
+
+		public virtual void SetImageBitmap(Bitmap bm)
+		{
+			ImageResource = 0;
+			ImageBitmap = bm;
+			Drawable = bm == null ? null : new Android.Graphics.Drawables.Drawable();
+		}
+
+		public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable)
+		{
+			ImageResource = 0;
+			ImageBitmap = null;
+			Drawable = drawable;
+		}
+
+		public void SetScaleType(ScaleType scaleType)
+		{
+		}
+
+		public void SetColorFilter(Color color)
+		{
+		}
+	}
+
+	/// <summary>A clickable image.</summary>
+	public class ImageButton : ImageView
+	{
+		public ImageButton(Context context) : base(context)
+		{
+			Clickable = true;
+		}
+
+		public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+			Clickable = true;
+		}
+
+		public ImageButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+		{
+			Clickable = true;
+		}
+	}
+
+	/// <summary>A progress indicator.</summary>
+	public class ProgressBar : View
+	{
+		public ProgressBar(Context context) : base(context)
+		{
+		}
+
+		public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public int Progress { get; set; }
+
+		public int Max { get; set; } = 100;
+
+		public bool Indeterminate { get; set; }
+	}
+}

@@ -1,0 +1,387 @@
+// Stand-in of Android.Widget's lists: AdapterView, ListView, BaseAdapter, ArrayAdapter. A list
+// builds its rows from its adapter whenever the adapter is set or its data changes.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Widget
+{
+	/// <summary>A source of rows for a list.</summary>
+	public interface IListAdapter : Android.Runtime.IJavaObject
+	{
+		int Count { get; }
+		Java.Lang.Object GetItem(int position);
+		long GetItemId(int position);
+		View GetView(int position, View convertView, ViewGroup parent);
+	}
+
+	/// <summary>A list adapter that tells its lists when its data changes.</summary>
+	public abstract class BaseAdapter : Java.Lang.Object, IListAdapter
+	{
+		/// <summary>Raised by NotifyDataSetChanged.</summary>
+		public event EventHandler DataSetChanged;
+
+		public abstract int Count { get; }
+
+		public abstract Java.Lang.Object GetItem(int position);
+
+		public abstract long GetItemId(int position);
+
+		public abstract View GetView(int position, View convertView, ViewGroup parent);
+
+		public virtual bool HasStableIds
+		{
+			get { return false; }
+		}
+
+		public virtual int ViewTypeCount
+		{
+			get { return 1; }
+		}
+
+		public virtual int GetItemViewType(int position)
+		{
+			return 0;
+		}
+
+		public virtual bool IsEmpty
+		{
+			get { return Count == 0; }
+		}
+
+		public virtual void NotifyDataSetChanged()
+		{
+			if (DataSetChanged != null)
+			{
+				DataSetChanged(this, EventArgs.Empty);
+			}
+		}
+
+		public void NotifyDataSetInvalidated()
+		{
+			NotifyDataSetChanged();
+		}
+	}
+
+	/// <summary>A base adapter with typed items.</summary>
+	public abstract class BaseAdapter<T> : BaseAdapter
+	{
+		public abstract T this[int position] { get; }
+
+		public override Java.Lang.Object GetItem(int position)
+		{
+			return null;
+		}
+	}
+
+	/// <summary>An adapter over a list of objects, each shown as its text in a row layout.</summary>
+	public class ArrayAdapter : BaseAdapter
+	{
+		private readonly Context context;
+		private readonly int resource;
+		private readonly int textViewResourceId;
+		protected readonly List<object> objects;
+
+		public ArrayAdapter(Context context, int resource, int textViewResourceId, System.Collections.IEnumerable objects)
+		{
+			this.context = context;
+			this.resource = resource;
+			this.textViewResourceId = textViewResourceId;
+			this.objects = objects == null ? new List<object>() : objects.Cast<object>().ToList();
+		}
+
+		public Context Context
+		{
+			get { return context; }
+		}
+
+		public override int Count
+		{
+			get { return objects.Count; }
+		}
+
+		public override Java.Lang.Object GetItem(int position)
+		{
+			object o = objects[position];
+			return o as Java.Lang.Object ?? (o == null ? null : new Java.Lang.String(o.ToString()));
+		}
+
+		public override long GetItemId(int position)
+		{
+			return position;
+		}
+
+		public void SetDropDownViewResource(int resource)
+		{
+		}
+
+		/// <summary>The row: the resource layout with the item's text in its text view.</summary>
+		public override View GetView(int position, View convertView, ViewGroup parent)
+		{
+			View row = convertView;
+			if (row == null)
+			{
+				row = Android.Content.Res.ResourceTable.NameOf("layout", resource) == null
+					? new TextView(context)
+					: LayoutInflater.From(context).Inflate(resource, parent, false);
+			}
+			var text = textViewResourceId == 0 ? row as TextView : row.FindViewById<TextView>(textViewResourceId);
+			if (text != null)
+			{
+				object o = objects[position];
+				text.Text = o == null ? "" : o.ToString();
+			}
+			return row;
+		}
+
+		public virtual View GetDropDownView(int position, View convertView, ViewGroup parent)
+		{
+			return GetView(position, convertView, parent);
+		}
+	}
+
+	/// <summary>An array adapter over items of type T.</summary>
+	public class ArrayAdapter<T> : ArrayAdapter
+	{
+		public ArrayAdapter(Context context, int resource) : base(context, resource, 0, new List<T>())
+		{
+		}
+
+		public ArrayAdapter(Context context, int resource, IList<T> objects) : base(context, resource, 0, objects)
+		{
+		}
+
+		public ArrayAdapter(Context context, int resource, T[] objects) : base(context, resource, 0, objects)
+		{
+		}
+
+		public ArrayAdapter(Context context, int resource, int textViewResourceId, IList<T> objects) : base(context, resource, textViewResourceId, objects)
+		{
+		}
+
+		public new T GetItem(int position)
+		{
+			return (T)objects[position];
+		}
+
+		public int GetPosition(T item)
+		{
+			return objects.IndexOf(item);
+		}
+
+		public void Add(T item)
+		{
+			objects.Add(item);
+			NotifyDataSetChanged();
+		}
+
+		public void AddAll(ICollection<T> items)
+		{
+			foreach (var i in items)
+			{
+				objects.Add(i);
+			}
+			NotifyDataSetChanged();
+		}
+
+		public void Insert(T item, int index)
+		{
+			objects.Insert(index, item);
+			NotifyDataSetChanged();
+		}
+
+		public void Remove(T item)
+		{
+			objects.Remove(item);
+			NotifyDataSetChanged();
+		}
+
+		public void Clear()
+		{
+			objects.Clear();
+			NotifyDataSetChanged();
+		}
+	}
+
+	/// <summary>A view whose children are the rows of an adapter.</summary>
+	public abstract class AdapterView : ViewGroup
+	{
+		/// <summary>Called when a row is tapped.</summary>
+		public interface IOnItemClickListener : Android.Runtime.IJavaObject
+		{
+			void OnItemClick(AdapterView parent, View view, int position, long id);
+		}
+
+		/// <summary>A tapped row.</summary>
+		public class ItemClickEventArgs : EventArgs
+		{
+			public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
+			{
+				Parent = parent;
+				View = view;
+				Position = position;
+				Id = id;
+			}
+
+			public AdapterView Parent { get; private set; }
+			public View View { get; private set; }
+			public int Position { get; private set; }
+			public long Id { get; private set; }
+		}
+
+		protected AdapterView(Context context) : base(context)
+		{
+		}
+
+		protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public event EventHandler<ItemClickEventArgs> ItemClick;
+
+		public IOnItemClickListener OnItemClickListener { get; set; }
+
+		public void SetOnItemClickListener(IOnItemClickListener l)
+		{
+			OnItemClickListener = l;
+		}
+
+		/// <summary>The adapter behind the rows.</summary>
+		public abstract IListAdapter RawAdapter { get; }
+
+		public int Count
+		{
+			get { return RawAdapter == null ? 0 : RawAdapter.Count; }
+		}
+
+		/// <summary>Runs the item-click handlers for a row; true when there was one.</summary>
+		public bool PerformItemClick(View view, int position, long id)
+		{
+			bool any = false;
+			if (ItemClick != null)
+			{
+				ItemClick(this, new ItemClickEventArgs(this, view, position, id));
+				any = true;
+			}
+			if (OnItemClickListener != null)
+			{
+				OnItemClickListener.OnItemClick(this, view, position, id);
+				any = true;
+			}
+			return any;
+		}
+
+		public Java.Lang.Object GetItemAtPosition(int position)
+		{
+			return RawAdapter == null ? null : RawAdapter.GetItem(position);
+		}
+
+		/// <summary>Builds the rows again from the adapter, handing each old row back as convertView.</summary>
+		public void RefreshRows()
+		{
+			var old = new List<View>();
+			for (int i = 0; i < ChildCount; i++)
+			{
+				old.Add(GetChildAt(i));
+			}
+			RemoveAllViews();
+			var adapter = RawAdapter;
+			if (adapter == null)
+			{
+				return;
+			}
+			for (int i = 0; i < adapter.Count; i++)
+			{
+				var row = adapter.GetView(i, i < old.Count ? old[i] : null, this);
+				if (row != null)
+				{
+					if (row.Parent is ViewGroup)
+					{
+						((ViewGroup)row.Parent).RemoveView(row);
+					}
+					AddView(row);
+				}
+			}
+		}
+	}
+
+	/// <summary>An adapter view with a typed adapter.</summary>
+	public abstract class AdapterView<T> : AdapterView where T : class, IListAdapter
+	{
+		private T adapter;
+
+		protected AdapterView(Context context) : base(context)
+		{
+		}
+
+		protected AdapterView(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public virtual T Adapter
+		{
+			get { return adapter; }
+			set
+			{
+				if (adapter is BaseAdapter)
+				{
+					((BaseAdapter)(object)adapter).DataSetChanged -= OnDataSetChanged;
+				}
+				adapter = value;
+				if (adapter is BaseAdapter)
+				{
+					((BaseAdapter)(object)adapter).DataSetChanged += OnDataSetChanged;
+				}
+				RefreshRows();
+			}
+		}
+
+		public override IListAdapter RawAdapter
+		{
+			get { return adapter; }
+		}
+
+		private void OnDataSetChanged(object sender, EventArgs e)
+		{
+			RefreshRows();
+		}
+	}
+
+	/// <summary>A vertical list of rows.</summary>
+	public class ListView : AdapterView<IListAdapter>
+	{
+		public ListView(Context context) : base(context)
+		{
+		}
+
+		public ListView(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs)
+		{
+		}
+
+		public int SelectedItemPosition { get; private set; }
+
+		public void SetSelection(int position)
+		{
+			SelectedItemPosition = position;
+		}
+
+		public void SetSelectionFromTop(int position, int y)
+		{
+			SelectedItemPosition = position;
+		}
+
+		public void SmoothScrollToPosition(int position)
+		{
+			SelectedItemPosition = position;
+		}
+
+		public int DividerHeight { get; set; }
+	}
+}
