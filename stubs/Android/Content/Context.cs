@@ -154,6 +154,11 @@ namespace Android.Content
 					Intent i;
 					if (sticky.TryGetValue(action, out i))
 					{
+						if (receiver != null)
+						{
+							var app = Android.App.Application.Context;
+							new Handler(Looper.MainLooper).Post(() => receiver.OnReceive(app, i));
+						}
 						return i;
 					}
 				}
