@@ -1,0 +1,394 @@
+// Replacement of MvvmCross 3's Cirrious.CrossCore: the Mvx service locator and trace, the simple
+// IoC container, the CreatableTypes registration chain, exceptions and the main-thread dispatcher.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace Cirrious.CrossCore
+{
+	/// <summary>The service locator: resolves and registers services in the IoC container, and traces.</summary>
+	public static class Mvx
+	{
+		private static IoC.MvxSimpleIoCContainer Container
+		{
+			get { return IoC.MvxSimpleIoCContainer.Instance ?? IoC.MvxSimpleIoCContainer.Initialize(); }
+		}
+
+		public static T Resolve<T>() where T : class { return (T)Container.Resolve(typeof(T)); }
+		public static object Resolve(Type type) { return Container.Resolve(type); }
+		public static bool CanResolve<T>() where T : class { return Container.CanResolve(typeof(T)); }
+		public static bool CanResolve(Type type) { return Container.CanResolve(type); }
+
+		public static bool TryResolve<T>(out T resolved) where T : class
+		{
+			resolved = CanResolve<T>() ? Resolve<T>() : null;
+			return resolved != null;
+		}
+
+		public static void RegisterSingleton<T>(T instance) where T : class { Container.RegisterSingleton(typeof(T), instance); }
+		public static void RegisterSingleton<T>(Func<T> constructor) where T : class { Container.RegisterLazySingleton(typeof(T), () => constructor()); }
+		public static void RegisterType<TInterface, TType>() where TInterface : class where TType : class, TInterface { Container.RegisterType(typeof(TInterface), () => Container.IocConstruct(typeof(TType))); }
+		public static void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class { Container.RegisterType(typeof(TInterface), () => constructor()); }
+		public static void LazyConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface { Container.RegisterLazySingleton(typeof(TInterface), () => Container.IocConstruct(typeof(TType))); }
+		public static void ConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface { Container.RegisterSingleton(typeof(TInterface), Container.IocConstruct(typeof(TType))); }
+		public static T IocConstruct<T>() where T : class { return (T)Container.IocConstruct(typeof(T)); }
+		public static object IocConstruct(Type type) { return Container.IocConstruct(type); }
+
+		public static void Trace(string message, params object[] args) { Write("mvx:Diagnostic", message, args); }
+		public static void Warning(string message, params object[] args) { Write("mvx:Warning", message, args); }
+		public static void Error(string message, params object[] args) { Write("mvx:Error", message, args); }
+
+		/// <summary>Writes to standard error when DEVICE_LOG is set, else to the debug output.</summary>
+		private static void Write(string level, string message, object[] args)
+		{
+			string text = message;
+			if (args != null && args.Length > 0)
+			{
+				try
+				{
+					text = string.Format(message, args);
+				}
+				catch (FormatException)
+				{
+				}
+			}
+			if (Environment.GetEnvironmentVariable("DEVICE_LOG") != null)
+			{
+				Console.Error.WriteLine(level + ": " + text);
+			}
+			else
+			{
+				System.Diagnostics.Debug.WriteLine(level + ": " + text);
+			}
+		}
+	}
+}
+
+namespace Cirrious.CrossCore.Exceptions
+{
+	/// <summary>An exception of the framework.</summary>
+	public class MvxException : Exception
+	{
+		public MvxException(string message) : base(message) { }
+		public MvxException(string message, params object[] args) : base(string.Format(message, args)) { }
+		public MvxException(Exception inner, string message) : base(message, inner) { }
+	}
+
+	/// <summary>A service that the container cannot resolve.</summary>
+	public class MvxIoCResolveException : MvxException
+	{
+		public MvxIoCResolveException(string message) : base(message) { }
+	}
+}
+
+namespace Cirrious.CrossCore.IoC
+{
+	/// <summary>Options of the container (none are used).</summary>
+	public interface IMvxIocOptions
+	{
+	}
+
+	/// <summary>The IoC container: singletons, lazy singletons and types by interface, with constructor injection.</summary>
+	public class MvxSimpleIoCContainer
+	{
+		private readonly Dictionary<Type, Func<object>> resolvers = new Dictionary<Type, Func<object>>();
+
+		/// <summary>The container of this process, or null before Initialize.</summary>
+		public static MvxSimpleIoCContainer Instance { get; private set; }
+
+		static MvxSimpleIoCContainer()
+		{
+			Android.OS.DeviceProcess.OnStart(() => Instance = null);
+		}
+
+		/// <summary>Creates the process's container once; later calls return it.</summary>
+		public static MvxSimpleIoCContainer Initialize(IMvxIocOptions options = null)
+		{
+			if (Instance == null)
+			{
+				Instance = new MvxSimpleIoCContainer();
+			}
+			return Instance;
+		}
+
+		public bool CanResolve(Type type)
+		{
+			lock (resolvers)
+			{
+				return resolvers.ContainsKey(type);
+			}
+		}
+
+		public object Resolve(Type type)
+		{
+			Func<object> resolver;
+			lock (resolvers)
+			{
+				if (!resolvers.TryGetValue(type, out resolver))
+				{
+					throw new Exceptions.MvxIoCResolveException("Failed to resolve type " + type.FullName);
+				}
+			}
+			return resolver();
+		}
+
+		public void RegisterSingleton(Type type, object instance)
+		{
+			lock (resolvers)
+			{
+				resolvers[type] = () => instance;
+			}
+		}
+
+		public void RegisterLazySingleton(Type type, Func<object> constructor)
+		{
+			var lazy = new Lazy<object>(constructor, System.Threading.LazyThreadSafetyMode.ExecutionAndPublication);
+			lock (resolvers)
+			{
+				resolvers[type] = () => lazy.Value;
+			}
+		}
+
+		public void RegisterType(Type type, Func<object> constructor)
+		{
+			lock (resolvers)
+			{
+				resolvers[type] = constructor;
+			}
+		}
+
+		/// <summary>Creates the type by its public constructor with the most parameters that the container can resolve.</summary>
+		public object IocConstruct(Type type)
+		{
+			var ctors = type.GetConstructors().OrderByDescending(c => c.GetParameters().Length);
+			foreach (var ctor in ctors)
+			{
+				var ps = ctor.GetParameters();
+				if (ps.All(p => CanResolve(p.ParameterType) || p.IsOptional))
+				{
+					var args = ps.Select(p => CanResolve(p.ParameterType) ? Resolve(p.ParameterType) : p.DefaultValue).ToArray();
+					try
+					{
+						return ctor.Invoke(args);
+					}
+					catch (TargetInvocationException e)
+					{
+						System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+					}
+				}
+			}
+			throw new Exceptions.MvxIoCResolveException("Failed to construct " + type.FullName + ": no constructor whose parameters can be resolved");
+		}
+	}
+
+	/// <summary>A service type and the type that implements it.</summary>
+	public class ServiceTypeAndImplementationTypePair
+	{
+		public ServiceTypeAndImplementationTypePair(List<Type> serviceTypes, Type implementationType)
+		{
+			ServiceTypes = serviceTypes;
+			ImplementationType = implementationType;
+		}
+
+		public List<Type> ServiceTypes { get; private set; }
+
+		public Type ImplementationType { get; private set; }
+	}
+
+	/// <summary>The registration chain: CreatableTypes().EndingWith(...).AsInterfaces().RegisterAsLazySingleton().</summary>
+	public static class MvxTypeExtensions
+	{
+		/// <summary>The assembly's non-abstract classes with a public constructor.</summary>
+		public static IEnumerable<Type> CreatableTypes(this Assembly assembly)
+		{
+			return assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && t.GetConstructors().Length > 0);
+		}
+
+		public static IEnumerable<Type> EndingWith(this IEnumerable<Type> types, string endingWith)
+		{
+			return types.Where(t => t.Name.EndsWith(endingWith, StringComparison.Ordinal));
+		}
+
+		public static IEnumerable<Type> StartingWith(this IEnumerable<Type> types, string startingWith)
+		{
+			return types.Where(t => t.Name.StartsWith(startingWith, StringComparison.Ordinal));
+		}
+
+		public static IEnumerable<Type> InNamespace(this IEnumerable<Type> types, string ns)
+		{
+			return types.Where(t => t.Namespace == ns);
+		}
+
+		/// <summary>Each type with the interfaces it implements.</summary>
+		public static IEnumerable<ServiceTypeAndImplementationTypePair> AsInterfaces(this IEnumerable<Type> types)
+		{
+			return types.Select(t => new ServiceTypeAndImplementationTypePair(t.GetInterfaces().ToList(), t));
+		}
+
+		/// <summary>Each type as itself.</summary>
+		public static IEnumerable<ServiceTypeAndImplementationTypePair> AsTypes(this IEnumerable<Type> types)
+		{
+			return types.Select(t => new ServiceTypeAndImplementationTypePair(new List<Type> { t }, t));
+		}
+
+		/// <summary>Registers each implementation as one lazy singleton for all its service types.</summary>
+		public static void RegisterAsLazySingleton(this IEnumerable<ServiceTypeAndImplementationTypePair> pairs)
+		{
+			var container = MvxSimpleIoCContainer.Initialize();
+			foreach (var pair in pairs.ToList())
+			{
+				var implementation = pair.ImplementationType;
+				var lazy = new Lazy<object>(() => container.IocConstruct(implementation), System.Threading.LazyThreadSafetyMode.ExecutionAndPublication);
+				foreach (var service in pair.ServiceTypes)
+				{
+					container.RegisterType(service, () => lazy.Value);
+				}
+			}
+		}
+
+		/// <summary>Registers each implementation as a new object on every resolve.</summary>
+		public static void RegisterAsDynamic(this IEnumerable<ServiceTypeAndImplementationTypePair> pairs)
+		{
+			var container = MvxSimpleIoCContainer.Initialize();
+			foreach (var pair in pairs.ToList())
+			{
+				var implementation = pair.ImplementationType;
+				foreach (var service in pair.ServiceTypes)
+				{
+					container.RegisterType(service, () => container.IocConstruct(implementation));
+				}
+			}
+		}
+	}
+}
+
+namespace Cirrious.CrossCore.Core
+{
+	/// <summary>Runs actions on the UI thread.</summary>
+	public interface IMvxMainThreadDispatcher
+	{
+		bool RequestMainThreadAction(Action action);
+	}
+
+	/// <summary>
+	/// The device's UI-thread dispatcher: an action runs at once on the UI thread, else it is posted
+	/// there; its exceptions are masked with a warning, as the framework does.
+	/// </summary>
+	public class MvxMainThreadDispatcher : IMvxMainThreadDispatcher
+	{
+		public static readonly MvxMainThreadDispatcher Instance = new MvxMainThreadDispatcher();
+
+		public bool RequestMainThreadAction(Action action)
+		{
+			var looper = Android.OS.Looper.MainLooper;
+			if (looper.IsCurrentThread)
+			{
+				Masked(action);
+			}
+			else
+			{
+				new Android.OS.Handler(looper).Post(() => Masked(action));
+			}
+			return true;
+		}
+
+		private static void Masked(Action action)
+		{
+			try
+			{
+				action();
+			}
+			catch (Exception e)
+			{
+				Mvx.Warning("Exception masked " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+			}
+		}
+	}
+
+	/// <summary>An object that can run code on the UI thread.</summary>
+	public abstract class MvxMainThreadDispatchingObject
+	{
+		protected IMvxMainThreadDispatcher Dispatcher
+		{
+			get { return MvxMainThreadDispatcher.Instance; }
+		}
+
+		protected void InvokeOnMainThread(Action action)
+		{
+			Dispatcher.RequestMainThreadAction(action);
+		}
+	}
+}
+
+namespace Cirrious.CrossCore.Platform
+{
+	/// <summary>Trace levels.</summary>
+	public enum MvxTraceLevel
+	{
+		Diagnostic,
+		Warning,
+		Error
+	}
+}
+
+namespace Cirrious.CrossCore.Plugins
+{
+	/// <summary>A plugin (the messenger and web browser plugins are registered by the setup).</summary>
+	public interface IMvxPlugin
+	{
+		void Load();
+	}
+}
+
+namespace Cirrious.CrossCore.Converters
+{
+	/// <summary>Converts bound values.</summary>
+	public interface IMvxValueConverter
+	{
+		object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture);
+		object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture);
+	}
+
+	/// <summary>A typed value converter.</summary>
+	public abstract class MvxValueConverter<TFrom, TTo> : IMvxValueConverter
+	{
+		protected virtual TTo Convert(TFrom value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+		{
+			throw new NotImplementedException();
+		}
+
+		protected virtual TFrom ConvertBack(TTo value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+		{
+			throw new NotImplementedException();
+		}
+
+		object IMvxValueConverter.Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+		{
+			return Convert((TFrom)value, targetType, parameter, culture);
+		}
+
+		object IMvxValueConverter.ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+		{
+			return ConvertBack((TTo)value, targetType, parameter, culture);
+		}
+	}
+}
+
+namespace Cirrious.CrossCore.Droid.Platform
+{
+	/// <summary>The activity on top of the app's task.</summary>
+	public interface IMvxAndroidCurrentTopActivity
+	{
+		Android.App.Activity Activity { get; }
+	}
+
+	/// <summary>The top activity as the device's task stack keeps it through the activity lifecycle.</summary>
+	public class MvxAndroidCurrentTopActivity : IMvxAndroidCurrentTopActivity
+	{
+		public Android.App.Activity Activity
+		{
+			get { return Android.App.TaskStack.Top; }
+		}
+	}
+}
