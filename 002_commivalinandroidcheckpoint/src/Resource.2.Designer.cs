@@ -1011,6 +1011,27 @@ namespace com.mivalin.android.checkpoint {
 			
 			public const int wrap_content = 2131427378;
 			
+			// aapt resource value: 0x7f0b01f6
+			public const int button1 = 2131427830;
+			
+			// aapt resource value: 0x7f0b01f7
+			public const int dialogCancelButton = 2131427831;
+			
+			// aapt resource value: 0x7f0b01f8
+			public const int dialogMessageText = 2131427832;
+			
+			// aapt resource value: 0x7f0b01f9
+			public const int dialogTitle = 2131427833;
+			
+			// aapt resource value: 0x7f0b01fa
+			public const int ManualBarcodeButton = 2131427834;
+			
+			// aapt resource value: 0x7f0b01fb
+			public const int password = 2131427835;
+			
+			// aapt resource value: 0x7f0b01fc
+			public const int TextView1 = 2131427836;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -1052,6 +1052,180 @@ namespace com.mivalin.android.checkpoint {
 			// aapt resource value: 0x7f080056
 			public const int zeroQuantityError = 2131230806;
 			
+			// aapt resource value: 0x7f080148
+			public const int cartId = 2131231048;
+			
+			// aapt resource value: 0x7f080149
+			public const int currentWeight = 2131231049;
+			
+			// aapt resource value: 0x7f08014a
+			public const int Description_103 = 2131231050;
+			
+			// aapt resource value: 0x7f08014b
+			public const int Description_104 = 2131231051;
+			
+			// aapt resource value: 0x7f08014c
+			public const int Description_106 = 2131231052;
+			
+			// aapt resource value: 0x7f08014d
+			public const int Description_111 = 2131231053;
+			
+			// aapt resource value: 0x7f08014e
+			public const int Description_20002 = 2131231054;
+			
+			// aapt resource value: 0x7f08014f
+			public const int Description_20003 = 2131231055;
+			
+			// aapt resource value: 0x7f080150
+			public const int Description_201 = 2131231056;
+			
+			// aapt resource value: 0x7f080151
+			public const int Description_202 = 2131231057;
+			
+			// aapt resource value: 0x7f080152
+			public const int Description_30001 = 2131231058;
+			
+			// aapt resource value: 0x7f080153
+			public const int Description_302 = 2131231059;
+			
+			// aapt resource value: 0x7f080154
+			public const int Description_303 = 2131231060;
+			
+			// aapt resource value: 0x7f080155
+			public const int Description_305 = 2131231061;
+			
+			// aapt resource value: 0x7f080156
+			public const int Description_306 = 2131231062;
+			
+			// aapt resource value: 0x7f080157
+			public const int Description_40001 = 2131231063;
+			
+			// aapt resource value: 0x7f080158
+			public const int Description_40004 = 2131231064;
+			
+			// aapt resource value: 0x7f080159
+			public const int Description_40005 = 2131231065;
+			
+			// aapt resource value: 0x7f08015a
+			public const int Description_401 = 2131231066;
+			
+			// aapt resource value: 0x7f08015b
+			public const int Description_404 = 2131231067;
+			
+			// aapt resource value: 0x7f08015c
+			public const int Description_405 = 2131231068;
+			
+			// aapt resource value: 0x7f08015d
+			public const int Description_406 = 2131231069;
+			
+			// aapt resource value: 0x7f08015e
+			public const int Description_407 = 2131231070;
+			
+			// aapt resource value: 0x7f08015f
+			public const int Description_408 = 2131231071;
+			
+			// aapt resource value: 0x7f080160
+			public const int Description_50001 = 2131231072;
+			
+			// aapt resource value: 0x7f080161
+			public const int Description_50002 = 2131231073;
+			
+			// aapt resource value: 0x7f080162
+			public const int Description_50003 = 2131231074;
+			
+			// aapt resource value: 0x7f080163
+			public const int Description_50004 = 2131231075;
+			
+			// aapt resource value: 0x7f080164
+			public const int Description_50005 = 2131231076;
+			
+			// aapt resource value: 0x7f080165
+			public const int Description_50006 = 2131231077;
+			
+			// aapt resource value: 0x7f080166
+			public const int Description_901 = 2131231078;
+			
+			// aapt resource value: 0x7f080167
+			public const int Description_903 = 2131231079;
+			
+			// aapt resource value: 0x7f080168
+			public const int Description_92001 = 2131231080;
+			
+			// aapt resource value: 0x7f080169
+			public const int Description_92002 = 2131231081;
+			
+			// aapt resource value: 0x7f08016a
+			public const int Description_92003 = 2131231082;
+			
+			// aapt resource value: 0x7f08016b
+			public const int Description_92004 = 2131231083;
+			
+			// aapt resource value: 0x7f08016c
+			public const int enterWeight = 2131231084;
+			
+			// aapt resource value: 0x7f08016d
+			public const int newWeight = 2131231085;
+			
+			// aapt resource value: 0x7f08016e
+			public const int Title_103 = 2131231086;
+			
+			// aapt resource value: 0x7f08016f
+			public const int Title_104 = 2131231087;
+			
+			// aapt resource value: 0x7f080170
+			public const int Title_106 = 2131231088;
+			
+			// aapt resource value: 0x7f080171
+			public const int Title_111 = 2131231089;
+			
+			// aapt resource value: 0x7f080172
+			public const int Title_201 = 2131231090;
+			
+			// aapt resource value: 0x7f080173
+			public const int Title_302 = 2131231091;
+			
+			// aapt resource value: 0x7f080174
+			public const int Title_303 = 2131231092;
+			
+			// aapt resource value: 0x7f080175
+			public const int Title_305 = 2131231093;
+			
+			// aapt resource value: 0x7f080176
+			public const int Title_306 = 2131231094;
+			
+			// aapt resource value: 0x7f080177
+			public const int Title_40004 = 2131231095;
+			
+			// aapt resource value: 0x7f080178
+			public const int Title_40005 = 2131231096;
+			
+			// aapt resource value: 0x7f080179
+			public const int Title_401 = 2131231097;
+			
+			// aapt resource value: 0x7f08017a
+			public const int Title_404 = 2131231098;
+			
+			// aapt resource value: 0x7f08017b
+			public const int Title_405 = 2131231099;
+			
+			// aapt resource value: 0x7f08017c
+			public const int Title_406 = 2131231100;
+			
+			// aapt resource value: 0x7f08017d
+			public const int Title_407 = 2131231101;
+			
+			// aapt resource value: 0x7f08017e
+			public const int Title_408 = 2131231102;
+			
+			// aapt resource value: 0x7f08017f
+			public const int Title_92002 = 2131231103;
+			
+			// aapt resource value: 0x7f080180
+			public const int Title_92003 = 2131231104;
+			
+			// aapt resource value: 0x7f080181
+			public const int Title_92004 = 2131231105;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -1663,6 +1663,108 @@ namespace com.mivalin.android.checkpoint {
 			private Dimension() {
 			}
 		}
+		
+		public partial class Attribute {
+			
+			// aapt resource value: 0x7f010190
+			public const int my_text_size = 2130772368;
+			
+			// aapt resource value: 0x7f010191
+			public const int resize_all_number = 2130772369;
+			
+			// aapt resource value: 0x7f010192
+			public const int resize_from_string_length = 2130772370;
+			
+			// aapt resource value: 0x7f010193
+			public const int should_resize = 2130772371;
+			
+			// aapt resource value: 0x7f010194
+			public const int size_ratio = 2130772372;
+			
+			static Attribute() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Attribute() {
+			}
+		}
+		
+		public partial class Drawable {
+			
+			// aapt resource value: 0x7f020000
+			public const int Add_Product = 2130837504;
+			
+			// aapt resource value: 0x7f020001
+			public const int badge_circle_blue = 2130837505;
+			
+			// aapt resource value: 0x7f020002
+			public const int CustomUserDialogErrorButtonBackground = 2130837506;
+			
+			// aapt resource value: 0x7f020003
+			public const int CustomUserDialogErrorButtonBackgroundKitKat = 2130837507;
+			
+			// aapt resource value: 0x7f020004
+			public const int CustomUserDialogInfoButtonBackground = 2130837508;
+			
+			// aapt resource value: 0x7f020005
+			public const int CustomUserDialogInfoButtonBackgroundKitKat = 2130837509;
+			
+			// aapt resource value: 0x7f020006
+			public const int CustomUserDialogWarningButtonBackground = 2130837510;
+			
+			// aapt resource value: 0x7f020007
+			public const int CustomUserDialogWarningButtonBackgroundKitKat = 2130837511;
+			
+			// aapt resource value: 0x7f020008
+			public const int dialog_error = 2130837512;
+			
+			// aapt resource value: 0x7f020009
+			public const int image_missing2 = 2130837513;
+			
+			// aapt resource value: 0x7f02000a
+			public const int info = 2130837514;
+			
+			// aapt resource value: 0x7f02000b
+			public const int intervention = 2130837515;
+			
+			// aapt resource value: 0x7f02000c
+			public const int Line = 2130837516;
+			
+			// aapt resource value: 0x7f02000d
+			public const int manual_barcode_background = 2130837517;
+			
+			// aapt resource value: 0x7f02000e
+			public const int pay_checked = 2130837518;
+			
+			// aapt resource value: 0x7f02000f
+			public const int pay_white = 2130837519;
+			
+			// aapt resource value: 0x7f020010
+			public const int TrashCanSmall = 2130837520;
+			
+			// aapt resource value: 0x7f020011
+			public const int warning = 2130837521;
+			
+			static Drawable() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable() {
+			}
+		}
+		
+		public partial class Style {
+			
+			// aapt resource value: 0x7f0c0000
+			public const int StatusBarThemed = 2131492864;
+			
+			static Style() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
+			}
+		}
 	}
 }
 #pragma warning restore 1591
