@@ -107,9 +107,16 @@ namespace Device
 			{
 				note = Perform(words);
 			}
+			catch (AggregateException e) when (e.InnerException is DeviceException)
+			{
+				note = e.InnerException.Message;
+			}
 			catch (AggregateException e)
 			{
-				Looper.MainLooper.Crashes.Add(e.InnerException);
+				lock (Looper.MainLooper.Crashes)
+				{
+					Looper.MainLooper.Crashes.Add(e.InnerException);
+				}
 			}
 			catch (DeviceException e)
 			{
