@@ -1,0 +1,360 @@
+// Stand-in of the Android support libraries: RecyclerView and LinearLayoutManager (v7), DrawerLayout,
+// SlidingPaneLayout, ContextCompat, ActivityCompat and GravityCompat (v4). A RecyclerView builds its
+// rows from its adapter whenever the adapter is set or its data changes.
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Support.V7.Widget
+{
+	/// <summary>A list whose rows are view holders made and bound by its adapter.</summary>
+	public class RecyclerView : ViewGroup
+	{
+		/// <summary>A row's view and its position.</summary>
+		public abstract class ViewHolder : Java.Lang.Object
+		{
+			protected ViewHolder(View itemView)
+			{
+				ItemView = itemView;
+				AdapterPosition = -1;
+			}
+
+			public View ItemView { get; private set; }
+
+			public int AdapterPosition { get; internal set; }
+
+			public int LayoutPosition
+			{
+				get { return AdapterPosition; }
+			}
+
+			public int ItemViewType { get; internal set; }
+		}
+
+		/// <summary>Makes and binds the rows.</summary>
+		public abstract class Adapter : Java.Lang.Object
+		{
+			internal event EventHandler Changed;
+
+			public abstract int ItemCount { get; }
+
+			public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
+
+			public abstract void OnBindViewHolder(ViewHolder holder, int position);
+
+			public virtual int GetItemViewType(int position)
+			{
+				return 0;
+			}
+
+			public virtual long GetItemId(int position)
+			{
+				return -1;
+			}
+
+			public bool HasStableIds { get; set; }
+
+			public void NotifyDataSetChanged()
+			{
+				var h = Changed;
+				if (h != null)
+				{
+					h(this, EventArgs.Empty);
+				}
+			}
+
+			public void NotifyItemChanged(int position) { NotifyDataSetChanged(); }
+			public void NotifyItemInserted(int position) { NotifyDataSetChanged(); }
+			public void NotifyItemRemoved(int position) { NotifyDataSetChanged(); }
+			public void NotifyItemRangeChanged(int positionStart, int itemCount) { NotifyDataSetChanged(); }
+			public void NotifyItemRangeInserted(int positionStart, int itemCount) { NotifyDataSetChanged(); }
+			public void NotifyItemRangeRemoved(int positionStart, int itemCount) { NotifyDataSetChanged(); }
+		}
+
+		/// <summary>Places the rows (kept, not used).</summary>
+		public abstract class LayoutManager : Java.Lang.Object
+		{
+		}
+
+		private Adapter adapter;
+		private LayoutManager layoutManager;
+		private readonly List<ViewHolder> holders = new List<ViewHolder>();
+
+		public RecyclerView(Context context) : base(context)
+		{
+		}
+
+		public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public RecyclerView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle)
+		{
+		}
+
+		public bool HasFixedSize { get; set; }
+
+		public void SetHasFixedSize(bool hasFixedSize)
+		{
+			HasFixedSize = hasFixedSize;
+		}
+
+		public void SetAdapter(Adapter adapter)
+		{
+			if (this.adapter != null)
+			{
+				this.adapter.Changed -= OnChanged;
+			}
+			this.adapter = adapter;
+			holders.Clear();
+			if (adapter != null)
+			{
+				adapter.Changed += OnChanged;
+			}
+			RefreshRows();
+		}
+
+		public Adapter GetAdapter()
+		{
+			return adapter;
+		}
+
+		public void SetLayoutManager(LayoutManager layout)
+		{
+			layoutManager = layout;
+		}
+
+		public LayoutManager GetLayoutManager()
+		{
+			return layoutManager;
+		}
+
+		public void ScrollToPosition(int position)
+		{
+		}
+
+		public void SmoothScrollToPosition(int position)
+		{
+		}
+
+		/// <summary>The holder of the row at the position, or null.</summary>
+		public ViewHolder FindViewHolderForAdapterPosition(int position)
+		{
+			return position >= 0 && position < holders.Count ? holders[position] : null;
+		}
+
+		private void OnChanged(object sender, EventArgs e)
+		{
+			RefreshRows();
+		}
+
+		/// <summary>Binds every row again, making holders for new rows (or rows of another view type).</summary>
+		public void RefreshRows()
+		{
+			RemoveAllViews();
+			if (adapter == null)
+			{
+				holders.Clear();
+				return;
+			}
+			int count = adapter.ItemCount;
+			for (int i = 0; i < count; i++)
+			{
+				int type = adapter.GetItemViewType(i);
+				ViewHolder holder = i < holders.Count && holders[i].ItemViewType == type ? holders[i] : null;
+				if (holder == null)
+				{
+					holder = adapter.OnCreateViewHolder(this, type);
+					holder.ItemViewType = type;
+					if (i < holders.Count)
+					{
+						holders[i] = holder;
+					}
+					else
+					{
+						holders.Add(holder);
+					}
+				}
+				holder.AdapterPosition = i;
+				if (holder.ItemView.Parent is ViewGroup)
+				{
+					((ViewGroup)holder.ItemView.Parent).RemoveView(holder.ItemView);
+				}
+				AddView(holder.ItemView);
+				adapter.OnBindViewHolder(holder, i);
+			}
+			if (holders.Count > count)
+			{
+				holders.RemoveRange(count, holders.Count - count);
+			}
+		}
+	}
+
+	/// <summary>Rows in a column or a row.</summary>
+	public class LinearLayoutManager : RecyclerView.LayoutManager
+	{
+		public const int Horizontal = 0;
+		public const int Vertical = 1;
+
+		public LinearLayoutManager(Context context) : this(context, Vertical, false)
+		{
+		}
+
+		public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
+		{
+			Orientation = orientation;
+			ReverseLayout = reverseLayout;
+		}
+
+		public int Orientation { get; set; }
+
+		public bool ReverseLayout { get; set; }
+	}
+}
+
+namespace Android.Support.V4.Widget
+{
+	/// <summary>A layout with a drawer that slides in from an edge.</summary>
+	public class DrawerLayout : ViewGroup
+	{
+		/// <summary>Told when a drawer opens, closes or slides.</summary>
+		public interface IDrawerListener : Android.Runtime.IJavaObject
+		{
+			void OnDrawerClosed(Android.Views.View drawerView);
+			void OnDrawerOpened(Android.Views.View drawerView);
+			void OnDrawerSlide(Android.Views.View drawerView, float slideOffset);
+			void OnDrawerStateChanged(int newState);
+		}
+
+		private readonly List<IDrawerListener> listeners = new List<IDrawerListener>();
+		private bool open;
+
+		public DrawerLayout(Context context) : base(context)
+		{
+		}
+
+		public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public void AddDrawerListener(IDrawerListener listener)
+		{
+			listeners.Add(listener);
+		}
+
+		public void SetDrawerListener(IDrawerListener listener)
+		{
+			listeners.Clear();
+			listeners.Add(listener);
+		}
+
+		public void RemoveDrawerListener(IDrawerListener listener)
+		{
+			listeners.Remove(listener);
+		}
+
+		public bool IsDrawerOpen(int gravity)
+		{
+			return open;
+		}
+
+		private Android.Views.View Drawer
+		{
+			get { return ChildCount > 1 ? GetChildAt(1) : null; }
+		}
+
+		public void OpenDrawer(int gravity)
+		{
+			if (!open)
+			{
+				open = true;
+				foreach (var l in listeners.ToArray())
+				{
+					l.OnDrawerOpened(Drawer);
+				}
+			}
+		}
+
+		public void CloseDrawer(int gravity)
+		{
+			if (open)
+			{
+				open = false;
+				foreach (var l in listeners.ToArray())
+				{
+					l.OnDrawerClosed(Drawer);
+				}
+			}
+		}
+
+		public void CloseDrawers()
+		{
+			CloseDrawer(Android.Support.V4.View.GravityCompat.Start);
+		}
+	}
+
+	/// <summary>A layout of two panes, one sliding over the other.</summary>
+	public class SlidingPaneLayout : ViewGroup
+	{
+		public SlidingPaneLayout(Context context) : base(context)
+		{
+		}
+
+		public SlidingPaneLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+	}
+}
+
+namespace Android.Support.V4.View
+{
+	/// <summary>Gravity that follows the layout direction.</summary>
+	public static class GravityCompat
+	{
+		public const int Start = 8388611;
+		public const int End = 8388613;
+	}
+}
+
+namespace Android.Support.V4.Content
+{
+	/// <summary>Resource helpers of the support library.</summary>
+	public static class ContextCompat
+	{
+		public static int GetColor(Context context, int id)
+		{
+			return context.Resources.GetColor(id);
+		}
+
+		public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id)
+		{
+			return new Android.Graphics.Drawables.Drawable();
+		}
+
+		public static Permission CheckSelfPermission(Context context, string permission)
+		{
+			return Permission.Granted;
+		}
+	}
+}
+
+namespace Android.Support.V4.App
+{
+	/// <summary>Permission helpers of the support library: the device grants every permission.</summary>
+	public static class ActivityCompat
+	{
+		public static void RequestPermissions(Activity activity, string[] permissions, int requestCode)
+		{
+			activity.RequestPermissions(permissions, requestCode);
+		}
+
+		public static bool ShouldShowRequestPermissionRationale(Activity activity, string permission)
+		{
+			return false;
+		}
+	}
+}
