@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Shared
+{
+	/// <summary>
+	/// The backend of the demo app: it answers the requests of the screens from the demo data in
+	/// the assets (demo_data.json) and from the orders it keeps in memory, with no server. A request
+	/// it does not serve raises DemoOfflineOperationIsNotAllowedSmartException.
+	/// </summary>
+	public class DemoServerAsyncLoader : IAsyncLoader
+	{
+		private const string DemoDataAsset = "demo_data.json";
+
+		private readonly object sync = new object();
+		private readonly Dictionary<string, Func<string, string, object>> routes = new Dictionary<string, Func<string, string, object>>();
+		private readonly Dictionary<string, AppUser> appUsers = new Dictionary<string, AppUser>();
+		private JObject data;
+
+		public DemoServerAsyncLoader()
+		{
+			routes["appUser/signIn"] = SignInAppUser;
+		}
+
+		public Task<byte[]> Load(string url, string body, CancellationToken cancelToken)
+		{
+			cancelToken.ThrowIfCancellationRequested();
+			string path = new Uri(url).AbsolutePath;
+			path = path.Substring(path.IndexOf("/smart/", StringComparison.Ordinal) + "/smart/".Length);
+			// The longest route that the path starts with serves it; the rest of the path is its argument.
+			string route = null;
+			foreach (var key in routes.Keys)
+			{
+				if ((path == key || path.StartsWith(key + "/", StringComparison.Ordinal)) && (route == null || key.Length > route.Length))
+				{
+					route = key;
+				}
+			}
+			if (route == null)
+			{
+				throw new DemoOfflineOperationIsNotAllowedSmartException();
+			}
+			string argument = path.Length > route.Length ? path.Substring(route.Length + 1) : null;
+			object response;
+			lock (sync)
+			{
+				response = routes[route](argument, body);
+			}
+			var bytes = response as byte[];
+			if (bytes == null)
+			{
+				bytes = Encoding.UTF8.GetBytes(response as string ?? JsonConvert.SerializeObject(response));
+			}
+			return Task.FromResult(bytes);
+		}
+
+		private JObject Data
+		{
+			get
+			{
+				if (data == null)
+				{
+					using (var reader = new StreamReader(Android.App.Application.Context.Assets.Open(DemoDataAsset)))
+					{
+						data = JObject.Parse(reader.ReadToEnd());
+					}
+				}
+				return data;
+			}
+		}
+
+		/// <summary>
+		/// Signs the device in: each device id gets its app user once, with the demo's options.
+		/// </summary>
+		private object SignInAppUser(string uuid, string body)
+		{
+			var request = JsonConvert.DeserializeObject<AppUser>(body);
+			AppUser appUser;
+			if (!appUsers.TryGetValue(request.uuid, out appUser))
+			{
+				appUser = Data["appUser"].ToObject<AppUser>();
+				appUser.id += appUsers.Count;
+				appUser.uuid = request.uuid;
+				appUsers[request.uuid] = appUser;
+			}
+			appUser.profile = request.profile;
+			return appUser;
+		}
+	}
+}

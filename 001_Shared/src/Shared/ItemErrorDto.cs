@@ -1,0 +1,10 @@
+namespace Shared
+{
+	/// <summary>
+	/// An item that the basket calculation could not take, with its picture.
+	/// </summary>
+	public class ItemErrorDto
+	{
+		public string imageFullName {get;set;}
+	}
+}
