@@ -1032,6 +1032,27 @@ namespace com.mivalin.android.checkpoint {
 			// aapt resource value: 0x7f0b01fc
 			public const int TextView1 = 2131427836;
 			
+			// aapt resource value: 0x7f0b01fd
+			public const int mainViewNavBtn = 2131427837;
+			
+			// aapt resource value: 0x7f0b01fe
+			public const int resetScaleBtn = 2131427838;
+			
+			// aapt resource value: 0x7f0b01ff
+			public const int rewardsCounterTextView = 2131427839;
+			
+			// aapt resource value: 0x7f0b0200
+			public const int storeAddressTv = 2131427840;
+			
+			// aapt resource value: 0x7f0b0201
+			public const int storeManagerTv = 2131427841;
+			
+			// aapt resource value: 0x7f0b0202
+			public const int storeNameTv = 2131427842;
+			
+			// aapt resource value: 0x7f0b0203
+			public const int userNameEditText = 2131427843;
+			
 			static Id() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -1226,6 +1226,21 @@ namespace com.mivalin.android.checkpoint {
 			// aapt resource value: 0x7f080181
 			public const int Title_92004 = 2131231105;
 			
+			// aapt resource value: 0x7f080182
+			public const int interventionWait = 2131231106;
+			
+			// aapt resource value: 0x7f080183
+			public const int passwordHint = 2131231107;
+			
+			// aapt resource value: 0x7f080184
+			public const int rebootScale = 2131231108;
+			
+			// aapt resource value: 0x7f080185
+			public const int signIn = 2131231109;
+			
+			// aapt resource value: 0x7f080186
+			public const int userName = 2131231110;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
