@@ -11,17 +11,17 @@ namespace Shared
 {
 	/// <summary>
 	/// The backend of the demo app: it answers the requests of the screens from the demo data in
-	/// the assets (demo_data.json) and from the orders it keeps in memory, with no server. A request
-	/// it does not serve raises DemoOfflineOperationIsNotAllowedSmartException.
+	/// the assets (demo/*.json) and from the orders it keeps in memory, with no server. A request
+	/// it does not serve raises DemoOfflineOperationIsNotAllowedSmartException. Each part of the
+	/// backend registers its routes: a route is the URL's path after /smart/, and its handler
+	/// gets the rest of the path and the request's JSON body.
 	/// </summary>
-	public class DemoServerAsyncLoader : IAsyncLoader
+	public partial class DemoServerAsyncLoader : IAsyncLoader
 	{
-		private const string DemoDataAsset = "demo_data.json";
-
 		private readonly object sync = new object();
 		private readonly Dictionary<string, Func<string, string, object>> routes = new Dictionary<string, Func<string, string, object>>();
+		private readonly Dictionary<string, JObject> data = new Dictionary<string, JObject>();
 		private readonly Dictionary<string, AppUser> appUsers = new Dictionary<string, AppUser>();
-		private JObject data;
 
 		public DemoServerAsyncLoader()
 		{
@@ -60,19 +60,21 @@ namespace Shared
 			return Task.FromResult(bytes);
 		}
 
-		private JObject Data
+		/// <summary>
+		/// The demo data of one asset, read once.
+		/// </summary>
+		private JObject Data(string name)
 		{
-			get
+			JObject json;
+			if (!data.TryGetValue(name, out json))
 			{
-				if (data == null)
+				using (var reader = new StreamReader(Android.App.Application.Context.Assets.Open("demo/" + name + ".json")))
 				{
-					using (var reader = new StreamReader(Android.App.Application.Context.Assets.Open(DemoDataAsset)))
-					{
-						data = JObject.Parse(reader.ReadToEnd());
-					}
+					json = JObject.Parse(reader.ReadToEnd());
 				}
-				return data;
+				data[name] = json;
 			}
+			return json;
 		}
 
 		/// <summary>
@@ -84,7 +86,7 @@ namespace Shared
 			AppUser appUser;
 			if (!appUsers.TryGetValue(request.uuid, out appUser))
 			{
-				appUser = Data["appUser"].ToObject<AppUser>();
+				appUser = Data("appUser").ToObject<AppUser>();
 				appUser.id += appUsers.Count;
 				appUser.uuid = request.uuid;
 				appUsers[request.uuid] = appUser;

@@ -218,6 +218,20 @@ namespace Android.Support.V7.Widget
 
 namespace Android.Support.V4.Widget
 {
+	/// <summary>A layout that a pull down refreshes.</summary>
+	public class SwipeRefreshLayout : ViewGroup
+	{
+		/// <summary>Told when the layout is pulled to refresh.</summary>
+		public interface IOnRefreshListener : Android.Runtime.IJavaObject
+		{
+			void OnRefresh();
+		}
+
+		public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+	}
+
 	/// <summary>A layout with a drawer that slides in from an edge.</summary>
 	public class DrawerLayout : ViewGroup
 	{

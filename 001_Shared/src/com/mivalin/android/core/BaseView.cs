@@ -7,6 +7,7 @@ using Android.OS;
 using Shared.MivaLin.Utils;
 using Android.Graphics;
 using Android.Provider;
+using Settings = Android.Provider.Settings;
 using Android.Views;
 using Cirrious.CrossCore;
 using System.Resources;

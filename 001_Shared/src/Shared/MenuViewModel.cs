@@ -1,0 +1,77 @@
+using Cirrious.CrossCore;
+using Cirrious.MvvmCross.Plugins.Messenger;
+using Cirrious.MvvmCross.ViewModels;
+
+namespace Shared
+{
+	/// <summary>
+	/// Base of the screens with the side menu: the order's totals they show, the menu's commands
+	/// and the checks they share.
+	/// </summary>
+	public class MenuViewModel : BaseViewModel
+	{
+		protected int _count;
+		protected string _orderId;
+		protected double _price;
+		protected IMvxMessenger _messenger;
+
+		public int Count
+		{
+			get { return _count; }
+			set
+			{
+				_count = value;
+				RaisePropertyChanged(() => Count);
+			}
+		}
+
+		/// <summary>
+		/// Staff go to the admin dashboard; anyone else to the settings, where staff sign in.
+		/// </summary>
+		public IMvxCommand GoAdmin
+		{
+			get
+			{
+				return new MvxCommand(() =>
+				{
+					var settings = AppManager.instance.settings;
+					if (settings.IsAdmin || settings.IsOperator)
+					{
+						ShowViewModel<AdminDashboardViewModel>();
+					}
+					else
+					{
+						ShowViewModel<SettingsViewModel>();
+					}
+				});
+			}
+		}
+
+		public void GoToApproveIntervention()
+		{
+			ShowViewModel<InterventionViewModel>();
+		}
+
+		/// <summary>
+		/// Without a signed-in app user the app starts again at the splash screen.
+		/// </summary>
+		public bool CheckAppUserIsActive(string callerClassName)
+		{
+			if (AppManager.instance.appUser != null)
+			{
+				return true;
+			}
+			Mvx.Trace(callerClassName + ": no app user, back to the splash screen");
+			ShowViewModel<SplashScreenViewModel>();
+			return false;
+		}
+
+		/// <summary>
+		/// Reports the error of a request that was sent silently.
+		/// </summary>
+		public void ScanErrorResponse(SmartException exception)
+		{
+			ReportError(exception);
+		}
+	}
+}

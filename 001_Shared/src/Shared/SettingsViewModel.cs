@@ -1,0 +1,9 @@
+namespace Shared
+{
+	/// <summary>
+	/// The settings, where staff sign in.
+	/// </summary>
+	public class SettingsViewModel : BaseViewModel
+	{
+	}
+}
