@@ -10,10 +10,10 @@ namespace Shared
 	/// </summary>
 	public class AppManager
 	{
-		public static AppManager instance = new AppManager();
-
 		public static string DidChooseBagsKey = "DidChooseBags";
 		public static string DidShowRatingScreenKey = "DidShowRatingScreen";
+
+		public static AppManager instance = new AppManager();
 
 		private readonly Dictionary<string, object> additionalAttributes = new Dictionary<string, object>();
 

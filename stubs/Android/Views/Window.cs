@@ -65,6 +65,20 @@ namespace Android.Views
 		public int X { get; set; }
 		public int Y { get; set; }
 		public SoftInput SoftInputMode { get; set; }
+
+		/// <summary>Copies the other's values into these.</summary>
+		public void CopyFrom(WindowManagerLayoutParams other)
+		{
+			Width = other.Width;
+			Height = other.Height;
+			Flags = other.Flags;
+			ScreenBrightness = other.ScreenBrightness;
+			DimAmount = other.DimAmount;
+			Gravity = other.Gravity;
+			X = other.X;
+			Y = other.Y;
+			SoftInputMode = other.SoftInputMode;
+		}
 	}
 
 	/// <summary>An activity's or dialog's window: flags, attributes and the decor view.</summary>

@@ -85,6 +85,46 @@ namespace com.mivalin.android.core
         public View ContentView { get; private set; }
 
         /// <summary>
+        /// Shows the splash, prepares the licence dialog, starts the 2-second timer and then either
+        /// signs in or shows the dialog.
+        /// </summary>
+        protected override void OnViewModelSet()
+        {
+            base.OnViewModelSet();
+            SetContentView(Resource.Layout.SplashScreen);
+            mainView = FindViewById(Resource.Id.mainRelativeLayout);
+            FindViewById(Resource.Id.splashImageView).SetOnTouchListener(this);
+
+            eulaBuilder = VersionCheck.GetBuilder(this);
+            setEulaLanguage();
+            joinEulaButtons();
+
+            _timer = new SplashCountDownTimer(SplashAnimationFinished);
+            _timer.Start();
+            eula();
+        }
+
+        /// <summary>
+        /// Joins the dialog's buttons to approve, exit and the language switch, which shows the
+        /// dialog again in the other language.
+        /// </summary>
+        private void joinEulaButtons()
+        {
+            chkState.Checked = LanguageUtils.GetLanguage() == "en";
+            ContentView.FindViewById<Button>(Resource.Id.eulaApproveBtn).Click += (sender, e) => approveEula();
+            ContentView.FindViewById<Button>(Resource.Id.eulaExitBtn).Click += (sender, e) => FinishAffinity();
+            chkState.Click += (sender, e) =>
+            {
+                updateEulaLanguage();
+                eulaBuilder.Dismiss();
+                setEulaLanguage();
+                updateEulaButtons();
+                joinEulaButtons();
+                showEula();
+            };
+        }
+
+        /// <summary>
         /// An accepted licence leads straight to sign-in on a background thread; otherwise the
         /// dialog is posted one second later. new Handler() binds to the calling thread's looper,
         /// so this runs from the UI thread.

@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using Device;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Checkpoint.Tests
+{
+	/// <summary>
+	/// The app on the stand-in device, started from its launcher on a new data folder, as a person
+	/// starts it; tests run one device at a time.
+	/// </summary>
+	public sealed class Phone : IDisposable
+	{
+		public Host Host { get; private set; }
+		public string DataDir { get; private set; }
+
+		public Phone(string dataDir = null)
+		{
+			DataDir = dataDir ?? Path.Combine(Path.GetTempPath(), "checkpoint-" + Guid.NewGuid().ToString("N"));
+			Host = Host.Start(DataDir);
+		}
+
+		/// <summary>A new start of the app on the same device.</summary>
+		public Phone Restart()
+		{
+			Host.Stop();
+			return new Phone(DataDir);
+		}
+
+		public string Run(params string[] commands)
+		{
+			string screen = null;
+			foreach (var command in commands)
+			{
+				screen = Host.Run(command);
+			}
+			return screen;
+		}
+
+		/// <summary>Approves the EULA on a first start and waits for the home screen.</summary>
+		public string SignIn()
+		{
+			return Run("wait 1500", "tap eulaApproveBtn", "wait 2000");
+		}
+
+		public string Activity
+		{
+			get { return Host.Current == null ? null : Host.Current.GetType().Name; }
+		}
+
+		public void Dispose()
+		{
+			Host.Stop();
+		}
+	}
+}
