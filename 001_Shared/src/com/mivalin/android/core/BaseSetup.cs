@@ -17,7 +17,6 @@ namespace com.mivalin.android.core
 			Mvx.RegisterSingleton<IPopupSource>(popups);
 
 			IUserDialogs userDialogs = new NewCustomUserDialog();
-			UserDialogs.Instance = userDialogs;
 			Mvx.RegisterSingleton<IUserDialogs>(userDialogs);
 			Mvx.RegisterSingleton<SmartPopup>(new SmartPopup(userDialogs));
 
