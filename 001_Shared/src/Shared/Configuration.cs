@@ -37,6 +37,8 @@ namespace Shared
 		public static string getDeleteLastExistingItem(string itemId) { return Server + "sample/deleteLast/" + itemId; }
 		public static string getInvoiceImageFullURL(long orderId) { return Server + "invoice/" + orderId + "/image"; }
 		public static string getMetroInvoiceImageForOrder(long orderId) { return Server + "invoice/" + orderId + "/metro"; }
+		public static string getInvoiceDocumentFullURL(long orderId, bool metro) { return Server + "invoice/" + orderId + (metro ? "/metroDocument" : "/document"); }
+		public static string getHistoricalOrdersFullURL(AppUser appUser) { return Server + "order/history/" + appUser.id; }
 		public static string getFullImageUrl(string path) { return Server + "images/" + path; }
 		public static string getImagesEndPoint(string imageFullName) { return Server + "images/" + imageFullName; }
 	}

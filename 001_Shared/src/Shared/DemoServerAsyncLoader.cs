@@ -26,6 +26,9 @@ namespace Shared
 		public DemoServerAsyncLoader()
 		{
 			routes["appUser/signIn"] = SignInAppUser;
+			routes["order/history"] = HistoricalOrders;
+			routes["invoice"] = Invoice;
+			Java.Net.URL.Opener = OpenUrl;
 		}
 
 		public Task<byte[]> Load(string url, string body, CancellationToken cancelToken)

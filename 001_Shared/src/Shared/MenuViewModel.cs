@@ -47,6 +47,14 @@ namespace Shared
 			}
 		}
 
+		/// <summary>
+		/// The side menu's history entry: the user's past orders.
+		/// </summary>
+		public IMvxCommand History
+		{
+			get { return new MvxCommand(() => ShowViewModel<HistoricalTransactionsViewModel>()); }
+		}
+
 		public void GoToApproveIntervention()
 		{
 			ShowViewModel<InterventionViewModel>();

@@ -16,5 +16,6 @@ namespace Shared
 		public Store store {get;set;}
 		public Validation validation {get;set;}
 		public bool pushed {get;set;}
+		public string checkoutTimeStr {get;set;}
 	}
 }

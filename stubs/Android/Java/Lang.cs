@@ -194,4 +194,10 @@ namespace Java.Lang
 		public RuntimeException() { }
 		public RuntimeException(string message) : base(message) { }
 	}
+
+	/// <summary>java.lang.OutOfMemoryError.</summary>
+	public class OutOfMemoryError : Throwable
+	{
+		public OutOfMemoryError() { }
+	}
 }

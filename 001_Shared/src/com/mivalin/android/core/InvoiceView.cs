@@ -31,6 +31,20 @@ namespace com.mivalin.android.core
 	{
 		private bool invoiceNotFound;
 		private bool metroInvoiceNotFound;
+
+		/// <summary>
+		/// The toggle picks the invoice shown (checked: the first, unchecked: the second); the
+		/// first shows at once.
+		/// </summary>
+		protected override void OnViewModelSet()
+		{
+			base.OnViewModelSet();
+			SetContentView(Resource.Layout.invoice_root);
+			var switchInvoice = FindViewById<ToggleButton>(Resource.Id.switchInvoice);
+			switchInvoice.CheckedChange += (sender, e) => switchInvoiceChanged(e.IsChecked);
+			FindViewById(Resource.Id.shareLayout).SetOnClickListener(new ButtonOnClickListener(downloadInvoice));
+			switchInvoiceChanged(switchInvoice.Checked);
+		}
 		
 		/// <summary>
 		/// Loads on a background thread after a 50 ms pause, because loadInvoice opens a network
