@@ -18,6 +18,11 @@ namespace Shared
 		public static string getAddCartFullURL() { return Server + "order/addCart"; }
 		public static string checkoutFullURL() { return Server + "order/checkout"; }
 		public static string getReleaseOrderFullURL() { return Server + "order/release"; }
+		public static string getOrderPosStateFullURL(long orderId) { return Server + "order/posState/" + orderId; }
+		public static string getSyncOrderFullURL() { return Server + "order/sync"; }
+		public static string getPayOrderFullURL() { return Server + "order/pay"; }
+		public static string getPayment3DSecurePageFullUrl(long orderId) { return Server + "payment/3dsecure/page/" + orderId; }
+		public static string getUserPayment3DSecureTokenFullUrl() { return Server + "payment/3dsecure/token"; }
 		public static string getActiveOrdersForStore() { return Server + "admin/activeOrders"; }
 		public static string getHijackOrderFullURL(long adminId, long orderId) { return Server + "admin/" + adminId + "/hijack/" + orderId; }
 		public static string getAllStoresFullURL() { return Server + "admin/stores"; }

@@ -1,3 +1,4 @@
+using System;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Plugins.Messenger;
 using Cirrious.MvvmCross.ViewModels;
@@ -53,6 +54,15 @@ namespace Shared
 		public IMvxCommand History
 		{
 			get { return new MvxCommand(() => ShowViewModel<HistoricalTransactionsViewModel>()); }
+		}
+
+		/// <summary>
+		/// Docking on the charger (the charger listener's OnEntered) releases the order and returns
+		/// to the splash screen.
+		/// </summary>
+		public void ReturnToSplash(object sender, EventArgs e)
+		{
+			new ReleaseOrderViewModel().Start();
 		}
 
 		public void GoToApproveIntervention()

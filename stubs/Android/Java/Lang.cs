@@ -98,6 +98,7 @@ namespace Java.Lang
 	public sealed class Long : Boxed<long>
 	{
 		public Long(long value) : base(value) { }
+		public Long(string value) : base(long.Parse(value, System.Globalization.CultureInfo.InvariantCulture)) { }
 		public long LongValue() { return Value; }
 	}
 

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using Android.Content;
+using Android.Widget;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Views;
@@ -26,6 +28,24 @@ namespace com.mivalin.android.core
 		public string GetRegularFontName()
 		{
 			return "fonts/OpenSans-Regular.ttf";
+		}
+
+		/// <summary>
+		/// The payment service's additional fields of the card form: each field of the layout by
+		/// its tag (BuyerId), with its text.
+		/// </summary>
+		public Dictionary<string, string> GetMobilePaymentAdditionalData(LinearLayout fieldsLayout)
+		{
+			var data = new Dictionary<string, string>();
+			for (int i = 0; i < fieldsLayout.ChildCount; i++)
+			{
+				var field = fieldsLayout.GetChildAt(i) as EditText;
+				if (field != null && field.Tag != null)
+				{
+					data[field.Tag.ToString()] = field.Text;
+				}
+			}
+			return data;
 		}
 
 		public void SignInCompleted()

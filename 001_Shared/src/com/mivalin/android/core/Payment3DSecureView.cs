@@ -24,6 +24,19 @@ namespace com.mivalin.android.core
         private const long doublePressInterval_ms = 1500;
 
         /// <summary>
+        /// The page of the check loads in the web view, whose client asks for the token when it has loaded.
+        /// </summary>
+        protected override void OnViewModelSet()
+        {
+            base.OnViewModelSet();
+            SetContentView(Resource.Layout.mp_3d_secure_view);
+            WebView webView = FindViewById<WebView>(Resource.Id.dddWebView);
+            webView.Settings.JavaScriptEnabled = true;
+            webView.SetWebViewClient(new Payment3DSecureWebViewClient(this));
+            webView.LoadUrl(ViewModel.Url);
+        }
+
+        /// <summary>
         /// Back here never navigates back, so the secure check page cannot be left half finished.
         /// </summary>
         public override void OnBackPressed()
@@ -61,7 +74,7 @@ namespace com.mivalin.android.core
             // Each finished page posts the device UUID to ask for a secure-check token; Result
             // blocks the UI thread for up to 20 s.
             string xDeviceUUID = AppManager.instance.appUser.uuid;
-            HttpClient httpClient = new HttpClient(new HttpClientHandler { AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate });
+            HttpClient httpClient = new HttpClient(new AsyncLoaderHttpHandler()); // the demo: the registered IAsyncLoader answers
             httpClient.Timeout = TimeSpan.FromSeconds(20);
             string responseString = null;
             HttpContent requestJSON = new StringContent(xDeviceUUID, System.Text.Encoding.UTF8, "application/json");
@@ -95,6 +108,28 @@ namespace com.mivalin.android.core
                     view.Visibility = Android.Views.ViewStates.Invisible;
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// Hands an HTTP request to the registered IAsyncLoader, which answers it as the server does;
+    /// a request that it refuses is answered 500.
+    /// </summary>
+    public class AsyncLoaderHttpHandler : HttpMessageHandler
+    {
+        protected override System.Threading.Tasks.Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            var response = new HttpResponseMessage(HttpStatusCode.InternalServerError);
+            try
+            {
+                string body = request.Content == null ? null : request.Content.ReadAsStringAsync().GetAwaiter().GetResult();
+                byte[] answer = Mvx.Resolve<IAsyncLoader>().Load(request.RequestUri.ToString(), body, cancellationToken).GetAwaiter().GetResult();
+                response = new HttpResponseMessage(HttpStatusCode.OK) { Content = new ByteArrayContent(answer) };
+            }
+            catch (SmartException)
+            {
+            }
+            return System.Threading.Tasks.Task.FromResult(response);
         }
     }
 }

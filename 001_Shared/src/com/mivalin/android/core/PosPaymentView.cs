@@ -558,7 +558,7 @@ namespace com.mivalin.android.core
 			base.OnPause();
 			ViewModel.UnsubsribeMessenger();
 			if (ratingThread != null) {
-				ratingThread.Abort();
+				ratingThread = null; // .NET has no Thread.Abort: ShowRatingPopUp skips
 			}
             IChargerListener listener = Mvx.Resolve<IChargerListener>();
             listener.OnEntered -= ViewModel.ReturnToSplash;
@@ -570,7 +570,7 @@ namespace com.mivalin.android.core
 			GC.Collect();
 			if (ratingThread != null)
 			{
-				ratingThread.Abort();
+				ratingThread = null; // .NET has no Thread.Abort: ShowRatingPopUp skips
 			}
 		}
 
@@ -579,7 +579,7 @@ namespace com.mivalin.android.core
 
 			if (ratingThread != null)
 			{
-				ratingThread.Abort();
+				ratingThread = null; // .NET has no Thread.Abort: ShowRatingPopUp skips
 			}
 			base.OnStop();
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 using Android.Graphics;
 using Android.Views.Animations;
@@ -65,6 +66,63 @@ namespace com.mivalin.android.core
 
 		public ImageView slidingButton;
 		public float initialX;
+
+		/// <summary>
+		/// The card form: the number is grouped by four with dashes, the expiry written MM/YY and
+		/// checked as it is typed; the swipe button pays; the back layout goes back.
+		/// </summary>
+		protected override void OnViewModelSet()
+		{
+			base.OnViewModelSet();
+			SetContentView(Resource.Layout.user_details_root_view);
+			overrideFonts(false);
+			cardNo = FindViewById<EditText>(Resource.Id.cardNoEditText);
+			expiry = FindViewById<EditText>(Resource.Id.cardExpEditText);
+			cardCvv = FindViewById<EditText>(Resource.Id.cardCvvEditText);
+			cardNo.AfterTextChanged += (s, e) => Group(cardNo, 4, '-', 16);
+			expiry.AfterTextChanged += (s, e) =>
+			{
+				Group(expiry, 2, '/', 4);
+				expiry.Error = ExpiryError(expiry.Text);
+			};
+			FindViewById<CurrencyTextView>(Resource.Id.mainTotalTv).Text = ViewModel.Price.ToString();
+			slidingButton = FindViewById<SwipeButton>(Resource.Id.submitBtn).slidingButton;
+			backBtnLayout = FindViewById<RelativeLayout>(Resource.Id.backBtnLayout);
+			backBtnLayout.Click += (s, e) => OnBackPressed();
+			HandleMenu(new LinkedList<int>(new[] { Resource.Id.scanCartLayout, Resource.Id.historyLayout, Resource.Id.eulaLayout }));
+			ViewModel.SaleRequested += GenerateSale;
+			animatePayButton();
+		}
+
+		/// <summary>
+		/// Keeps the field's first maxDigits digits, in groups of size joined by separator.
+		/// </summary>
+		private static void Group(EditText field, int size, char separator, int maxDigits)
+		{
+			string digits = new string(field.Text.Where(char.IsDigit).Take(maxDigits).ToArray());
+			string grouped = string.Join(separator.ToString(), Enumerable.Range(0, (digits.Length + size - 1) / size)
+				.Select(i => digits.Substring(i * size, Math.Min(size, digits.Length - i * size))));
+			if (grouped != field.Text)
+			{
+				field.Text = grouped;
+			}
+		}
+
+		/// <summary>
+		/// A complete expiry (MM/YY) with no such month, or a past one, is invalid; else null.
+		/// </summary>
+		private static string ExpiryError(string text)
+		{
+			if (text.Length < 5)
+			{
+				return null;
+			}
+			int month = int.Parse(text.Substring(0, 2));
+			int year = 2000 + int.Parse(text.Substring(3, 2));
+			DateTime now = DateTime.Now;
+			bool valid = month >= 1 && month <= 12 && (year > now.Year || (year == now.Year && month >= now.Month));
+			return valid ? null : LanguageUtils.LocalizedString("Title_50004");
+		}
 
 		private async void animatePayButton()
 		{
