@@ -2,3 +2,7 @@
 namespace MivaLinObjects
 {
 }
+
+namespace Shared.MivaLin.Comms
+{
+}

@@ -26,6 +26,12 @@ namespace Shared
 		public DemoServerAsyncLoader()
 		{
 			routes["appUser/signIn"] = SignInAppUser;
+			routes["sampler/signIn"] = SignInSampler;
+			routes["admin/auth"] = AuthSampler;
+			routes["sample/add"] = AddSample;
+			routes["sample/deleteLast"] = DeleteLastSample;
+			routes["box/weight"] = SampleBoxWeight;
+			routes["order/addCart"] = AddCartWeight;
 		}
 
 		public Task<byte[]> Load(string url, string body, CancellationToken cancelToken)

@@ -30,6 +30,7 @@ namespace Android.Content
 		public const string VibratorService = "vibrator";
 		public const string PowerService = "power";
 		public const string ActivityService = "activity";
+		public const string JobSchedulerService = "jobscheduler";
 
 		private static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> receivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
 		private static readonly Dictionary<string, Intent> sticky = new Dictionary<string, Intent>();
@@ -73,6 +74,11 @@ namespace Android.Content
 		public virtual string PackageName
 		{
 			get { return AppPackageName; }
+		}
+
+		public virtual Android.Content.PM.PackageManager PackageManager
+		{
+			get { return Android.Content.PM.PackageManager.Instance; }
 		}
 
 		public virtual ContentResolver ContentResolver
@@ -216,6 +222,8 @@ namespace Android.Content
 					return new Android.Views.InputMethods.InputMethodManager();
 				case WindowService:
 					return Android.Views.WindowManagerImpl.Instance;
+				case JobSchedulerService:
+					return Android.App.Job.JobScheduler.Instance;
 				default:
 					return null;
 			}
