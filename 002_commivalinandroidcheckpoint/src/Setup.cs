@@ -17,6 +17,8 @@ namespace com.mivalin.android.checkpoint
 			Cirrious.CrossCore.Mvx.RegisterSingleton<ILanguageUtil>(new com.mivalin.android.core.LanguageUtil(applicationContext));
 
 			var baseSetup = new com.mivalin.android.core.BaseSetup();
+			Cirrious.CrossCore.Mvx.Resolve<IChargerListener>().Register();
+			AppUpdaterService.Schedule(applicationContext);
 
 			Cirrious.CrossCore.Mvx.RegisterSingleton<ILocalizationUtil>(new com.mivalin.android.core.LocalizationUtil(applicationContext));
 
