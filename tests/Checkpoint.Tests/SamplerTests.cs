@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using Cirrious.CrossCore;
+using Cirrious.CrossCore.Core;
+using Cirrious.MvvmCross.ViewModels;
+using Cirrious.MvvmCross.Views;
+using Shared;
+using Xunit;
+
+namespace Checkpoint.Tests
+{
+	/// <summary>
+	/// The sampler's view models as the app's Setup joins them (their screens are not in this app):
+	/// the navigations that they ask for are recorded on the way to the view dispatcher.
+	/// </summary>
+	public sealed class SamplerTests : IDisposable, IMvxViewDispatcher
+	{
+		private readonly Phone phone = new Phone();
+		private readonly IMvxViewDispatcher dispatcher;
+		private readonly List<Type> shown = new List<Type>();
+
+		public SamplerTests()
+		{
+			phone.SignIn();
+			dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
+			Mvx.RegisterSingleton<IMvxViewDispatcher>(this);
+			AppManager.instance.sampler = new User { id = 1, userName = "dana" };
+			AppManager.instance.itemSampleResponse = null;
+			AppManager.instance.LastScanned = "7290000000017";
+		}
+
+		public bool ShowViewModel(MvxViewModelRequest request)
+		{
+			shown.Add(request.ViewModelType);
+			return dispatcher.ShowViewModel(request);
+		}
+
+		public bool RequestMainThreadAction(Action action)
+		{
+			return dispatcher.RequestMainThreadAction(action);
+		}
+
+		private T Open<T>() where T : IMvxViewModel
+		{
+			return (T)MvxViewModelLoader.LoadViewModel(new MvxViewModelRequest(typeof(T), null));
+		}
+
+		private string Ui(Action action)
+		{
+			phone.Host.MainLooper.RunAndWait(action);
+			return phone.Run("show");
+		}
+
+		private static string Text(string key)
+		{
+			return LanguageUtils.LocalizedString(key);
+		}
+
+		[Fact]
+		public void ASamplerSignsInAndWeighsSamplesOfAnItem()
+		{
+			var main = Open<GarnonoMainViewModel>();
+			Ui(() => main.signIn(new User { userName = "omer" }));
+			Assert.Equal(2, AppManager.instance.sampler.id);
+			Assert.Contains(typeof(GarnonoScanViewModel), shown);
+
+			var weight = Open<GarnonoWeightViewModel>();
+			Ui(() => { weight.KeyPadClick.Execute("1"); weight.KeyPadClick.Execute("2"); weight.KeyPadClick.Execute("5"); weight.Add.Execute(); });
+			Assert.Equal("501", AppManager.instance.itemSampleResponse.itemId);
+			Assert.Equal("Tomatoes", weight.ItemDesc);
+			Assert.Equal(1, weight.NumberOfSamples);
+			Assert.Equal("125", weight.LastItemWeight);
+			Assert.Equal("0", weight.ItemWeight);
+
+			Ui(() => weight.AddManualWeight.Execute());
+			phone.Run("answer 99.5");
+			Assert.Equal(2, weight.NumberOfSamples);
+			Assert.Equal("99.5", weight.LastItemWeight);
+			Assert.Equal(2, AppManager.instance.itemSampleResponse.samples[1].samplerId);
+
+			Ui(() => weight.DeleteLast.Execute());
+			Assert.Equal(1, weight.NumberOfSamples);
+			Assert.Equal("125", weight.LastItemWeight);
+		}
+
+		[Fact]
+		public void TheSettingsOpenWithTheSamplersPasswordAndAWrongOneIsAskedAgain()
+		{
+			var main = Open<GarnonoMainViewModel>();
+			Assert.Contains(Text("Title_30001"), Ui(() => main.GoSettings.Execute()));
+			Assert.Contains(Text("Title_30002"), phone.Run("answer 5678"));
+			Assert.DoesNotContain(typeof(GarnonoSettingsViewModel), shown);
+			phone.Run("answer 1234");
+			Assert.Contains(typeof(GarnonoSettingsViewModel), shown);
+		}
+
+		[Fact]
+		public void AnIllegalOrNoWeightIsRefusedWithItsPopup()
+		{
+			var weight = Open<GarnonoWeightViewModel>();
+			Assert.Contains(Text("Title_92003"), Ui(() => { weight.KeyPadClick.Execute("."); weight.KeyPadClick.Execute("."); weight.Add.Execute(); }));
+			phone.Run("answer ok");
+			Assert.Contains(Text("Title_92004"), Ui(() => { weight.KeyPadClick.Execute("C"); weight.Add.Execute(); }));
+			Assert.Null(AppManager.instance.itemSampleResponse);
+		}
+
+		[Fact]
+		public void AnUnknownItemIsNotFound()
+		{
+			AppManager.instance.LastScanned = "123";
+			var weight = Open<GarnonoWeightViewModel>();
+			Assert.Contains(Text("Title_92001"), Ui(() => { weight.KeyPadClick.Execute("5"); weight.Add.Execute(); }));
+		}
+
+		[Fact]
+		public void TheSplashSignsTheDeviceInAndAnOutdatedVersionOffersTheMarket()
+		{
+			var splash = Open<GarnonoSplashScreenViewModel>();
+			Ui(() => splash.signIn(new AppUser { uuid = "sampler-device" }));
+			Assert.Equal("sampler-device", AppManager.instance.appUser.uuid);
+			Assert.Contains(typeof(GarnonoMainViewModel), shown);
+
+			Ui(() => splash.ReportError(new SmartException { code = SmartException.IncompatibleClientVersionExceptionCode }));
+			phone.Run("answer ok");
+			Assert.Contains(typeof(GarnonoMarketViewModel), shown);
+			Ui(() => Open<GarnonoMarketViewModel>().GoExit());
+			Assert.Contains(typeof(ExitAppViewModel), shown);
+		}
+
+		[Fact]
+		public void TheBoxWeightBecomesTheCartsWeight()
+		{
+			AppManager.instance.Cart = new Cart { id = 7, barcode = "17" };
+			var box = Open<GarnonoBoxViewModel>();
+			Ui(() => box.GetWeight("box-1"));
+			Assert.Equal(Text("newWeight") + " - 1250.5", box.ItemWeight);
+			Ui(() => box.GoWeight.Execute());
+			Assert.Equal(1250.5, AppManager.instance.Cart.weight);
+			Assert.Equal(Text("currentWeight") + " - 1250.5", box.LastItemWeight);
+			Assert.Equal(Text("cartId") + " - 17", box.ItemDesc);
+		}
+
+		public void Dispose()
+		{
+			phone.Dispose();
+		}
+	}
+}
