@@ -13,6 +13,7 @@ namespace Checkpoint.Tests
 	{
 		private const string Hour = "wait 3600000";
 		private readonly Phone phone = new Phone();
+		private readonly string zone = Environment.GetEnvironmentVariable("TZ");
 
 		[Fact]
 		public void DockingAndUndockingReachTheChargerListener()
@@ -36,10 +37,8 @@ namespace Checkpoint.Tests
 			var package = Enumerable.Range(0, 100000).Select(i => (byte)i).ToArray();
 			File.WriteAllBytes(Path.Combine(Android.App.Application.Context.FilesDir.Path, "app.apk"), package);
 			int installed = PackageInstaller.Installed.Count;
-			using (LocalTime(DateTime.UtcNow.Minute >= 30 ? 2 : 3))
-			{
-				phone.Run(Hour);
-			}
+			LocalHour(DateTime.UtcNow.Minute >= 30 ? 2 : 3);
+			phone.Run(Hour);
 			Assert.Equal(installed + 1, PackageInstaller.Installed.Count);
 			Assert.Equal(package, PackageInstaller.Installed.Last());
 			Assert.DoesNotContain("Updating", phone.Run("show"));
@@ -50,10 +49,8 @@ namespace Checkpoint.Tests
 		{
 			File.WriteAllBytes(Path.Combine(Android.App.Application.Context.FilesDir.Path, "app.apk"), new byte[10]);
 			int installed = PackageInstaller.Installed.Count;
-			using (LocalTime(12))
-			{
-				phone.Run(Hour, Hour);
-			}
+			LocalHour(12);
+			phone.Run(Hour, Hour);
 			Assert.Equal(installed, PackageInstaller.Installed.Count);
 		}
 
@@ -61,46 +58,25 @@ namespace Checkpoint.Tests
 		public void AMissingPackageInstallsNothingAndHidesTheProgress()
 		{
 			int installed = PackageInstaller.Installed.Count;
-			using (LocalTime(DateTime.UtcNow.Minute >= 30 ? 2 : 3))
-			{
-				Assert.DoesNotContain("Updating", phone.Run(Hour));
-			}
+			LocalHour(DateTime.UtcNow.Minute >= 30 ? 2 : 3);
+			Assert.DoesNotContain("Updating", phone.Run(Hour));
 			Assert.Equal(installed, PackageInstaller.Installed.Count);
 		}
 
-		/// <summary>Sets the local time zone so that the clock's hour is the given one, until disposed.</summary>
-		private static IDisposable LocalTime(int hour)
+		/// <summary>Sets the local time zone so that the clock's hour is the given one (until the test ends).</summary>
+		private static void LocalHour(int hour)
 		{
 			int offset = ((hour - DateTime.UtcNow.Hour) % 24 + 36) % 24 - 12;
-			string old = Environment.GetEnvironmentVariable("TZ");
 			Environment.SetEnvironmentVariable("TZ", offset == 0 ? "Etc/UTC" : "Etc/GMT" + (offset > 0 ? "-" : "+") + Math.Abs(offset));
 			TimeZoneInfo.ClearCachedData();
 			Assert.Equal(hour, DateTime.Now.Hour);
-			return new Restore(() =>
-			{
-				Environment.SetEnvironmentVariable("TZ", old);
-				TimeZoneInfo.ClearCachedData();
-			});
-		}
-
-		private sealed class Restore : IDisposable
-		{
-			private readonly Action action;
-
-			public Restore(Action action)
-			{
-				this.action = action;
-			}
-
-			public void Dispose()
-			{
-				action();
-			}
 		}
 
 		public void Dispose()
 		{
 			phone.Dispose();
+			Environment.SetEnvironmentVariable("TZ", zone);
+			TimeZoneInfo.ClearCachedData();
 		}
 	}
 }
