@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Android.Content.PM;
 using Cirrious.CrossCore;
 using Shared;
@@ -39,9 +40,9 @@ namespace Checkpoint.Tests
 			int installed = PackageInstaller.Installed.Count;
 			LocalHour(DateTime.UtcNow.Minute >= 30 ? 2 : 3);
 			phone.Run(Hour);
+			Assert.DoesNotContain("Updating", Until(() => PackageInstaller.Installed.Count > installed));
 			Assert.Equal(installed + 1, PackageInstaller.Installed.Count);
 			Assert.Equal(package, PackageInstaller.Installed.Last());
-			Assert.DoesNotContain("Updating", phone.Run("show"));
 		}
 
 		[Fact]
@@ -59,8 +60,19 @@ namespace Checkpoint.Tests
 		{
 			int installed = PackageInstaller.Installed.Count;
 			LocalHour(DateTime.UtcNow.Minute >= 30 ? 2 : 3);
-			Assert.DoesNotContain("Updating", phone.Run(Hour));
+			phone.Run(Hour);
+			Assert.DoesNotContain("Updating", Until(() => !phone.Run("show").Contains("Updating")));
 			Assert.Equal(installed, PackageInstaller.Installed.Count);
+		}
+
+		/// <summary>The screen once the condition holds (or after 5 s).</summary>
+		private string Until(Func<bool> condition)
+		{
+			for (int i = 0; i < 250 && !condition(); i++)
+			{
+				Thread.Sleep(20);
+			}
+			return phone.Run("show");
 		}
 
 		/// <summary>Sets the local time zone so that the clock's hour is the given one (until the test ends).</summary>

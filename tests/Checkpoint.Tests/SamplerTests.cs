@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Core;
 using Cirrious.MvvmCross.ViewModels;
@@ -45,9 +46,18 @@ namespace Checkpoint.Tests
 			return (T)MvxViewModelLoader.LoadViewModel(new MvxViewModelRequest(typeof(T), null));
 		}
 
-		private string Ui(Action action)
+		/// <summary>Runs the action on the UI thread, then the device's command; the screen once the view model's request has ended.</summary>
+		private string Ui(BaseViewModel viewModel, Action action, string command = "show")
 		{
-			phone.Host.MainLooper.RunAndWait(action);
+			if (action != null)
+			{
+				phone.Host.MainLooper.RunAndWait(action);
+			}
+			phone.Run(command);
+			for (int i = 0; i < 250 && viewModel.IsSearching; i++)
+			{
+				Thread.Sleep(20);
+			}
 			return phone.Run("show");
 		}
 
@@ -60,25 +70,25 @@ namespace Checkpoint.Tests
 		public void ASamplerSignsInAndWeighsSamplesOfAnItem()
 		{
 			var main = Open<GarnonoMainViewModel>();
-			Ui(() => main.signIn(new User { userName = "omer" }));
+			Ui(main, () => main.signIn(new User { userName = "omer" }));
 			Assert.Equal(2, AppManager.instance.sampler.id);
 			Assert.Contains(typeof(GarnonoScanViewModel), shown);
 
 			var weight = Open<GarnonoWeightViewModel>();
-			Ui(() => { weight.KeyPadClick.Execute("1"); weight.KeyPadClick.Execute("2"); weight.KeyPadClick.Execute("5"); weight.Add.Execute(); });
+			Ui(weight, () => { weight.KeyPadClick.Execute("1"); weight.KeyPadClick.Execute("2"); weight.KeyPadClick.Execute("5"); weight.Add.Execute(); });
 			Assert.Equal("501", AppManager.instance.itemSampleResponse.itemId);
 			Assert.Equal("Tomatoes", weight.ItemDesc);
 			Assert.Equal(1, weight.NumberOfSamples);
 			Assert.Equal("125", weight.LastItemWeight);
 			Assert.Equal("0", weight.ItemWeight);
 
-			Ui(() => weight.AddManualWeight.Execute());
-			phone.Run("answer 99.5");
+			Ui(weight, () => weight.AddManualWeight.Execute());
+			Ui(weight, null, "answer 99.5");
 			Assert.Equal(2, weight.NumberOfSamples);
 			Assert.Equal("99.5", weight.LastItemWeight);
 			Assert.Equal(2, AppManager.instance.itemSampleResponse.samples[1].samplerId);
 
-			Ui(() => weight.DeleteLast.Execute());
+			Ui(weight, () => weight.DeleteLast.Execute());
 			Assert.Equal(1, weight.NumberOfSamples);
 			Assert.Equal("125", weight.LastItemWeight);
 		}
@@ -87,10 +97,10 @@ namespace Checkpoint.Tests
 		public void TheSettingsOpenWithTheSamplersPasswordAndAWrongOneIsAskedAgain()
 		{
 			var main = Open<GarnonoMainViewModel>();
-			Assert.Contains(Text("Title_30001"), Ui(() => main.GoSettings.Execute()));
-			Assert.Contains(Text("Title_30002"), phone.Run("answer 5678"));
+			Assert.Contains(Text("Title_30001"), Ui(main, () => main.GoSettings.Execute()));
+			Assert.Contains(Text("Title_30002"), Ui(main, null, "answer 5678"));
 			Assert.DoesNotContain(typeof(GarnonoSettingsViewModel), shown);
-			phone.Run("answer 1234");
+			Ui(main, null, "answer 1234");
 			Assert.Contains(typeof(GarnonoSettingsViewModel), shown);
 		}
 
@@ -98,9 +108,9 @@ namespace Checkpoint.Tests
 		public void AnIllegalOrNoWeightIsRefusedWithItsPopup()
 		{
 			var weight = Open<GarnonoWeightViewModel>();
-			Assert.Contains(Text("Title_92003"), Ui(() => { weight.KeyPadClick.Execute("."); weight.KeyPadClick.Execute("."); weight.Add.Execute(); }));
+			Assert.Contains(Text("Title_92003"), Ui(weight, () => { weight.KeyPadClick.Execute("."); weight.KeyPadClick.Execute("."); weight.Add.Execute(); }));
 			phone.Run("answer ok");
-			Assert.Contains(Text("Title_92004"), Ui(() => { weight.KeyPadClick.Execute("C"); weight.Add.Execute(); }));
+			Assert.Contains(Text("Title_92004"), Ui(weight, () => { weight.KeyPadClick.Execute("C"); weight.Add.Execute(); }));
 			Assert.Null(AppManager.instance.itemSampleResponse);
 		}
 
@@ -109,21 +119,22 @@ namespace Checkpoint.Tests
 		{
 			AppManager.instance.LastScanned = "123";
 			var weight = Open<GarnonoWeightViewModel>();
-			Assert.Contains(Text("Title_92001"), Ui(() => { weight.KeyPadClick.Execute("5"); weight.Add.Execute(); }));
+			Assert.Contains(Text("Title_92001"), Ui(weight, () => { weight.KeyPadClick.Execute("5"); weight.Add.Execute(); }));
 		}
 
 		[Fact]
 		public void TheSplashSignsTheDeviceInAndAnOutdatedVersionOffersTheMarket()
 		{
 			var splash = Open<GarnonoSplashScreenViewModel>();
-			Ui(() => splash.signIn(new AppUser { uuid = "sampler-device" }));
+			Ui(splash, () => splash.signIn(new AppUser { uuid = "sampler-device" }));
 			Assert.Equal("sampler-device", AppManager.instance.appUser.uuid);
 			Assert.Contains(typeof(GarnonoMainViewModel), shown);
 
-			Ui(() => splash.ReportError(new SmartException { code = SmartException.IncompatibleClientVersionExceptionCode }));
+			Ui(splash, () => splash.ReportError(new SmartException { code = SmartException.IncompatibleClientVersionExceptionCode }));
 			phone.Run("answer ok");
 			Assert.Contains(typeof(GarnonoMarketViewModel), shown);
-			Ui(() => Open<GarnonoMarketViewModel>().GoExit());
+			var market = Open<GarnonoMarketViewModel>();
+			Ui(market, market.GoExit);
 			Assert.Contains(typeof(ExitAppViewModel), shown);
 		}
 
@@ -132,9 +143,9 @@ namespace Checkpoint.Tests
 		{
 			AppManager.instance.Cart = new Cart { id = 7, barcode = "17" };
 			var box = Open<GarnonoBoxViewModel>();
-			Ui(() => box.GetWeight("box-1"));
+			Ui(box, () => box.GetWeight("box-1"));
 			Assert.Equal(Text("newWeight") + " - 1250.5", box.ItemWeight);
-			Ui(() => box.GoWeight.Execute());
+			Ui(box, () => box.GoWeight.Execute());
 			Assert.Equal(1250.5, AppManager.instance.Cart.weight);
 			Assert.Equal(Text("currentWeight") + " - 1250.5", box.LastItemWeight);
 			Assert.Equal(Text("cartId") + " - 17", box.ItemDesc);
