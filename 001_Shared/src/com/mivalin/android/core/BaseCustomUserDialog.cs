@@ -175,7 +175,6 @@ namespace com.mivalin.android.core
             // Needs a CustomConfirmConfig; any other config gives null here and fails when Config
             // is read.
             var confirmConfig = _config as CustomConfirmConfig;
-            if (confirmConfig == null) return base.Confirm(_config);
 
             var confirmContentViewResource = GetConfirmContentViewResource();
             var module = activity.LayoutInflater.Inflate(confirmContentViewResource, null, false);
@@ -231,7 +230,6 @@ namespace com.mivalin.android.core
 
             // Needs a CustomPromptConfig, otherwise promptConfig is null.
             var promptConfig = _config as CustomPromptConfig;
-            if (promptConfig == null) return base.Prompt(_config);
 
             var promptContentViewResource = GetPromptContentViewResource();
             var module = activity.LayoutInflater.Inflate(promptContentViewResource, null, false);
