@@ -56,7 +56,7 @@ namespace Android.App.Job
 
 		public abstract bool OnStopJob(JobParameters @params);
 
-		/// <summary>Tells the scheduler that the job's work has ended; a one-off job asking for it runs again after the backoff.</summary>
+		/// <summary>Tells the scheduler that the job's work has ended.</summary>
 		public void JobFinished(JobParameters @params, bool wantsReschedule)
 		{
 			JobScheduler.Instance.Finished(@params.JobId, wantsReschedule);
@@ -70,7 +70,6 @@ namespace Android.App.Job
 	public class JobScheduler : Java.Lang.Object
 	{
 		public const int ResultSuccess = 1;
-		public const long BackoffMillis = 30000;
 		internal static readonly JobScheduler Instance = new JobScheduler();
 		private readonly Dictionary<int, JobInfo> jobs = new Dictionary<int, JobInfo>();
 
@@ -85,11 +84,11 @@ namespace Android.App.Job
 			{
 				jobs[job.Id] = job;
 			}
-			Post(job, job.IntervalMillis);
+			Post(job);
 			return ResultSuccess;
 		}
 
-		private void Post(JobInfo job, long delayMillis)
+		private void Post(JobInfo job)
 		{
 			new Handler(Looper.MainLooper).PostDelayed(() =>
 			{
@@ -103,29 +102,24 @@ namespace Android.App.Job
 				}
 				if (job.IntervalMillis > 0)
 				{
-					Post(job, job.IntervalMillis);
+					Post(job);
 				}
 				var service = (JobService)Activator.CreateInstance(job.Service.Type);
 				service.OnStartJob(new JobParameters(job.Id));
-			}, delayMillis);
+			}, job.IntervalMillis);
 		}
 
+		/// <summary>A one-off job that has ended and does not ask to run again is forgotten.</summary>
 		internal void Finished(int jobId, bool wantsReschedule)
 		{
-			JobInfo job;
 			lock (jobs)
 			{
-				if (!jobs.TryGetValue(jobId, out job) || job.IntervalMillis > 0)
-				{
-					return;
-				}
-				if (!wantsReschedule)
+				JobInfo job;
+				if (!wantsReschedule && jobs.TryGetValue(jobId, out job) && job.IntervalMillis == 0)
 				{
 					jobs.Remove(jobId);
-					return;
 				}
 			}
-			Post(job, BackoffMillis);
 		}
 	}
 }
