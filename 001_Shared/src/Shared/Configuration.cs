@@ -16,6 +16,7 @@ namespace Shared
 		public static string getAddItemToOrderFullURL() { return Server + "order/addItem"; }
 		public static string deleteLineFullURL() { return Server + "order/deleteLine"; }
 		public static string getAddCartFullURL() { return Server + "order/addCart"; }
+		public static string getAddCustomerFullURL() { return Server + "order/addCustomer"; }
 		public static string checkoutFullURL() { return Server + "order/checkout"; }
 		public static string getReleaseOrderFullURL() { return Server + "order/release"; }
 		public static string getActiveOrdersForStore() { return Server + "admin/activeOrders"; }

@@ -1,3 +1,4 @@
+using System;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Plugins.Messenger;
 using Cirrious.MvvmCross.ViewModels;
@@ -67,11 +68,31 @@ namespace Shared
 		}
 
 		/// <summary>
-		/// Reports the error of a request that was sent silently.
+		/// Reports the error of a request that was sent silently; an unapproved intervention asks
+		/// to go to the intervention screen.
 		/// </summary>
 		public void ScanErrorResponse(SmartException exception)
 		{
-			ReportError(exception);
+			if (exception.code != SmartException.UnapprovedInterventionExcpetionCode)
+			{
+				ReportError(exception);
+				return;
+			}
+			Mvx.Resolve<ISmartPopup>().ConfirmDisplayer((confirm) =>
+			{
+				if (confirm)
+				{
+					GoToApproveIntervention();
+				}
+			}, exception, this, LanguageUtils.LocalizedString("goToIntervention"));
+		}
+
+		/// <summary>
+		/// The device was put in its charger: back to the splash screen.
+		/// </summary>
+		public void ReturnToSplash(object sender, EventArgs e)
+		{
+			Mvx.Resolve<IReleaseOrder>().ShowSplashScreen();
 		}
 	}
 }

@@ -23,6 +23,21 @@ namespace com.mivalin.android.core
         TextView navBackLargeTv;
         private CurrencyTextView rewardsCounterTextView;
         //ewps page
+        protected override void OnViewModelSet()
+        {
+            base.OnViewModelSet();
+            SetContentView(Resource.Layout.ewps_root_view);
+            FindViewById<ImageView>(Resource.Id.settingsLogo).SetOnTouchListener(this);
+            backBtnLayout = FindViewById<RelativeLayout>(Resource.Id.backBtnLayout);
+            backBtnLayout.SetOnClickListener(new ButtonOnClickListener(OnBackPressed));
+            navBackLargeTv = FindViewById<TextView>(Resource.Id.navBackLargeTv);
+            navBackLargeTv.SetOnClickListener(new ButtonOnClickListener(returnToShoppingList));
+            rewardsCounterTextView = FindViewById<CurrencyTextView>(Resource.Id.rewardsCounterTextView);
+            rewardsCounterTextView.Text = Commons.GetReductedPrice();
+            HandleMenu(new System.Collections.Generic.LinkedList<int>(new[] { Resource.Id.scanCartLayout, Resource.Id.resetCartLayout, Resource.Id.historyLayout, Resource.Id.eulaLayout }));
+            bindTotals();
+        }
+
         public override void OnBackPressed()
         {
             var viewDispatcher = Mvx.Resolve<IMvxViewDispatcher>();

@@ -31,6 +31,35 @@ namespace com.mivalin.android.core
         private CurrencyTextView rewardsCounterTextView;
         private ImageView settingsLogo;
 
+        protected override void OnViewModelSet()
+        {
+            base.OnViewModelSet();
+            SetContentView(Resource.Layout.gotocheckout_root_view);
+            settingsLogo = FindViewById<ImageView>(Resource.Id.settingsLogo);
+            settingsLogo.Touch += (sender, e) => e.Handled = OnTouch(settingsLogo, e.Event);
+            backBtnLayout = FindViewById<RelativeLayout>(Resource.Id.backBtnLayout);
+            backBtnLayout.SetOnClickListener(new ButtonOnClickListener(OnBackPressed));
+            rewardsCounterTextView = FindViewById<CurrencyTextView>(Resource.Id.rewardsCounterTextView);
+            this.CreateBinding(rewardsCounterTextView).For(rc => rc.Text).To<GoToCheckoutViewModel>(vm => vm.ReductedPrice).Apply();
+
+            // The box code is a QR code or a CODE 128 barcode.
+            picker = new ScanditSDKAutoAdjustingBarcodePicker(this, appKey, 0);
+            picker.SetQrEnabled(true);
+            picker.SetCode128Enabled(true);
+            scanAnimationView = new ScanAnimation(this);
+            picker.AddView(scanAnimationView);
+            picker.OverlayView.AddListener(this);
+            FindViewById<LinearLayout>(Resource.Id.scanAreaLinearLayout).AddView(picker);
+
+            HandleMenu(new System.Collections.Generic.LinkedList<int>(new[] { Resource.Id.scanCartLayout, Resource.Id.resetCartLayout }));
+            bindTotals();
+        }
+
+        protected override ScanAnimation GetScanAnimation()
+        {
+            return scanAnimationView;
+        }
+
         void bindTotals()
         {
             var totalIncVatTextView = FindViewById<CurrencyTextView>(Resource.Id.totalVatIncludedTextView);

@@ -44,6 +44,9 @@ namespace com.mivalin.android.core
 
             HandleMenu(menu);
 
+            var optionsList = FindViewById<ListView>(Resource.Id.ChooseOptionListView);
+            optionsList.Adapter = new PaymentOptionsAdapter(this, ViewModel.Options);
+            optionsList.ItemClick += (sender, e) => ViewModel.ChooseOption(e.Position);
 
             RelativeLayout backBtnLayout = FindViewById<RelativeLayout>(Resource.Id.g2coBackBtnLayout);
             // Routes the on-screen back button through OnBackPressed so both back paths behave the
