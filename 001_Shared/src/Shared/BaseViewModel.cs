@@ -95,7 +95,11 @@ namespace Shared
 			catch (OperationCanceledException)
 			{
 				IsLoading = false;
-				OperationCanceled();
+				// A request that the user cancelled ends quietly; one that timed out is reported.
+				if (!cancelledByUser.Remove(cancelSrc))
+				{
+					OperationCanceled();
+				}
 			}
 			catch (SmartException exception)
 			{
@@ -118,8 +122,14 @@ namespace Shared
 			return false;
 		}
 
+		private readonly HashSet<CancellationTokenSource> cancelledByUser = new HashSet<CancellationTokenSource>();
+
+		/// <summary>
+		/// Cancels a request for the user, e.g. when they leave its screen.
+		/// </summary>
 		public void cancelToken(CancellationTokenSource cancelSrc)
 		{
+			cancelledByUser.Add(cancelSrc);
 			cancelSrc.Cancel();
 		}
 

@@ -26,6 +26,9 @@ namespace Shared
 		public DemoServerAsyncLoader()
 		{
 			routes["appUser/signIn"] = SignInAppUser;
+			routes["order/addCart"] = AddCart;
+			routes["order/addCustomer"] = AddCustomer;
+			routes["order/checkout"] = Checkout;
 		}
 
 		public Task<byte[]> Load(string url, string body, CancellationToken cancelToken)
@@ -51,6 +54,12 @@ namespace Shared
 			lock (sync)
 			{
 				response = routes[route](argument, body);
+			}
+			// A reply that takes time on the device (a box weighing the cart) ends early when cancelled.
+			var later = response as Task<byte[]>;
+			if (later != null)
+			{
+				return later.WaitAsync(cancelToken);
 			}
 			var bytes = response as byte[];
 			if (bytes == null)
