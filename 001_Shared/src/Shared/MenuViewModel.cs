@@ -85,11 +85,23 @@ namespace Shared
 		}
 
 		/// <summary>
-		/// Reports the error of a request that was sent silently.
+		/// Reports the error of a request that was sent silently; an unapproved intervention asks
+		/// to go to the intervention screen.
 		/// </summary>
 		public void ScanErrorResponse(SmartException exception)
 		{
-			ReportError(exception);
+			if (exception.code != SmartException.UnapprovedInterventionExcpetionCode)
+			{
+				ReportError(exception);
+				return;
+			}
+			Mvx.Resolve<ISmartPopup>().ConfirmDisplayer((confirm) =>
+			{
+				if (confirm)
+				{
+					GoToApproveIntervention();
+				}
+			}, exception, this, LanguageUtils.LocalizedString("goToIntervention"));
 		}
 	}
 }

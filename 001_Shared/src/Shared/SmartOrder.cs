@@ -17,5 +17,7 @@ namespace Shared
 		public Validation validation {get;set;}
 		public bool pushed {get;set;}
 		public string checkoutTimeStr {get;set;}
+		public string memberId {get;set;}
+		public List<ItemErrorDto> itemErrors {get;set;}
 	}
 }
