@@ -815,6 +815,8 @@ namespace com.mivalin.android.checkpoint {
 			// aapt resource value: 0x7f08007a
 			public const int paymentOptionICBC = 2131230842;
 			
+			public const int paymentOptionSavedCard = 2131231111;
+			
 			// aapt resource value: 0x7f080079
 			public const int paymentOptionWeChat = 2131230841;
 			

@@ -20,3 +20,45 @@ namespace Java.Net
 	{
 	}
 }
+
+namespace Android.Net.Http
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Android.Icu.Util
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Android.Icu.Text
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Android.Bluetooth
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Android.Graphics.Drawables.Shapes
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Java.Lang.Reflect
+{
+	internal static class Namespace
+	{
+	}
+}

@@ -5,13 +5,14 @@ using Cirrious.MvvmCross.Views;
 namespace Shared
 {
 	/// <summary>
-	/// Starts the payment of a payment option: at the POS, or by card.
+	/// Starts the payment of a payment option: at the POS, by card, or with the saved card.
 	/// </summary>
 	public static class PaymentOptionsManager
 	{
 		public static void HandlePaymentOption(PaymentOption option)
 		{
-			var request = option.name == "CreditCard" ? MvxViewModelRequest<UserDetailsViewModel>.GetDefaultRequest() : MvxViewModelRequest<PosPaymentViewModel>.GetDefaultRequest();
+			var request = option.name == "CreditCard" ? MvxViewModelRequest<UserDetailsViewModel>.GetDefaultRequest()
+				: option.name == "SavedCard" ? MvxViewModelRequest<SavedPaymentUserViewModel>.GetDefaultRequest() : MvxViewModelRequest<PosPaymentViewModel>.GetDefaultRequest();
 			Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(request);
 		}
 	}

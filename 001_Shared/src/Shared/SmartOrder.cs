@@ -19,5 +19,18 @@ namespace Shared
 		public string checkoutTimeStr {get;set;}
 		public string memberId {get;set;}
 		public List<ItemErrorDto> itemErrors {get;set;}
+		public OrderStatus status {get;set;}
+		public List<AbstractInterventionResult> interventionResults {get;set;}
+	}
+
+	/// <summary>
+	/// Where an order stands: open while shopping, pending at the POS, paid, or expired once released.
+	/// </summary>
+	public enum OrderStatus
+	{
+		Open,
+		Pending,
+		Paid,
+		Expired
 	}
 }

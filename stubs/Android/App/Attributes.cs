@@ -62,3 +62,13 @@ namespace Android.App
 		public bool Enabled { get; set; }
 	}
 }
+
+namespace Android.Annotation
+{
+	/// <summary>Marks code for an API level and above (kept, not checked).</summary>
+	[System.AttributeUsage(System.AttributeTargets.All)]
+	public sealed class TargetApiAttribute : System.Attribute
+	{
+		public int Value { get; set; }
+	}
+}

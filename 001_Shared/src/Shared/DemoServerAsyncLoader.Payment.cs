@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Newtonsoft.Json.Linq;
+
+[assembly: InternalsVisibleTo("Checkpoint.Tests")]
+
+namespace Shared
+{
+	/// <summary>
+	/// The demo backend's payment: an order's POS state (its status, and the bags of demo/bags.json
+	/// until they are chosen), the sync of its lines with the bags (the order then waits at the
+	/// POS), its payment with a 3-D Secure token, and the release of a user's order. The 3-D Secure
+	/// token service stands in for a billing service: it answers unpaid ("Error_80001") unless test
+	/// code approves, and then with a token that pays once.
+	/// </summary>
+	public partial class DemoServerAsyncLoader
+	{
+		/// <summary>
+		/// Only tests may have the token service approve.
+		/// </summary>
+		internal static bool Approve3DSecure;
+
+		private readonly HashSet<string> tokens = new HashSet<string>();
+
+		private object PosState(string orderId, string body)
+		{
+			var order = OrderOf(long.Parse(orderId), 0);
+			bool chosen = order.status == OrderStatus.Pending || order.status == OrderStatus.Paid;
+			return new JObject { ["order"] = JObject.FromObject(order), ["bags"] = chosen ? new JArray() : Data("bags")["bags"] };
+		}
+
+		private object SyncOrder(string argument, string body)
+		{
+			var request = JObject.Parse(body);
+			var order = OrderOf((long)request["orderId"], 0);
+			order.items = request["scannedItems"].ToObject<List<ScannedItem>>();
+			order.totalItems = order.items.Sum(l => l.quantity);
+			order.totalPrice = Math.Round(order.items.Sum(l => l.price), 2);
+			order.status = OrderStatus.Pending;
+			return new OrderResponse { order = order };
+		}
+
+		private object Payment3DSecureToken(string argument, string uuid)
+		{
+			if (!Approve3DSecure)
+			{
+				return "Error_80001";
+			}
+			string token = "TOKEN" + Guid.NewGuid().ToString("N").Substring(0, 12).ToUpperInvariant();
+			tokens.Add(token);
+			return token;
+		}
+
+		private object PayOrder(string argument, string body)
+		{
+			var payment = JObject.Parse(body);
+			if (!tokens.Remove((string)payment["paymentToken"] ?? ""))
+			{
+				throw new GeneralSmartException();
+			}
+			var order = OrderOf((long)payment["orderId"], 0);
+			order.status = OrderStatus.Paid;
+			order.checkoutTimeStr = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
+			return new OrderResponse { order = order };
+		}
+	}
+}
