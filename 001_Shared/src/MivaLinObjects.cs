@@ -6,3 +6,7 @@ namespace MivaLinObjects
 namespace Shared.MivaLin.Comms
 {
 }
+
+namespace Com.Mivalin.Api
+{
+}

@@ -25,16 +25,16 @@ namespace com.mivalin.android.checkpoint
 		// Hier wird die Eula in Deutsch gesetzt
 		public void HandleEulaLanguage (View view)
 		{
-			// The WebView id is textView1 and the title id is TextView1; they differ only by case,
-			// so a rename that unifies them would make both lookups return the same view.
-			WebView myWebView = view.FindViewById<WebView> (Resource.Id.textView1);
+			// The WebView, the title and the close button are looked up by the ids of the
+			// read-only EULA layout (eula_read_only) that the caller hands in.
+			WebView myWebView = view.FindViewById<WebView> (Resource.Id.eulaReadOnlyWebView);
 			// The agreement is always German here, whatever the device locale.
 			myWebView.LoadUrl ("file:///android_asset/eula_de.html");
 
-			TextView title = view.FindViewById<TextView> (Resource.Id.TextView1);
+			TextView title = view.FindViewById<TextView> (Resource.Id.eulaTitle);
 			title.Text = "EULA";
 
-			Button closeButton = view.FindViewById<Button> (Resource.Id.button1);
+			Button closeButton = view.FindViewById<Button> (Resource.Id.eulaCloseBtn);
 			// Close button label is hard-coded German rather than taken from string resources.
 			closeButton.Text = "Schließen";
 

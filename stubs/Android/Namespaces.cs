@@ -20,3 +20,52 @@ namespace Java.Net
 	{
 	}
 }
+
+namespace Android.Text.Format
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Java.Util.Concurrent
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Android.Support.V4.Content.Res
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Android.Hardware
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Android.Collections
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Android.Views.Animations
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Android.Locations
+{
+	internal static class Namespace
+	{
+	}
+}

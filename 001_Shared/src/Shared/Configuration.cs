@@ -15,6 +15,9 @@ namespace Shared
 		public static string getAdminAuthFullURL(string userName) { return Server + "admin/auth/" + userName; }
 		public static string getAddItemToOrderFullURL() { return Server + "order/addItem"; }
 		public static string deleteLineFullURL() { return Server + "order/deleteLine"; }
+		public static string getNewOrderFullURL() { return Server + "order/new"; }
+		public static string getBasketCalculationFullURL() { return Server + "order/basketCalculation"; }
+		public static string getPushOrderFullURL() { return Server + "order/push"; }
 		public static string getAddCartFullURL() { return Server + "order/addCart"; }
 		public static string checkoutFullURL() { return Server + "order/checkout"; }
 		public static string getReleaseOrderFullURL() { return Server + "order/release"; }

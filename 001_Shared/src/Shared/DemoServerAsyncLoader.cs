@@ -26,6 +26,11 @@ namespace Shared
 		public DemoServerAsyncLoader()
 		{
 			routes["appUser/signIn"] = SignInAppUser;
+			routes["order/new"] = NewOrder;
+			routes["order/addItem"] = AddLine;
+			routes["order/deleteLine"] = DeleteLine;
+			routes["order/basketCalculation"] = CalculateBasket;
+			routes["order/push"] = PushOrder;
 			routes["sampler/signIn"] = SignInSampler;
 			routes["admin/auth"] = AuthSampler;
 			routes["sample/add"] = AddSample;

@@ -6,5 +6,6 @@ namespace Shared
 	public class ItemErrorDto
 	{
 		public string imageFullName {get;set;}
+		public string description {get;set;}
 	}
 }

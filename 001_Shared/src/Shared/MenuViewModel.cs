@@ -1,6 +1,8 @@
+using System.Text;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Plugins.Messenger;
 using Cirrious.MvvmCross.ViewModels;
+using Newtonsoft.Json;
 
 namespace Shared
 {
@@ -45,6 +47,49 @@ namespace Shared
 					}
 				});
 			}
+		}
+
+		public IMvxCommand History
+		{
+			get { return new MvxCommand(() => ShowViewModel<HistoricalTransactionsViewModel>()); }
+		}
+
+		/// <summary>
+		/// Starts a new, empty order for the app user; it becomes the active order.
+		/// </summary>
+		public IMvxCommand NewOrder
+		{
+			get
+			{
+				return new MvxCommand(() => GeneralAsyncLoad(Configuration.getNewOrderFullURL(), AppManager.instance.appUser.id, (bytes, silent) =>
+				{
+					AppManager.instance.activeOrder = JsonConvert.DeserializeObject<OrderResponse>(Encoding.UTF8.GetString(bytes)).order;
+					OrderReset();
+				}));
+			}
+		}
+
+		/// <summary>
+		/// Staff send the active order to the POS, where the shopper pays.
+		/// </summary>
+		public IMvxCommand PushToPos
+		{
+			get
+			{
+				return new MvxCommand(() => GeneralAsyncLoad(Configuration.getPushOrderFullURL(), AppManager.instance.activeOrder.id, (bytes, silent) =>
+				{
+					AppManager.instance.activeOrder = JsonConvert.DeserializeObject<OrderResponse>(Encoding.UTF8.GetString(bytes)).order;
+					Mvx.Resolve<ISmartPopup>().PopupDisplayer(new OrderPushedSuccessSmartException(), this);
+				}));
+			}
+		}
+
+		/// <summary>
+		/// The new order is active: the scan screen shows it.
+		/// </summary>
+		protected virtual void OrderReset()
+		{
+			ShowViewModel<MainViewModel>();
 		}
 
 		public void GoToApproveIntervention()

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Shared
 {
 	/// <summary>
@@ -14,6 +16,9 @@ namespace Shared
 		public double unitPrice {get;set;}
 		public double weight {get;set;}
 		public bool isWeightedItem {get;set;}
+		public List<Promotion> promotions {get;set;}
+		public bool hasDeposit {get;set;}
+		public Deposit deposit {get;set;}
 
 		public ScannedItem ()
 		{

@@ -16,5 +16,7 @@ namespace Shared
 		public Store store {get;set;}
 		public Validation validation {get;set;}
 		public bool pushed {get;set;}
+		public List<ItemErrorDto> itemErrors {get;set;}
+		public List<PriceReductionReward> rewards {get;set;}
 	}
 }

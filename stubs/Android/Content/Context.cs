@@ -61,6 +61,8 @@ namespace Android.Content
 			get { return Resources.System; }
 		}
 
+		public Resources.Theme Theme { get; } = new Resources.Theme();
+
 		public virtual AssetManager Assets
 		{
 			get { return AssetManager.Instance; }

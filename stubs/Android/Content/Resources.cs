@@ -47,6 +47,11 @@ namespace Android.Content.Res
 	/// <summary>The app's resources: strings, dimensions, colours and ids, by the current locale.</summary>
 	public class Resources : Java.Lang.Object
 	{
+		/// <summary>A set of style values (the app's theme; nothing styled here).</summary>
+		public class Theme : Java.Lang.Object
+		{
+		}
+
 		private static Resources system = new Resources();
 
 		/// <summary>The app's one set of resources.</summary>
@@ -257,6 +262,11 @@ namespace Android.Content.Res
 		{
 			string v = Raw(index);
 			return v == null ? defValue : int.Parse(v, CultureInfo.InvariantCulture);
+		}
+
+		public int GetInteger(int index, int defValue)
+		{
+			return GetInt(index, defValue);
 		}
 
 		public float GetFloat(int index, float defValue)

@@ -1,5 +1,5 @@
-// Stand-in of Android.Graphics (Color, Typeface, Point, Rect, Bitmap, BitmapFactory) and
-// Android.Graphics.Drawables (Drawable, ColorDrawable): values kept, nothing drawn.
+// Stand-in of Android.Graphics (Color, Typeface, Point, Rect, Bitmap, BitmapFactory, Paint, Canvas)
+// and Android.Graphics.Drawables (Drawable, ColorDrawable, GradientDrawable): values kept, nothing drawn.
 using System.IO;
 
 namespace Android.Graphics
@@ -44,6 +44,7 @@ namespace Android.Graphics
 		public static readonly Color LightGray = new Color(255, 204, 204, 204);
 		public static readonly Color DarkGray = new Color(255, 68, 68, 68);
 		public static readonly Color Yellow = new Color(255, 255, 255, 0);
+		public static readonly Color AntiqueWhite = new Color(255, 250, 235, 215);
 
 		public override string ToString()
 		{
@@ -172,6 +173,36 @@ namespace Android.Graphics
 	}
 
 	/// <summary>Decodes images: any bytes give a blank 1 × 1 bitmap (images are not drawn here).</summary>
+	/// <summary>A pen: its colour, style and width.</summary>
+	public class Paint : Java.Lang.Object
+	{
+		/// <summary>Whether shapes are filled or outlined.</summary>
+		public sealed class Style : Java.Lang.Object
+		{
+			public static readonly Style Fill = new Style();
+			public static readonly Style Stroke = new Style();
+		}
+
+		public Color Color { get; set; }
+
+		public float StrokeWidth { get; set; }
+
+		public Style PaintStyle { get; private set; }
+
+		public void SetStyle(Style style)
+		{
+			PaintStyle = style;
+		}
+	}
+
+	/// <summary>What a view draws on; the device shows no pixels, so drawing leaves nothing.</summary>
+	public class Canvas : Java.Lang.Object
+	{
+		public void DrawRect(float left, float top, float right, float bottom, Paint paint)
+		{
+		}
+	}
+
 	public static class BitmapFactory
 	{
 		public static Bitmap DecodeStream(Stream stream)
@@ -211,5 +242,19 @@ namespace Android.Graphics.Drawables
 		}
 
 		public Android.Graphics.Color Color { get; set; }
+	}
+
+	/// <summary>A shape with a border: the border's width and colour are kept.</summary>
+	public class GradientDrawable : Drawable
+	{
+		public int StrokeWidth { get; private set; }
+
+		public Android.Graphics.Color StrokeColor { get; private set; }
+
+		public void SetStroke(int width, Android.Graphics.Color color)
+		{
+			StrokeWidth = width;
+			StrokeColor = color;
+		}
 	}
 }

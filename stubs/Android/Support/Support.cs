@@ -1,6 +1,5 @@
 // Stand-in of the Android support libraries: RecyclerView and LinearLayoutManager (v7), DrawerLayout,
-// SlidingPaneLayout, ContextCompat, ActivityCompat and GravityCompat (v4). A RecyclerView builds its
-// rows from its adapter whenever the adapter is set or its data changes.
+// SlidingPaneLayout, ContextCompat, ActivityCompat and GravityCompat (v4), VectorDrawableCompat.
 using System;
 using System.Collections.Generic;
 using Android.App;
@@ -246,6 +245,7 @@ namespace Android.Support.V4.Widget
 
 		private readonly List<IDrawerListener> listeners = new List<IDrawerListener>();
 		private bool open;
+		private float downX;
 
 		public DrawerLayout(Context context) : base(context)
 		{
@@ -309,6 +309,24 @@ namespace Android.Support.V4.Widget
 		{
 			CloseDrawer(Android.Support.V4.View.GravityCompat.Start);
 		}
+
+		/// <summary>A swipe towards the end of a third of the width opens the drawer; another touch closes it.</summary>
+		public override bool OnTouchEvent(MotionEvent e)
+		{
+			if (e.Action == MotionEventActions.Down)
+			{
+				downX = e.GetX();
+			}
+			else if (e.Action == MotionEventActions.Up && e.GetX() - downX > Width / 3f)
+			{
+				OpenDrawer(Android.Support.V4.View.GravityCompat.Start);
+			}
+			else if (e.Action == MotionEventActions.Up)
+			{
+				CloseDrawers();
+			}
+			return true;
+		}
 	}
 
 	/// <summary>A layout of two panes, one sliding over the other.</summary>
@@ -369,6 +387,18 @@ namespace Android.Support.V4.App
 		public static bool ShouldShowRequestPermissionRationale(Activity activity, string permission)
 		{
 			return false;
+		}
+	}
+}
+
+namespace Android.Support.Graphics.Drawable
+{
+	/// <summary>A vector drawable loaded by the support library (nothing drawn).</summary>
+	public class VectorDrawableCompat : Android.Graphics.Drawables.Drawable
+	{
+		public static VectorDrawableCompat Create(Android.Content.Res.Resources res, int resId, Android.Content.Res.Resources.Theme theme)
+		{
+			return new VectorDrawableCompat();
 		}
 	}
 }

@@ -254,6 +254,15 @@ namespace Android.Views
 
 namespace Android
 {
+	/// <summary>The platform's permission names.</summary>
+	public static class Manifest
+	{
+		public static class Permission
+		{
+			public const string Camera = "android.permission.CAMERA";
+		}
+	}
+
 	/// <summary>The platform's own resources.</summary>
 	public sealed class Resource
 	{

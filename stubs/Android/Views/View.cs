@@ -529,6 +529,19 @@ namespace Android.Views
 		{
 		}
 
+		/// <summary>Asks for a new draw from any thread; the device draws nothing, so OnDraw is not called.</summary>
+		public void PostInvalidate()
+		{
+		}
+
+		protected virtual void OnDraw(Android.Graphics.Canvas canvas)
+		{
+		}
+
+		public virtual void OnWindowFocusChanged(bool hasWindowFocus)
+		{
+		}
+
 		public void RequestLayout()
 		{
 		}

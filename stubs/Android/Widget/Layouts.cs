@@ -81,6 +81,10 @@ namespace Android.Widget
 		{
 		}
 
+		public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : this(context, attrs)
+		{
+		}
+
 		public LinearLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
 		}

@@ -1,4 +1,4 @@
-// Stand-in of Android.Widget's lists: AdapterView, ListView, BaseAdapter, ArrayAdapter. A list
+// Stand-in of Android.Widget's lists: AdapterView, ListView, Spinner, BaseAdapter, ArrayAdapter. A list
 // builds its rows from its adapter whenever the adapter is set or its data changes.
 using System;
 using System.Collections.Generic;
@@ -116,6 +116,12 @@ namespace Android.Widget
 
 		public void SetDropDownViewResource(int resource)
 		{
+		}
+
+		public void AddAll(System.Collections.ICollection items)
+		{
+			objects.AddRange(items.Cast<object>());
+			NotifyDataSetChanged();
 		}
 
 		/// <summary>The row: the resource layout with the item's text in its text view.</summary>
@@ -383,5 +389,43 @@ namespace Android.Widget
 		}
 
 		public int DividerHeight { get; set; }
+	}
+
+	/// <summary>How a spinner shows its choices.</summary>
+	public enum SpinnerMode
+	{
+		Dialog = 0,
+		Dropdown = 1
+	}
+
+	/// <summary>The rows of its adapter, one of them selected.</summary>
+	public class Spinner : AdapterView<IListAdapter>
+	{
+		public Spinner(Context context) : base(context)
+		{
+		}
+
+		public Spinner(Context context, SpinnerMode mode) : base(context)
+		{
+		}
+
+		public Spinner(Context context, IAttributeSet attrs) : base(context, attrs)
+		{
+		}
+
+		public Spinner(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs)
+		{
+		}
+
+		public Spinner(Context context, IAttributeSet attrs, int defStyleAttr, SpinnerMode mode) : base(context, attrs)
+		{
+		}
+
+		public int SelectedItemPosition { get; private set; }
+
+		public void SetSelection(int position)
+		{
+			SelectedItemPosition = position;
+		}
 	}
 }

@@ -208,7 +208,7 @@ namespace com.mivalin.android.core
                 basketCalculation = new BasketCalculation(this);
 
                 this.CreateBinding(basketCalculation)
-                .For(v => v.Hidden).To<MainViewModel>(vm => vm.ShouldPerformBasketCalculation)
+                .For(v => v.ShouldPerformBasketCalculation).To<MainViewModel>(vm => vm.ShouldPerformBasketCalculation)
                 .Apply();
 
             }

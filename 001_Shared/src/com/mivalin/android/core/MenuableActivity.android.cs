@@ -329,6 +329,48 @@ namespace com.mivalin.android.core {
             return false;
         }
 
+        /// <summary>
+        /// Joins the side menu to this screen: the entries whose ids are in hiddenLayouts are
+        /// hidden here, the others lead to their helpers (history, scan cart, a new order, the
+        /// language, the EULA, push to POS, and the hidden close-app area). It also takes the
+        /// screen's picker and scan animation, pauses scanning while the drawer is open, asks for
+        /// the camera when the screen scans, and goes to the splash screen without an app user.
+        /// </summary>
+        protected void HandleMenu(System.Collections.Generic.LinkedList<int> hiddenLayouts) {
+            picker = GetPicker();
+            scanAnimationView = GetScanAnimation();
+            FindViewById<DrawerLayout>(Resource.Id.drawer_layout).AddDrawerListener(this);
+            foreach (int id in hiddenLayouts) {
+                FindViewById(id).Visibility = ViewStates.Gone;
+            }
+            OnMenuClick(Resource.Id.historyLayout, HistoryClicked);
+            OnMenuClick(Resource.Id.scanCartLayout, () => {
+                CloseDrawer();
+                Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(MvxViewModelRequest<ScanCartViewModel>.GetDefaultRequest());
+            });
+            OnMenuClick(Resource.Id.resetOrderButton, () => Mvx.Resolve<ISmartPopup>().ConfirmDisplayer((ok) => {
+                if (ok) {
+                    CloseDrawer();
+                    (ViewModel as MenuViewModel).NewOrder.Execute();
+                }
+            }, new NewOrderSmartException(), ViewModel));
+            OnMenuClick(Resource.Id.pushToPosBtn, () => (ViewModel as MenuViewModel).PushToPos.Execute());
+            OnMenuClick(Resource.Id.invisibleView, closeApp);
+            handleLanguageBtn();
+            HandleEULA();
+            if (picker != null) {
+                RequestCameraPermissionAsync();
+            }
+            showSplashIfNecessary();
+        }
+
+        private void OnMenuClick(int id, Action action) {
+            View view = FindViewById(id);
+            if (view != null) {
+                view.SetOnClickListener(new ButtonOnClickListener(action));
+            }
+        }
+
         protected void CloseDrawer() {
             DrawerLayout drawer = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
             // GravityCompat.Start is the drawer on the start edge, which becomes the right side in

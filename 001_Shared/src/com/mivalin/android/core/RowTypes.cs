@@ -1,0 +1,16 @@
+namespace com.mivalin.android.core
+{
+	/// <summary>
+	/// The kinds of basket rows, one a row template; a list adapter's view type is the value.
+	/// </summary>
+	public enum RowTypes
+	{
+		SMALL_ROW_REGULAR_ITEM,
+		SMALL_ROW_WEIGHTED_ITEM,
+		LARGE_ROW_REGULAR_ITEM,
+		LARGE_ROW_WEIGHTED_ITEM,
+		LARGE_REGULAR_ITEM_WITH_TAGS,
+		LARGE_WEIGHTED_ITEM_WITH_TAGS,
+		FOOTER
+	}
+}
