@@ -21,6 +21,7 @@ namespace Shared
 		public List<ItemErrorDto> itemErrors {get;set;}
 		public OrderStatus status {get;set;}
 		public List<AbstractInterventionResult> interventionResults {get;set;}
+		public List<PriceReductionReward> rewards {get;set;}
 	}
 
 	/// <summary>
