@@ -2,3 +2,11 @@
 namespace MivaLinObjects
 {
 }
+
+namespace Shared.MivaLin.Comms
+{
+}
+
+namespace com.mivalin.android.core.Http
+{
+}

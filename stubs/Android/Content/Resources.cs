@@ -259,6 +259,11 @@ namespace Android.Content.Res
 			return v == null ? defValue : int.Parse(v, CultureInfo.InvariantCulture);
 		}
 
+		public int GetInteger(int index, int defValue)
+		{
+			return GetInt(index, defValue);
+		}
+
 		public float GetFloat(int index, float defValue)
 		{
 			string v = Raw(index);

@@ -1,5 +1,5 @@
-// Stand-in of Android.Graphics (Color, Typeface, Point, Rect, Bitmap, BitmapFactory) and
-// Android.Graphics.Drawables (Drawable, ColorDrawable): values kept, nothing drawn.
+// Stand-in of Android.Graphics (Color, Typeface, Point, Rect, Bitmap, BitmapFactory, Paint, Canvas)
+// and Android.Graphics.Drawables (Drawable, ColorDrawable, GradientDrawable): values kept, nothing drawn.
 using System.IO;
 
 namespace Android.Graphics
@@ -48,6 +48,35 @@ namespace Android.Graphics
 		public override string ToString()
 		{
 			return "#" + ToArgb.ToString("X8");
+		}
+	}
+
+	/// <summary>How to draw: colour, stroke width and style.</summary>
+	public class Paint : Java.Lang.Object
+	{
+		public enum Style
+		{
+			Fill,
+			Stroke
+		}
+
+		public Color Color { get; set; }
+
+		public float StrokeWidth { get; set; }
+
+		public Style PaintStyle { get; private set; }
+
+		public void SetStyle(Style style)
+		{
+			PaintStyle = style;
+		}
+	}
+
+	/// <summary>What a view draws on; the device has no display, so nothing is kept.</summary>
+	public class Canvas : Java.Lang.Object
+	{
+		public void DrawRect(float left, float top, float right, float bottom, Paint paint)
+		{
 		}
 	}
 
@@ -211,5 +240,19 @@ namespace Android.Graphics.Drawables
 		}
 
 		public Android.Graphics.Color Color { get; set; }
+	}
+
+	/// <summary>A shape with a border: its stroke is kept.</summary>
+	public class GradientDrawable : Drawable
+	{
+		public int StrokeWidth { get; private set; }
+
+		public Android.Graphics.Color StrokeColor { get; private set; }
+
+		public void SetStroke(int width, Android.Graphics.Color color)
+		{
+			StrokeWidth = width;
+			StrokeColor = color;
+		}
 	}
 }

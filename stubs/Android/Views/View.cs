@@ -529,6 +529,15 @@ namespace Android.Views
 		{
 		}
 
+		/// <summary>Asks for a new draw; the device draws nothing, so OnDraw is not called.</summary>
+		public void PostInvalidate()
+		{
+		}
+
+		protected virtual void OnDraw(Android.Graphics.Canvas canvas)
+		{
+		}
+
 		public void RequestLayout()
 		{
 		}

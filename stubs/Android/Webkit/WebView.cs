@@ -103,6 +103,13 @@ namespace Android.Webkit
 
 		public bool HorizontalScrollBarEnabled { get; set; }
 
+		public bool IsScrollContainer { get; private set; }
+
+		public void SetScrollContainer(bool isScrollContainer)
+		{
+			IsScrollContainer = isScrollContainer;
+		}
+
 		public WebViewClient WebViewClient
 		{
 			get { return client; }
