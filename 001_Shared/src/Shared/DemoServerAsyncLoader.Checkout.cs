@@ -3,15 +3,18 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Android.OS;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace Shared
 {
 	/// <summary>
-	/// The demo backend's checkout: attaching a known cart (demo/carts.json) and a known customer
-	/// (demo/customers.json), and the check of the cart in a checkout box, whose outcome the box's
-	/// data gives (demo/boxes.json): "ok", "guess" (its possible missing items), "weight",
-	/// "noWeight" or "intervention"; the order's store (demo/stores.json) brings its payment options.
+	/// The demo backend's checkout: attaching a known cart (demo/carts.json; without an order a new
+	/// one) and a known customer (demo/customers.json), and the check of the cart in a checkout box.
+	/// The check runs the basket calculation (its item errors come with the answer); its outcome
+	/// is the box's (demo/boxes.json): "ok", "guess" (with the box's possible missing items),
+	/// "weight", "noWeight" or "intervention". The order's store (demo/stores.json) brings its
+	/// payment options.
 	/// </summary>
 	public partial class DemoServerAsyncLoader
 	{
@@ -23,10 +26,11 @@ namespace Shared
 			{
 				throw new DemoOfflineCartNotFoundSmartException();
 			}
-			var order = OrderOf((long?)request["orderId"], (long)request["appUserId"]);
+			long? orderId = (long?)request["orderId"];
+			var order = orderId == null ? ((OrderResponse)NewOrder(null, null)).order : orders[orderId.Value];
 			order.cart = cart.ToObject<Cart>();
 			order.store = StoreOf((long)cart["storeId"]);
-			return new OrderResponse { order = order };
+			return Total(order, false);
 		}
 
 		private object AddCustomer(string argument, string body)
@@ -37,9 +41,9 @@ namespace Shared
 			{
 				throw new SmartException { code = 402, level = ExceptionLevel.Error };
 			}
-			var order = OrderOf((long)request["orderId"], 0);
+			var order = orders[(long)request["orderId"]];
 			order.memberId = memberId;
-			return new OrderResponse { order = order };
+			return Total(order, false);
 		}
 
 		private object Checkout(string argument, string body)
@@ -55,7 +59,7 @@ namespace Shared
 			{
 				throw new SmartException { code = SmartException.UnapprovedInterventionExcpetionCode, level = ExceptionLevel.Approve };
 			}
-			var order = OrderOf((long)request["orderId"], 0);
+			var order = ((OrderResponse)CalculateBasket(argument, body)).order;
 			var check = new ValidationDetails
 			{
 				isSuccessfull = outcome == "ok",
@@ -66,10 +70,10 @@ namespace Shared
 			{
 				long qty = (long)guess["qty"];
 				var line = order.items.FirstOrDefault(l => l.item.barcode == (string)guess["barcode"]);
-				// A guess of one too many needs the line in the order; a missing item is shown as scanned 0 times.
+				// One too many needs its line in the order; a missing item may be scanned 0 times.
 				if (line != null || qty > 0)
 				{
-					var scanned = line == null ? new ScannedItem { item = ItemOf((string)guess["barcode"]) } : JObject.FromObject(line).ToObject<ScannedItem>();
+					var scanned = line ?? NewLine((string)guess["barcode"]);
 					check.possibleMissingItems.Add(new GuessedItem { scannedItem = scanned, qty = qty, missingProbability = (double)guess["probability"] });
 				}
 			}
@@ -77,12 +81,10 @@ namespace Shared
 			checks.Add(check);
 			order.validation = new Validation { details = checks.ToArray(), lastValidation = check };
 			order.store = order.store ?? StoreOf(1);
-			// The item errors belong to this reply only.
-			var reply = JObject.FromObject(new OrderResponse { order = order });
-			reply["order"]["itemErrors"] = box["itemErrors"];
 			// The box weighs the cart for three seconds of the device's clock.
+			byte[] reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new OrderResponse { order = order }));
 			var weighed = new TaskCompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
-			new Handler(Looper.MainLooper).PostDelayed(() => weighed.TrySetResult(Encoding.UTF8.GetBytes(reply.ToString())), 3000);
+			new Handler(Looper.MainLooper).PostDelayed(() => weighed.TrySetResult(reply), 3000);
 			return weighed.Task;
 		}
 
