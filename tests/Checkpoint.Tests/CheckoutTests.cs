@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using Cirrious.CrossCore;
+using Cirrious.MvvmCross.ViewModels;
+using Cirrious.MvvmCross.Views;
+using Shared;
+using Xunit;
+
+namespace Checkpoint.Tests
+{
+	/// <summary>
+	/// The cart, the customer and the checkout, from the launcher: the demo's carts, customers,
+	/// boxes (BOX-1 ok, BOX-2 guesses, BOX-3 weight, BOX-4 no weight, BOX-5 intervention) and stores.
+	/// </summary>
+	public sealed class CheckoutTests : IDisposable, IMvxViewDispatcher
+	{
+		private const string Milk = "4001000000017", GiftCard = "4001000000116", Cart = "7430000000001743";
+		private readonly Phone phone = new Phone();
+		private readonly List<Type> shown = new List<Type>();
+		private IMvxViewDispatcher dispatcher;
+
+		public CheckoutTests()
+		{
+			phone.SignIn();
+		}
+
+		public void Dispose()
+		{
+			phone.Dispose();
+		}
+
+		/// <summary>Scans the items on the scan screen, then the box on the checkout screen; the screen once the box has weighed.</summary>
+		private string Checkout(string box, params string[] items)
+		{
+			foreach (var item in items)
+			{
+				phone.Run("scan " + item, "wait 3000");
+			}
+			phone.Run("tap checkoutButton");
+			Assert.Equal("GoToCheckoutView", phone.Activity);
+			return phone.Run("scan " + box, "wait 3000");
+		}
+
+		/// <summary>Records the view models shown from now on.</summary>
+		private void Record()
+		{
+			dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
+			Mvx.RegisterSingleton<IMvxViewDispatcher>(this);
+		}
+
+		public bool ShowViewModel(MvxViewModelRequest request)
+		{
+			shown.Add(request.ViewModelType);
+			return dispatcher.ShowViewModel(request);
+		}
+
+		public bool RequestMainThreadAction(Action action)
+		{
+			return dispatcher.RequestMainThreadAction(action);
+		}
+
+		[Fact]
+		public void ACartScannedFromTheMenuIsAttachedAndTheCustomerIsAskedFor()
+		{
+			phone.Run("tap scanCartLayout");
+			Assert.Equal("ScanCartActivity", phone.Activity);
+			string screen = phone.Run("scan " + Cart, "wait 3000");
+			Assert.Equal(Cart, AppManager.instance.activeOrder.cart.barcode);
+			Assert.Contains("Scan your customer card", screen);
+		}
+
+		[Fact]
+		public void AnUnknownCartShowsTheCartNotFoundPopup()
+		{
+			string screen = phone.Run("tap scanCartLayout", "scan 7430000000099743", "wait 3000");
+			Assert.Contains("Cart not found", screen);
+			Assert.Null(AppManager.instance.activeOrder.cart);
+		}
+
+		[Fact]
+		public void TheCustomerScannedWhereTheCartScreenAsksIsOnTheOrder()
+		{
+			phone.Run("tap scanCartLayout", "scan " + Cart, "wait 3000", "scan 2700000000011", "wait 3000");
+			Assert.Equal("MainActivity", phone.Activity);
+			Assert.Equal("2700000000011", AppManager.instance.activeOrder.memberId);
+			Assert.Contains("Customer not found", phone.Run("tap scanCartLayout", "scan " + Cart, "wait 3000", "scan 123", "wait 3000"));
+		}
+
+		[Fact]
+		public void ASuccessfulCheckOffersTheStoresPaymentOptions()
+		{
+			Assert.Contains("Verifying your cart", phone.Run("scan " + Milk, "wait 3000", "tap checkoutButton", "scan BOX-1"));
+			string screen = phone.Run("wait 3000");
+			Assert.Equal("PaymentOptionsView", phone.Activity);
+			Assert.Contains("Pay at the cashier", screen);
+			Assert.Contains("Pay by card", screen);
+		}
+
+		[Fact]
+		public void AStoreWithOnePaymentOptionStartsItStraightAway()
+		{
+			phone.Run("tap scanCartLayout", "scan 7430000000003743", "wait 3000", "back");
+			Record();
+			Checkout("BOX-1", Milk);
+			Assert.Equal(typeof(PosPaymentViewModel), shown[shown.Count - 1]);
+			Assert.DoesNotContain(typeof(PaymentOptionsViewModel), shown);
+		}
+
+		[Fact]
+		public void ItemErrorsAreListedBeforeThePaymentOptions()
+		{
+			string screen = Checkout("BOX-1", Milk, GiftCard);
+			Assert.Equal("VerifyCartView", phone.Activity);
+			Assert.Contains("Gift card", screen);
+			phone.Run("tap okButton");
+			Assert.Equal("PaymentOptionsView", phone.Activity);
+			Assert.Equal(1, AppManager.instance.activeOrder.totalItems);
+		}
+
+		[Fact]
+		public void GuessedItemsAreAddedAndRemovedAndTheTotalsFollow()
+		{
+			string screen = Checkout("BOX-2", Milk);
+			Assert.Equal("EwpsAndGuessView", phone.Activity);
+			Assert.Contains("Butter 250 g", screen);
+			screen = phone.Run("row lvItemsList 0 ibAddButton");
+			Assert.Contains("\"3.48\"", screen);
+			Assert.Contains("Already scanned 1", screen);
+			screen = phone.Run("row lvItemsList 1 ibAddButton");
+			Assert.DoesNotContain("Milk 1 l", screen);
+			Assert.Contains("\"2.29\"", screen);
+		}
+
+		[Fact]
+		public void ContinuingWithNoItemsShowsTheNoItemsPopup()
+		{
+			Checkout("BOX-2", Milk);
+			phone.Run("row lvItemsList 1 ibAddButton");
+			Assert.Equal(0, AppManager.instance.activeOrder.totalItems);
+			Assert.Contains("No items", phone.Run("back"));
+		}
+
+		[Fact]
+		public void AWeightFailureShowsTheEwpsScreenWhoseBackReturnsToCheckout()
+		{
+			Checkout("BOX-3", Milk);
+			Assert.Equal("EwpsView", phone.Activity);
+			phone.Run("back");
+			Assert.Equal("GoToCheckoutView", phone.Activity);
+		}
+
+		[Fact]
+		public void AnUnapprovedInterventionLeadsToTheInterventionScreen()
+		{
+			Assert.Contains("Go to intervention", Checkout("BOX-5", Milk));
+			string screen = phone.Run("answer ok");
+			Assert.Equal("InterventionView", phone.Activity);
+			Assert.Contains(AppManager.instance.activeOrder.id.ToString(), screen);
+		}
+
+		[Fact]
+		public void BackOnTheVerifyScreenCancelsTheCheckAndReturnsToTheBasket()
+		{
+			phone.Run("scan " + Milk, "wait 3000", "tap checkoutButton", "scan BOX-1", "back");
+			string screen = phone.Run("wait 3000");
+			Assert.Equal("MainActivity", phone.Activity);
+			Assert.DoesNotContain("-- dialog", screen);
+			Assert.Null(AppManager.instance.activeOrder.validation);
+		}
+
+		[Fact]
+		public void AScaleWithoutWeightAsksForTheItemsAndReturnsToCheckout()
+		{
+			Assert.Contains("Scale has no weight", Checkout("BOX-4", Milk));
+			phone.Run("answer ok");
+			Assert.Equal("GoToCheckoutView", phone.Activity);
+			Assert.Null(AppManager.instance.BoxId);
+		}
+
+		[Fact]
+		public void AnUnknownBoxIsReportedAndTheCheckoutScreenComesBack()
+		{
+			Assert.Contains("Box not found", Checkout("BOX-9", Milk));
+			phone.Run("answer ok");
+			Assert.Equal("GoToCheckoutView", phone.Activity);
+		}
+	}
+}
