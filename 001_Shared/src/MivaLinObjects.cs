@@ -10,3 +10,7 @@ namespace Shared.MivaLin.Comms
 namespace Com.Mivalin.Api
 {
 }
+
+namespace com.mivalin.android.core.Http
+{
+}
