@@ -14,3 +14,11 @@ namespace Com.Mivalin.Api
 namespace com.mivalin.android.core.Http
 {
 }
+
+namespace com.mivalin.android.core.Extentions
+{
+}
+
+namespace com.mivalin.android.core.fields
+{
+}

@@ -111,3 +111,10 @@ namespace Java.Lang.Reflect
 	{
 	}
 }
+
+namespace Android.Support.V4.Graphics.Drawable
+{
+	internal static class Namespace
+	{
+	}
+}
