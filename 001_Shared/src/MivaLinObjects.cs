@@ -10,3 +10,7 @@ namespace Shared.MivaLin.Comms
 namespace com.mivalin.android.core.Http
 {
 }
+
+namespace Com.Mivalin.Api
+{
+}

@@ -18,9 +18,16 @@ namespace Shared
 	/// </summary>
 	public partial class DemoServerAsyncLoader
 	{
+		/// <summary>
+		/// A cart's code attaches the cart; a whole cart (the sampler's) takes its new weight.
+		/// </summary>
 		private object AddCart(string argument, string body)
 		{
 			var request = JObject.Parse(body);
+			if (request["cartBarcode"] == null)
+			{
+				return AddCartWeight(argument, body);
+			}
 			var cart = Data("carts")["carts"].FirstOrDefault(c => (string)c["barcode"] == (string)request["cartBarcode"]);
 			if (cart == null)
 			{

@@ -18,5 +18,6 @@ namespace Shared
 		public bool pushed {get;set;}
 		public string memberId {get;set;}
 		public List<ItemErrorDto> itemErrors {get;set;}
+		public List<PriceReductionReward> rewards {get;set;}
 	}
 }

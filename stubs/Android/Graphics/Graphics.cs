@@ -44,39 +44,11 @@ namespace Android.Graphics
 		public static readonly Color LightGray = new Color(255, 204, 204, 204);
 		public static readonly Color DarkGray = new Color(255, 68, 68, 68);
 		public static readonly Color Yellow = new Color(255, 255, 255, 0);
+		public static readonly Color AntiqueWhite = new Color(255, 250, 235, 215);
 
 		public override string ToString()
 		{
 			return "#" + ToArgb.ToString("X8");
-		}
-	}
-
-	/// <summary>How to draw: colour, stroke width and style.</summary>
-	public class Paint : Java.Lang.Object
-	{
-		public enum Style
-		{
-			Fill,
-			Stroke
-		}
-
-		public Color Color { get; set; }
-
-		public float StrokeWidth { get; set; }
-
-		public Style PaintStyle { get; private set; }
-
-		public void SetStyle(Style style)
-		{
-			PaintStyle = style;
-		}
-	}
-
-	/// <summary>What a view draws on; the device has no display, so nothing is kept.</summary>
-	public class Canvas : Java.Lang.Object
-	{
-		public void DrawRect(float left, float top, float right, float bottom, Paint paint)
-		{
 		}
 	}
 
@@ -201,6 +173,36 @@ namespace Android.Graphics
 	}
 
 	/// <summary>Decodes images: any bytes give a blank 1 × 1 bitmap (images are not drawn here).</summary>
+	/// <summary>A pen: its colour, style and width.</summary>
+	public class Paint : Java.Lang.Object
+	{
+		/// <summary>Whether shapes are filled or outlined.</summary>
+		public sealed class Style : Java.Lang.Object
+		{
+			public static readonly Style Fill = new Style();
+			public static readonly Style Stroke = new Style();
+		}
+
+		public Color Color { get; set; }
+
+		public float StrokeWidth { get; set; }
+
+		public Style PaintStyle { get; private set; }
+
+		public void SetStyle(Style style)
+		{
+			PaintStyle = style;
+		}
+	}
+
+	/// <summary>What a view draws on; the device shows no pixels, so drawing leaves nothing.</summary>
+	public class Canvas : Java.Lang.Object
+	{
+		public void DrawRect(float left, float top, float right, float bottom, Paint paint)
+		{
+		}
+	}
+
 	public static class BitmapFactory
 	{
 		public static Bitmap DecodeStream(Stream stream)
@@ -242,7 +244,7 @@ namespace Android.Graphics.Drawables
 		public Android.Graphics.Color Color { get; set; }
 	}
 
-	/// <summary>A shape with a border: its stroke is kept.</summary>
+	/// <summary>A shape with a border: the border's width and colour are kept.</summary>
 	public class GradientDrawable : Drawable
 	{
 		public int StrokeWidth { get; private set; }
