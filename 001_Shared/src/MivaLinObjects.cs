@@ -7,11 +7,11 @@ namespace Shared.MivaLin.Comms
 {
 }
 
-namespace Com.Mivalin.Api
+namespace com.mivalin.android.core.Http
 {
 }
 
-namespace com.mivalin.android.core.Http
+namespace Com.Mivalin.Api
 {
 }
 

@@ -118,3 +118,10 @@ namespace Android.Support.V4.Graphics.Drawable
 	{
 	}
 }
+
+namespace Android.Support.V7.App
+{
+	internal static class Namespace
+	{
+	}
+}

@@ -24,9 +24,22 @@ namespace Shared
 
 		private readonly HashSet<string> tokens = new HashSet<string>();
 
+		/// <summary>
+		/// Releases the user's order (the body is the app user's id): the demo serves one device, so
+		/// every order that is not paid expires.
+		/// </summary>
+		private object ReleaseOrder(string argument, string appUserId)
+		{
+			foreach (var order in orders.Values.Where(o => o.status != OrderStatus.Paid))
+			{
+				order.status = OrderStatus.Expired;
+			}
+			return new BaseResponse();
+		}
+
 		private object PosState(string orderId, string body)
 		{
-			var order = OrderOf(long.Parse(orderId), 0);
+			var order = orders[long.Parse(orderId)];
 			bool chosen = order.status == OrderStatus.Pending || order.status == OrderStatus.Paid;
 			return new JObject { ["order"] = JObject.FromObject(order), ["bags"] = chosen ? new JArray() : Data("bags")["bags"] };
 		}
@@ -34,12 +47,10 @@ namespace Shared
 		private object SyncOrder(string argument, string body)
 		{
 			var request = JObject.Parse(body);
-			var order = OrderOf((long)request["orderId"], 0);
+			var order = orders[(long)request["orderId"]];
 			order.items = request["scannedItems"].ToObject<List<ScannedItem>>();
-			order.totalItems = order.items.Sum(l => l.quantity);
-			order.totalPrice = Math.Round(order.items.Sum(l => l.price), 2);
 			order.status = OrderStatus.Pending;
-			return new OrderResponse { order = order };
+			return Total(order, true);
 		}
 
 		private object Payment3DSecureToken(string argument, string uuid)
@@ -60,7 +71,7 @@ namespace Shared
 			{
 				throw new GeneralSmartException();
 			}
-			var order = OrderOf((long)payment["orderId"], 0);
+			var order = orders[(long)payment["orderId"]];
 			order.status = OrderStatus.Paid;
 			order.checkoutTimeStr = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
 			return new OrderResponse { order = order };

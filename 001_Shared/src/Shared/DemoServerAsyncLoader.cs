@@ -39,10 +39,14 @@ namespace Shared
 			routes["sample/add"] = AddSample;
 			routes["sample/deleteLast"] = DeleteLastSample;
 			routes["box/weight"] = SampleBoxWeight;
-			routes["order/addCart"] = AddCartWeight;
 			routes["order/addCart"] = AddCart;
 			routes["order/addCustomer"] = AddCustomer;
 			routes["order/checkout"] = Checkout;
+			routes["order/posState"] = PosState;
+			routes["order/sync"] = SyncOrder;
+			routes["order/pay"] = PayOrder;
+			routes["order/release"] = ReleaseOrder;
+			routes["payment/3dsecure/token"] = Payment3DSecureToken;
 		}
 
 		public Task<byte[]> Load(string url, string body, CancellationToken cancelToken)

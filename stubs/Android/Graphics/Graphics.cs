@@ -52,35 +52,6 @@ namespace Android.Graphics
 		}
 	}
 
-	/// <summary>How to draw: colour, stroke width and style.</summary>
-	public class Paint : Java.Lang.Object
-	{
-		public enum Style
-		{
-			Fill,
-			Stroke
-		}
-
-		public Color Color { get; set; }
-
-		public float StrokeWidth { get; set; }
-
-		public Style PaintStyle { get; private set; }
-
-		public void SetStyle(Style style)
-		{
-			PaintStyle = style;
-		}
-	}
-
-	/// <summary>What a view draws on; the device has no display, so nothing is kept.</summary>
-	public class Canvas : Java.Lang.Object
-	{
-		public void DrawRect(float left, float top, float right, float bottom, Paint paint)
-		{
-		}
-	}
-
 	/// <summary>Font styles.</summary>
 	public enum TypefaceStyle
 	{
