@@ -19,6 +19,9 @@ namespace Shared
 		public List<Promotion> promotions {get;set;}
 		public bool hasDeposit {get;set;}
 		public Deposit deposit {get;set;}
+		public List<PriceReductionReward> rewards {get;set;}
+		public bool tagged {get;set;}
+		public bool ageRestriction {get;set;}
 
 		public ScannedItem ()
 		{

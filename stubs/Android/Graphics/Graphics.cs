@@ -173,6 +173,36 @@ namespace Android.Graphics
 	}
 
 	/// <summary>Decodes images: any bytes give a blank 1 × 1 bitmap (images are not drawn here).</summary>
+	/// <summary>A pen: its colour, style and width.</summary>
+	public class Paint : Java.Lang.Object
+	{
+		/// <summary>Whether shapes are filled or outlined.</summary>
+		public sealed class Style : Java.Lang.Object
+		{
+			public static readonly Style Fill = new Style();
+			public static readonly Style Stroke = new Style();
+		}
+
+		public Color Color { get; set; }
+
+		public float StrokeWidth { get; set; }
+
+		public Style PaintStyle { get; private set; }
+
+		public void SetStyle(Style style)
+		{
+			PaintStyle = style;
+		}
+	}
+
+	/// <summary>What a view draws on; the device shows no pixels, so drawing leaves nothing.</summary>
+	public class Canvas : Java.Lang.Object
+	{
+		public void DrawRect(float left, float top, float right, float bottom, Paint paint)
+		{
+		}
+	}
+
 	public static class BitmapFactory
 	{
 		public static Bitmap DecodeStream(Stream stream)

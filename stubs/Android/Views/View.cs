@@ -223,6 +223,11 @@ namespace Android.Views
 
 		public float TranslationY { get; set; }
 
+		/// <summary>The view's x on screen: it has no layout position here, so its translation.</summary>
+		public float GetX() { return TranslationX; }
+		public void SetX(float x) { TranslationX = x; }
+		public void SetY(float y) { TranslationY = y; }
+
 		public float ScaleX { get; set; }
 
 		public float ScaleY { get; set; }
