@@ -3,6 +3,7 @@ using System.Globalization;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Shared.MivaLin.Model;
+using Shared.MivaLin.Utils;
 
 namespace Shared
 {
@@ -32,13 +33,14 @@ namespace Shared
 		}
 
 		/// <summary>
-		/// The sampler's settings open with the sampler's own password: the user, or null for a
-		/// wrong password.
+		/// The sampler's settings open with the sampler's own password (kept as its HMAC with the
+		/// data's secret): the user, or null for a wrong password.
 		/// </summary>
 		private object AuthSampler(string userName, string password)
 		{
 			var sampler = Sampler(userName);
-			return sampler != null && (string)sampler["password"] == password ? sampler.ToObject<User>() : null;
+			string hash = HashUtils.HmacCalc(password ?? "", (string)Data("samplers")["secret"]);
+			return sampler != null && (string)sampler["password"] == hash ? sampler.ToObject<User>() : null;
 		}
 
 		private JToken Sampler(string userName)
