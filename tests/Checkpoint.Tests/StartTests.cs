@@ -1,0 +1,108 @@
+using Android.App;
+using Android.Content;
+using Shared;
+using Xunit;
+
+namespace Checkpoint.Tests
+{
+	/// <summary>
+	/// The start: the splash screen, its EULA and the device's sign-in with the demo.
+	/// </summary>
+	public class StartTests
+	{
+		[Fact]
+		public void FirstStartShowsTheEulaAndApprovingSignsTheDeviceIn()
+		{
+			using (var phone = new Phone())
+			{
+				var screen = phone.Run("wait 1500");
+				Assert.Contains("url=file:///android_asset/eula_de.html", screen);
+				Assert.Contains("#eulaApproveBtn \"Akzeptieren\"", screen);
+
+				phone.Run("tap eulaApproveBtn", "wait 2000");
+
+				Assert.Equal("MainActivity", phone.Activity);
+				var uuid = Application.Context.GetSharedPreferences("UUID", FileCreationMode.Private).GetString("id", null);
+				Assert.Equal(uuid, AppManager.instance.appUser.uuid);
+				Assert.Equal(1001, AppManager.instance.appUser.id);
+				Assert.True(Application.Context.GetSharedPreferences("EULA", FileCreationMode.Private).GetBoolean("agree", false));
+			}
+		}
+
+		[Fact]
+		public void ExitOnTheEulaClosesTheApp()
+		{
+			using (var phone = new Phone())
+			{
+				var screen = phone.Run("wait 1500", "tap eulaExitBtn");
+
+				Assert.Contains("(the app has closed)", screen);
+			}
+		}
+
+		[Fact]
+		public void SecondStartSignsInWithoutTheEulaAndWithTheSameDeviceId()
+		{
+			var first = new Phone();
+			first.SignIn();
+			var uuid = AppManager.instance.appUser.uuid;
+			AppManager.instance.appUser = null;
+
+			using (var second = first.Restart())
+			{
+				Assert.DoesNotContain("eulaWebView", second.Run("wait 1500"));
+				second.Run("wait 1000");
+
+				Assert.Equal("MainActivity", second.Activity);
+				Assert.Equal(uuid, AppManager.instance.appUser.uuid);
+			}
+		}
+
+		[Fact]
+		public void LanguageButtonSwitchesTheEulaPageAndTexts()
+		{
+			using (var phone = new Phone())
+			{
+				var screen = phone.Run("wait 1500", "tap chkState");
+
+				Assert.Contains("url=file:///android_asset/eula_en.html", screen);
+				Assert.Contains("#eulaApproveBtn \"Accept\"", screen);
+				Assert.Contains("#eulaExitBtn \"Exit\"", screen);
+
+				screen = phone.Run("tap chkState");
+				Assert.Contains("url=file:///android_asset/eula_de.html", screen);
+			}
+		}
+
+		[Fact]
+		public void BackOnceOnTheSplashAsksToPressAgainAndTwiceQuicklyCloses()
+		{
+			using (var phone = new Phone())
+			{
+				phone.Run("wait 1500", "tap eulaApproveBtn");
+
+				var screen = phone.Run("back");
+				Assert.Contains("-- toast \"Zum Beenden erneut Zurück drücken\"", screen);
+				Assert.Equal("SplashScreenView", phone.Activity);
+
+				Assert.Contains("(the app has closed)", phone.Run("back"));
+			}
+		}
+
+		[Fact]
+		public void AFailedRequestComesUpInThePopupAndAStringWithoutResourceComesBackAsItsKey()
+		{
+			using (var phone = new Phone())
+			{
+				phone.SignIn();
+				var viewModel = (BaseViewModel)((Cirrious.MvvmCross.Droid.Views.MvxActivity)phone.Host.Current).ViewModel;
+
+				bool loaded = viewModel.GeneralAsyncLoad("http://127.0.0.1/smart/noSuchRoute", null, (bytes, silent) => { }).Result;
+
+				Assert.False(loaded);
+				Assert.Contains(LanguageUtils.LocalizedString("Title_91001"), phone.Run("show"));
+				Assert.Equal("noSuchKey", LanguageUtils.LocalizedString("noSuchKey"));
+			}
+		}
+	}
+}
