@@ -29,6 +29,12 @@ namespace Shared
 			routes["order/history"] = HistoricalOrders;
 			routes["invoice"] = Invoice;
 			Java.Net.URL.Opener = OpenUrl;
+			routes["sampler/signIn"] = SignInSampler;
+			routes["admin/auth"] = AuthSampler;
+			routes["sample/add"] = AddSample;
+			routes["sample/deleteLast"] = DeleteLastSample;
+			routes["box/weight"] = SampleBoxWeight;
+			routes["order/addCart"] = AddCartWeight;
 		}
 
 		public Task<byte[]> Load(string url, string body, CancellationToken cancelToken)
