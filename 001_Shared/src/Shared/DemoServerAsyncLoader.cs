@@ -29,6 +29,11 @@ namespace Shared
 			routes["order/history"] = HistoricalOrders;
 			routes["invoice"] = Invoice;
 			Java.Net.URL.Opener = OpenUrl;
+			routes["order/new"] = NewOrder;
+			routes["order/addItem"] = AddLine;
+			routes["order/deleteLine"] = DeleteLine;
+			routes["order/basketCalculation"] = CalculateBasket;
+			routes["order/push"] = PushOrder;
 			routes["sampler/signIn"] = SignInSampler;
 			routes["admin/auth"] = AuthSampler;
 			routes["sample/add"] = AddSample;
