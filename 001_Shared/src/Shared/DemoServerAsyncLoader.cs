@@ -26,6 +26,9 @@ namespace Shared
 		public DemoServerAsyncLoader()
 		{
 			routes["appUser/signIn"] = SignInAppUser;
+			routes["order/history"] = HistoricalOrders;
+			routes["invoice"] = Invoice;
+			Java.Net.URL.Opener = OpenUrl;
 			routes["order/new"] = NewOrder;
 			routes["order/addItem"] = AddLine;
 			routes["order/deleteLine"] = DeleteLine;
