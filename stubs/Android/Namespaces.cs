@@ -125,3 +125,10 @@ namespace Android.Support.V7.App
 	{
 	}
 }
+
+namespace Android.Text.Style
+{
+	internal static class Namespace
+	{
+	}
+}
