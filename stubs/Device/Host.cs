@@ -563,6 +563,10 @@ namespace Device
 			{
 				sb.Append(" hint=\"").Append(text.Hint).Append('"');
 			}
+			if (text != null && !string.IsNullOrEmpty(text.Error))
+			{
+				sb.Append(" error=\"").Append(text.Error).Append('"');
+			}
 			var web = view as WebView;
 			if (web != null && web.Url != null)
 			{

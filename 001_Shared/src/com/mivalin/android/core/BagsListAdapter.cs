@@ -122,8 +122,8 @@ namespace com.mivalin.android.core
 
                 var activity = (MvxActivity)Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>().Activity;
 
-                activity.CreateBinding(LargeHolder.tvItemPrice).For(rc => rc.Text).To(item.unitPrice.ToString(nfiUS)).Apply();
-                activity.CreateBinding(LargeHolder.tvItemPrice2).For(rc => rc.Text).To((item.price - rewardSum).ToString(nfiUS)).Apply();
+                LargeHolder.tvItemPrice.Text = item.unitPrice.ToString(nfiUS); // a binding to a value's text binds a path of that name
+                LargeHolder.tvItemPrice2.Text = (item.price - rewardSum).ToString(nfiUS);
 
                 var spinnerButton = LargeHolder.tvQuantity2 as Android.Widget.Button;
 
