@@ -2,3 +2,11 @@
 namespace MivaLinObjects
 {
 }
+
+namespace Shared.MivaLin.Comms
+{
+}
+
+namespace Com.Mivalin.Api
+{
+}

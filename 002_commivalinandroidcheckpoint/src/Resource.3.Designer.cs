@@ -1241,6 +1241,18 @@ namespace com.mivalin.android.checkpoint {
 			// aapt resource value: 0x7f080186
 			public const int userName = 2131231110;
 			
+			// aapt resource value: 0x7f0801c0
+			public const int interventionAge = 2131231168;
+			
+			// aapt resource value: 0x7f0801c1
+			public const int interventionWeight = 2131231169;
+			
+			// aapt resource value: 0x7f0801c2
+			public const int offline = 2131231170;
+			
+			// aapt resource value: 0x7f0801c3
+			public const int online = 2131231171;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}

@@ -20,3 +20,10 @@ namespace Java.Net
 	{
 	}
 }
+
+namespace Android.Media
+{
+	internal static class Namespace
+	{
+	}
+}

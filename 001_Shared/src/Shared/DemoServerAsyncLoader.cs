@@ -26,6 +26,18 @@ namespace Shared
 		public DemoServerAsyncLoader()
 		{
 			routes["appUser/signIn"] = SignInAppUser;
+			routes["admin/auth"] = StaffAuth;
+			routes["admin/stores"] = Stores;
+			routes["admin/activeOrders"] = ActiveOrders;
+			routes["admin"] = Hijack;
+			routes["box/count"] = BoxCount;
+			routes["box/list"] = BoxList;
+			routes["box/weight"] = BoxWeight;
+			routes["box/image"] = BoxImage;
+			routes["box/reboot"] = BoxAccepted;
+			routes["box/reset"] = BoxAccepted;
+			routes["intervention/unapproved"] = Unapproved;
+			routes["intervention/approve"] = Approve;
 		}
 
 		public Task<byte[]> Load(string url, string body, CancellationToken cancelToken)

@@ -25,6 +25,7 @@ namespace Shared
 
 		private void load(){
 			long[] arr = new long[]{AppManager.instance.settings.OperatorStoreId};
+			_store = AppManager.instance.settings.OperatorStore;
 		}
 
 		public string StoreName 

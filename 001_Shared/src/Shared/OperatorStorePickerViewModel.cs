@@ -67,6 +67,7 @@ namespace Shared
 			get {
 				return new MvxCommand<Store> (store => {
 					AppManager.instance.settings.OperatorStoreId = store.id;
+					AppManager.instance.settings.OperatorStore = store;
 					ShowViewModel<OperatorMenuViewModel>();
 				});
 			}

@@ -9,6 +9,7 @@ namespace Shared
 		public User Operator {get;set;}
 		public string operatorName {get;set;}
 		public long OperatorStoreId {get;set;}
+		public Store OperatorStore {get;set;}
 		public bool IsAuthenticated {get;set;}
 		public bool IsAdmin {get;set;}
 		public bool IsOperator {get;set;}

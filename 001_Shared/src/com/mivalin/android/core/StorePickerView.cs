@@ -14,6 +14,7 @@ using Android.Support.V4.Widget;
 using Android.Content.PM;
 using Android.Runtime;
 using Android.Content;
+using Cirrious.MvvmCross.Binding.BindingContext;
 
 namespace com.mivalin.android.core
 {
@@ -22,6 +23,21 @@ namespace com.mivalin.android.core
     {
         private RelativeLayout backBtnLayout;
         private EditText searchView;
+
+        /// <summary>
+        /// The stores are rows of the list; tapping one chooses it.
+        /// </summary>
+        protected override void OnViewModelSet()
+        {
+            base.OnViewModelSet();
+            SetContentView(Resource.Layout.operator_store_selection_root);
+            searchView = FindViewById<EditText>(Resource.Id.searchView);
+            var adapter = new BoundListAdapter<Store>(this, Resource.Layout.store_spinner, (row, store) => row.FindViewById<TextView>(Resource.Id.spinnerText).Text = store.name);
+            this.CreateBinding(adapter).For(a => a.Items).To<OperatorStorePickerViewModel>(vm => vm.FilteredStores).Apply();
+            var list = FindViewById<ListView>(Resource.Id.listView1);
+            list.Adapter = adapter;
+            list.ItemClick += (s, e) => ViewModel.StoreSelectedCommand.Execute(adapter.Items[e.Position]);
+        }
 
         /// <summary>
         /// Fires on each keystroke, so the view model always receives the whole current text.
@@ -55,6 +71,7 @@ namespace com.mivalin.android.core
         {
                 AppManager.instance.settings.IsAuthenticated = false;
                 AppManager.instance.settings.Operator = null;
+                AppManager.instance.settings.IsAdmin = AppManager.instance.settings.IsOperator = false;
                 ILocalizationUtil loc = Cirrious.CrossCore.Mvx.Resolve<ILocalizationUtil>();
                 loc.SignInCompleted();
             this.Finish();

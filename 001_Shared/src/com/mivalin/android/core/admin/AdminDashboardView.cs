@@ -11,6 +11,7 @@ using Cirrious.MvvmCross.Views;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
 using Android.Text;
+using Cirrious.MvvmCross.Binding.BindingContext;
 
 namespace com.mivalin.android.core.admin
 {
@@ -19,6 +20,21 @@ namespace com.mivalin.android.core.admin
 	{
 		private RelativeLayout backBtnLayout;
 		private EditText searchView;
+
+		/// <summary>
+		/// The orders' list binds itself to the filtered orders; the staff member and the count are
+		/// bound here.
+		/// </summary>
+		protected override void OnViewModelSet()
+		{
+			base.OnViewModelSet();
+			SetContentView(Resource.Layout.AdminDashboard_root);
+			searchView = FindViewById<EditText>(Resource.Id.searchView);
+			var set = this.CreateBindingSet<AdminDashboardView, AdminDashboardViewModel>();
+			set.Bind(FindViewById<TextView>(Resource.Id.adminNameTv)).For(v => v.Text).To(vm => vm.AdminId);
+			set.Bind(FindViewById<TextView>(Resource.Id.activeOrders)).For(v => v.Text).To(vm => vm.TotalOrders);
+			set.Apply();
+		}
 
 		/// <summary>
 		/// Every text change pushes the whole field text to the view model as the search string.

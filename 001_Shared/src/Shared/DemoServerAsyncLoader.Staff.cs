@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Shared.MivaLin.Utils;
+
+namespace Shared
+{
+	/// <summary>
+	/// The demo backend's staff part: the sign-in, checked against the HMAC of the password
+	/// (demo/staff.json), and the stores with their active orders, boxes and unapproved
+	/// interventions (demo/stores.json). The demo has no devices: a box answers with the last
+	/// weight of its scale, a blank image and an accepted reboot or reset.
+	/// </summary>
+	public partial class DemoServerAsyncLoader
+	{
+		private static readonly byte[] BlankImage = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg==");
+
+		/// <summary>The staff member (without the password) whose password matches; else null.</summary>
+		private object StaffAuth(string userName, string password)
+		{
+			var staff = Data("staff");
+			string hash = HashUtils.HmacCalc(password ?? "", (string)staff["secret"]);
+			var user = staff["users"].FirstOrDefault(u => (string)u["userName"] == userName && (string)u["password"] == hash);
+			return user == null ? null : user.ToObject<User>();
+		}
+
+		private IEnumerable<JToken> AllStores
+		{
+			get { return Data("stores")["stores"]; }
+		}
+
+		private JToken StoreOf(string storeId)
+		{
+			return AllStores.First(s => (string)s["id"] == storeId);
+		}
+
+		/// <summary>The first element of a store's list (orders, boxes, interventions) with the id.</summary>
+		private JToken Find(string list, string id)
+		{
+			var found = AllStores.SelectMany(s => s[list]).FirstOrDefault(x => (string)x["id"] == id);
+			if (found == null)
+			{
+				throw new DemoOfflineOperationIsNotAllowedSmartException();
+			}
+			return found;
+		}
+
+		private object Stores(string argument, string body)
+		{
+			return AllStores.Select(s => s.ToObject<Store>()).ToList();
+		}
+
+		/// <summary>The rows of the dashboard: id, item count, price, validation reason, weight gap.</summary>
+		private object ActiveOrders(string argument, string storeId)
+		{
+			return StoreOf(storeId)["orders"].Select(o => new object[] { (long)o["id"], (long)o["totalItems"], (double)o["totalPrice"], (string)o["validationReason"], (double)o["weightGap"] }).ToList();
+		}
+
+		/// <summary>admin/{adminId}/hijack/{orderId}: the staff member takes the order over.</summary>
+		private object Hijack(string argument, string body)
+		{
+			var parts = (argument ?? "").Split('/');
+			if (parts.Length != 3 || parts[1] != "hijack")
+			{
+				throw new DemoOfflineOperationIsNotAllowedSmartException();
+			}
+			return Find("orders", parts[2]);
+		}
+
+		private object BoxCount(string argument, string storeId)
+		{
+			return StoreOf(storeId)["boxes"].Count();
+		}
+
+		private object BoxList(string argument, string storeId)
+		{
+			return StoreOf(storeId)["boxes"];
+		}
+
+		private object BoxWeight(string argument, string boxId)
+		{
+			return ((double)Find("boxes", boxId)["scale"]["lastWeight"]).ToString(CultureInfo.InvariantCulture);
+		}
+
+		private object BoxImage(string argument, string boxId)
+		{
+			Find("boxes", boxId);
+			return BlankImage;
+		}
+
+		private object BoxAccepted(string argument, string boxId)
+		{
+			Find("boxes", boxId);
+			return true;
+		}
+
+		private object Unapproved(string argument, string storeId)
+		{
+			return StoreOf(storeId)["interventions"].Where(i => (bool?)i["approved"] != true).ToList();
+		}
+
+		private object Approve(string argument, string body)
+		{
+			var request = JObject.Parse(body);
+			var intervention = Find("interventions", (string)request["id"]);
+			intervention["approved"] = true;
+			intervention["approverId"] = request["approverId"];
+			return true;
+		}
+	}
+}

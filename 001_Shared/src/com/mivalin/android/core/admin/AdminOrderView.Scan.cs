@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using Android.Support.V4.Widget;
+using Android.Widget;
+using Cirrious.MvvmCross.Binding.BindingContext;
+using Shared;
+
+namespace com.mivalin.android.core.admin
+{
+	/// <summary>
+	/// The rescan screen's set-up: the picker with its animation and manual barcode button over the
+	/// scan area, the order's rows and total, and the count of verified items.
+	/// </summary>
+	public partial class AdminOrderView
+	{
+		protected override void OnViewModelSet()
+		{
+			base.OnViewModelSet();
+			SetContentView(Resource.Layout.main_activity_admin_view);
+			picker = new Scandit.ScanditSDKAutoAdjustingBarcodePicker(this, appKey, 0);
+			picker.OverlayView.AddListener(this);
+			scanAnimationView = new ScanAnimation(this);
+			picker.AddView(scanAnimationView);
+			addManualBarcodeButton();
+			FindViewById<LinearLayout>(Resource.Id.scanAreaLinearLayout).AddView(picker);
+			mainDrawer = FindViewById<DrawerLayout>(Resource.Id.drawer_layout);
+			mainTotalTv = FindViewById<CurrencyTextView>(Resource.Id.totalVatIncludedTextView);
+			var set = this.CreateBindingSet<AdminOrderView, AdminOrderViewModel>();
+			set.Bind(mainTotalTv).For(v => v.Text).To(vm => vm.Price);
+			var list = FindViewById(Resource.Id.lvItemsList) as BindableGroupRecyclerView;
+			if (list != null)
+			{
+				set.Bind(list.mAdapter).For(a => a.ItemsSource).To(vm => vm.ScannedItems);
+			}
+			set.Apply();
+			HandleMenu(new LinkedList<int>());
+			setNumberOfItems();
+		}
+
+		protected override ScanAnimation GetScanAnimation()
+		{
+			return scanAnimationView;
+		}
+
+		/// <summary>
+		/// A typed barcode counts as a scan; an empty one only resumes scanning.
+		/// </summary>
+		private void addManualBarcode()
+		{
+			picker.PauseScanning();
+			var view = LayoutInflater.Inflate(Resource.Layout.manual_barcode_popup_view, null);
+			var dialog = VersionCheck.GetBuilder(this);
+			dialog.SetView(view);
+			view.FindViewById(Resource.Id.closeButton).Click += (s, e) =>
+			{
+				dialog.Dismiss();
+				resumeScanning();
+			};
+			view.FindViewById(Resource.Id.doneButton).Click += (s, e) =>
+			{
+				dialog.Dismiss();
+				string barcode = view.FindViewById<EditText>(Resource.Id.BarcodeEditText).Text;
+				if (string.IsNullOrEmpty(barcode))
+				{
+					resumeScanning();
+				}
+				else
+				{
+					DidScanBarcode(barcode, "manual");
+				}
+			};
+			dialog.Show();
+		}
+	}
+}
