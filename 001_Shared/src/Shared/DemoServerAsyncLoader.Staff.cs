@@ -17,13 +17,16 @@ namespace Shared
 	{
 		private static readonly byte[] BlankImage = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg==");
 
-		/// <summary>The staff member (without the password) whose password matches; else null.</summary>
+		/// <summary>
+		/// The staff member (without the password) whose password matches, else the sampler's
+		/// answer: the same URL opens the sampler's settings.
+		/// </summary>
 		private object StaffAuth(string userName, string password)
 		{
 			var staff = Data("staff");
 			string hash = HashUtils.HmacCalc(password ?? "", (string)staff["secret"]);
 			var user = staff["users"].FirstOrDefault(u => (string)u["userName"] == userName && (string)u["password"] == hash);
-			return user == null ? null : user.ToObject<User>();
+			return user == null ? AuthSampler(userName, password) : user.ToObject<User>();
 		}
 
 		private IEnumerable<JToken> AllStores
@@ -39,12 +42,17 @@ namespace Shared
 		/// <summary>The first element of a store's list (orders, boxes, interventions) with the id.</summary>
 		private JToken Find(string list, string id)
 		{
-			var found = AllStores.SelectMany(s => s[list]).FirstOrDefault(x => (string)x["id"] == id);
+			var found = Lookup(list, id);
 			if (found == null)
 			{
 				throw new DemoOfflineOperationIsNotAllowedSmartException();
 			}
 			return found;
+		}
+
+		private JToken Lookup(string list, string id)
+		{
+			return AllStores.SelectMany(s => s[list]).FirstOrDefault(x => (string)x["id"] == id);
 		}
 
 		private object Stores(string argument, string body)
@@ -79,9 +87,11 @@ namespace Shared
 			return StoreOf(storeId)["boxes"];
 		}
 
+		/// <summary>The last weight of the box's scale; a code that is no store's box is the sampler's box.</summary>
 		private object BoxWeight(string argument, string boxId)
 		{
-			return ((double)Find("boxes", boxId)["scale"]["lastWeight"]).ToString(CultureInfo.InvariantCulture);
+			var box = Lookup("boxes", boxId);
+			return box == null ? SampleBoxWeight(argument, boxId) : ((double)box["scale"]["lastWeight"]).ToString(CultureInfo.InvariantCulture);
 		}
 
 		private object BoxImage(string argument, string boxId)

@@ -38,6 +38,10 @@ namespace Shared
 			routes["box/reset"] = BoxAccepted;
 			routes["intervention/unapproved"] = Unapproved;
 			routes["intervention/approve"] = Approve;
+			routes["sampler/signIn"] = SignInSampler;
+			routes["sample/add"] = AddSample;
+			routes["sample/deleteLast"] = DeleteLastSample;
+			routes["order/addCart"] = AddCartWeight;
 		}
 
 		public Task<byte[]> Load(string url, string body, CancellationToken cancelToken)
