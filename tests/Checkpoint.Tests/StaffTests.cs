@@ -213,6 +213,15 @@ namespace Checkpoint.Tests
 		}
 
 		[Fact]
+		public void TheAdminGestureOnTheShoppersScreenOpensTheDashboardForStaff()
+		{
+			Menu("mainViewNavBtn");
+			Assert.Equal("MainActivity", phone.Activity);
+			Run("tap settingsLogo");
+			Assert.Equal("AdminDashboardView", phone.Activity);
+		}
+
+		[Fact]
 		public void ExitInTheSettingsClosesTheApp()
 		{
 			for (int i = 0; i < 9; i++)
