@@ -38,6 +38,11 @@ namespace Shared
 			routes["box/reset"] = BoxAccepted;
 			routes["intervention/unapproved"] = Unapproved;
 			routes["intervention/approve"] = Approve;
+			routes["order/new"] = NewOrder;
+			routes["order/addItem"] = AddLine;
+			routes["order/deleteLine"] = DeleteLine;
+			routes["order/basketCalculation"] = CalculateBasket;
+			routes["order/push"] = PushOrder;
 			routes["sampler/signIn"] = SignInSampler;
 			routes["sample/add"] = AddSample;
 			routes["sample/deleteLast"] = DeleteLastSample;
