@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using Android.App;
+using Android.Views;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Droid.Views;
 using Cirrious.MvvmCross.ViewModels;
@@ -20,7 +21,10 @@ namespace Checkpoint.Tests
 
 		public StaffTests()
 		{
+			// A new process: the app's state starts anew.
 			AppManager.instance.settings = new Settings();
+			AppManager.instance.activeOrder = null;
+			AppManager.instance.appUser = null;
 			phone = new Phone();
 		}
 
@@ -45,6 +49,21 @@ namespace Checkpoint.Tests
 			return screen;
 		}
 
+		/// <summary>Quick taps on a view, as the hidden gestures need (nine within 1.5 s).</summary>
+		private string Taps(string id, int count)
+		{
+			phone.Host.MainLooper.RunAndWait(() =>
+			{
+				var view = phone.Host.Find(id);
+				for (int i = 0; i < count; i++)
+				{
+					view.DispatchTouchEvent(new MotionEvent(MotionEventActions.Down, 0, 0, 0));
+					view.DispatchTouchEvent(new MotionEvent(MotionEventActions.Up, 0, 0, 0));
+				}
+			});
+			return Run("show");
+		}
+
 		private bool Searching()
 		{
 			var activity = phone.Host.Current as MvxActivity;
@@ -52,21 +71,19 @@ namespace Checkpoint.Tests
 			return viewModel != null && viewModel.IsSearching;
 		}
 
-		/// <summary>The device signed in, the home screen's settings gesture and the staff member's sign-in.</summary>
-		private string SignIn(string user, string password)
+		/// <summary>The device signed in (and the commands on the home screen), its settings gesture and the staff member's sign-in.</summary>
+		private string SignIn(string user, string password, params string[] atHome)
 		{
 			phone.SignIn();
-			for (int i = 0; i < 9; i++)
-			{
-				Run("tap settingsLogo");
-			}
+			Run(atHome);
+			Taps("settingsLogo", 9);
 			return Run("type userNameEditText " + user, "type passwordEditText " + password, "tap saveButton");
 		}
 
 		/// <summary>Signed in as anna, the store Berlin Mitte is chosen; then the menu's button.</summary>
-		private string Menu(string button)
+		private string Menu(string button, params string[] atHome)
 		{
-			SignIn("anna", "1234");
+			SignIn("anna", "1234", atHome);
 			return Run("row listView1 0", "tap " + button);
 		}
 
@@ -84,10 +101,7 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void TheSplashGestureOpensTheSettingsWhereStaffSignIn()
 		{
-			for (int i = 0; i < 9; i++)
-			{
-				Run("tap splashImageView");
-			}
+			Taps("splashImageView", 9);
 			Assert.Equal("SettingsView", phone.Activity);
 			Run("type userNameEditText anna", "type passwordEditText 1234", "tap saveButton");
 			Assert.Equal("StorePickerView", phone.Activity);
@@ -128,10 +142,11 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void TheDashboardListsTheActiveOrdersFiltersByIdPrefixAndTakesOneOver()
 		{
-			var screen = Menu("ordersListNavBtn");
+			var screen = Menu("ordersListNavBtn", "scan 4001000000055");
 			Assert.Equal("AdminDashboardView", phone.Activity);
 			Assert.Contains("#orderIdTv \"1201\"", screen);
 			Assert.Contains("#orderIdTv \"1310\"", screen);
+			Assert.Contains("#orderIdTv \"" + AppManager.instance.activeOrder.id + "\"", screen);
 			screen = Run("type searchView 13");
 			Assert.DoesNotContain("\"1201\"", screen);
 			screen = Run("type searchView 3");
@@ -147,26 +162,25 @@ namespace Checkpoint.Tests
 		{
 			Menu("ordersListNavBtn");
 			Run("row adminLastOrdersLv 0 relativeLayout2");
-			Assert.Contains("#numberOfItemsScanned \"1/3\"", Run("scan 4000000000011"));
-			Scan("4000000000011");
-			Assert.Contains(Text("Title_30004"), Scan("4000000000011"));
+			Assert.Contains("#numberOfItemsScanned \"1/3\"", Run("scan 4001000000017"));
+			Scan("4001000000017");
+			Assert.Contains(Text("Title_30004"), Scan("4001000000017"));
 			Run("answer ok");
 			Assert.Contains(Text("Title_30005"), Scan("999"));
 			Run("answer ok");
-			Thread.Sleep(1100);
-			Assert.Contains(Text("Title_30006"), Run("back"));
-			Run("answer cancel");
-			var screen = Scan("4000000000028");
+			var screen = Scan("4001000000024");
 			Assert.Contains(Text("Title_30003"), screen);
 			Assert.Contains("#numberOfItemsScanned \"3/3\"", screen);
 			Assert.Contains("#pushToPosBtn\n", screen);
+			Run("answer ok");
+			Assert.Contains(Text("Title_40002"), Run("tap pushToPosBtn"));
 		}
 
 		[Fact]
 		public void BackInTheMiddleOfTheRescanAsksThenLeavesForTheDashboard()
 		{
 			Menu("ordersListNavBtn");
-			Run("row adminLastOrdersLv 0 relativeLayout2", "scan 4000000000011");
+			Run("row adminLastOrdersLv 0 relativeLayout2", "scan 4001000000017");
 			Thread.Sleep(1100);
 			Run("back", "answer ok");
 			Assert.Equal("AdminDashboardView", phone.Activity);
@@ -224,10 +238,7 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void ExitInTheSettingsClosesTheApp()
 		{
-			for (int i = 0; i < 9; i++)
-			{
-				Run("tap splashImageView");
-			}
+			Taps("splashImageView", 9);
 			Assert.Contains("(the app has closed)", Run("tap exitAppBtn"));
 		}
 

@@ -60,13 +60,26 @@ namespace Shared
 			return AllStores.Select(s => s.ToObject<Store>()).ToList();
 		}
 
-		/// <summary>The rows of the dashboard: id, item count, price, validation reason, weight gap.</summary>
+		/// <summary>
+		/// The rows of the dashboard: id, item count, price, validation reason, weight gap; the
+		/// store's orders that are not pushed yet and, in the first store, the shoppers' orders.
+		/// </summary>
 		private object ActiveOrders(string argument, string storeId)
 		{
-			return StoreOf(storeId)["orders"].Select(o => new object[] { (long)o["id"], (long)o["totalItems"], (double)o["totalPrice"], (string)o["validationReason"], (double)o["weightGap"] }).ToList();
+			var rows = StoreOf(storeId)["orders"].Where(o => !orders.ContainsKey((long)o["id"]) || !orders[(long)o["id"]].pushed)
+				.Select(o => new object[] { (long)o["id"], (long)o["totalItems"], (double)o["totalPrice"], (string)o["validationReason"], (double)o["weightGap"] }).ToList();
+			if (storeId == (string)AllStores.First()["id"])
+			{
+				rows.AddRange(orders.Values.Where(o => !o.pushed && o.items.Count > 0 && Lookup("orders", o.id.ToString()) == null)
+					.Select(o => new object[] { o.id, (long)o.totalItems, o.totalPrice, "", 0.0 }));
+			}
+			return rows;
 		}
 
-		/// <summary>admin/{adminId}/hijack/{orderId}: the staff member takes the order over.</summary>
+		/// <summary>
+		/// admin/{adminId}/hijack/{orderId}: the staff member takes the order over; it joins the
+		/// orders in memory, so it can be pushed to the POS.
+		/// </summary>
 		private object Hijack(string argument, string body)
 		{
 			var parts = (argument ?? "").Split('/');
@@ -74,7 +87,13 @@ namespace Shared
 			{
 				throw new DemoOfflineOperationIsNotAllowedSmartException();
 			}
-			return Find("orders", parts[2]);
+			SmartOrder order;
+			if (!orders.TryGetValue(long.Parse(parts[2]), out order))
+			{
+				order = Find("orders", parts[2]).ToObject<SmartOrder>();
+				orders[order.id] = order;
+			}
+			return order;
 		}
 
 		private object BoxCount(string argument, string storeId)

@@ -32,7 +32,7 @@ namespace com.mivalin.android.core.admin
 				set.Bind(list.mAdapter).For(a => a.ItemsSource).To(vm => vm.ScannedItems);
 			}
 			set.Apply();
-			HandleMenu(new LinkedList<int>());
+			HandleMenu(new LinkedList<int>(new[] { Resource.Id.scanCartLayout, Resource.Id.resetCartLayout, Resource.Id.historyLayout }));
 			setNumberOfItems();
 		}
 
