@@ -28,21 +28,14 @@ namespace Shared
 		}
 
 		/// <summary>
-		/// Shows the active order, or asks for a new one when there is none yet.
+		/// Shows the active order; without one the basket is empty until the first scan.
 		/// </summary>
 		public override void Start()
 		{
 			base.Start();
-			if (CheckAppUserIsActive("MainViewModel"))
+			if (CheckAppUserIsActive("MainViewModel") && AppManager.instance.activeOrder != null)
 			{
-				if (AppManager.instance.activeOrder == null)
-				{
-					NewOrder.Execute();
-				}
-				else
-				{
-					updateView();
-				}
+				updateView();
 			}
 		}
 
@@ -103,10 +96,17 @@ namespace Shared
 		/// </summary>
 		public bool didClickedOnCheckout { get; set; }
 
-		public void AddItem(string barcode, int quantity)
+		/// <summary>
+		/// The first line starts the app user's order.
+		/// </summary>
+		public async void AddItem(string barcode, int quantity)
 		{
 			AppManager.instance.LastScanned = barcode;
-			GeneralAsyncLoad(Configuration.getAddItemToOrderFullURL(), new ScanItemRequest(barcode, quantity), ProcessOrderResponse);
+			if (AppManager.instance.activeOrder == null && !await GeneralAsyncLoad(Configuration.getNewOrderFullURL(), AppManager.instance.appUser.id, (bytes, silent) => ReadOrder(bytes)))
+			{
+				return;
+			}
+			await GeneralAsyncLoad(Configuration.getAddItemToOrderFullURL(), new ScanItemRequest(barcode, quantity), ProcessOrderResponse);
 		}
 
 		public void DeleteItem(string barcode, int quantity)

@@ -1,6 +1,8 @@
+using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Cirrious.CrossCore;
+using Cirrious.MvvmCross.Binding.BindingContext;
 using Shared;
 
 namespace com.mivalin.android.core
@@ -17,6 +19,16 @@ namespace com.mivalin.android.core
 		protected View mPushToPosBtn
 		{
 			get { return FindViewById(Resource.Id.pushToPosBtn); }
+		}
+
+		/// <summary>
+		/// The count bubble and the side menu show the order's number of items.
+		/// </summary>
+		protected override void OnPostCreate(Bundle savedInstanceState)
+		{
+			base.OnPostCreate(savedInstanceState);
+			this.CreateBinding(FindViewById<TextView>(Resource.Id.tvCartCounter)).For(v => v.Text).To<MainViewModel>(vm => vm.Count).Apply();
+			this.CreateBinding(FindViewById<TextView>(Resource.Id.textViewOrderCount)).For(v => v.Text).To<MainViewModel>(vm => vm.Count).Apply();
 		}
 
 		/// <summary>

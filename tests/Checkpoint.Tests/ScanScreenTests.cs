@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Cirrious.CrossCore;
+using Cirrious.MvvmCross.ViewModels;
+using Cirrious.MvvmCross.Views;
+using Shared;
+using Xunit;
+
+namespace Checkpoint.Tests
+{
+	/// <summary>
+	/// The scan screen (the home screen after the sign-in) on the device, started from the launcher.
+	/// The screen pauses its camera for seconds of real time after a scan, so the steps wait for it.
+	/// </summary>
+	public sealed class ScanScreenTests : IDisposable, IMvxViewDispatcher
+	{
+		private const string Milk = "4001000000017", Bread = "4001000000024", Yogurt = "4001000000086", GiftCard = "4001000000116";
+		private readonly Phone phone = new Phone();
+		private readonly List<Type> shown = new List<Type>();
+		private IMvxViewDispatcher dispatcher;
+
+		/// <summary>Signs in and waits for the scan screen; the navigations after it are recorded on their way.</summary>
+		private string Home()
+		{
+			// A new process starts without an order; the app's static state outlives the device's restart here.
+			AppManager.instance.activeOrder = null;
+			phone.SignIn();
+			string screen = Until(s => s.StartsWith("== com.mivalin.android.core.MainActivity"));
+			dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
+			Mvx.RegisterSingleton<IMvxViewDispatcher>(this);
+			return screen;
+		}
+
+		public bool ShowViewModel(MvxViewModelRequest request)
+		{
+			shown.Add(request.ViewModelType);
+			return dispatcher.ShowViewModel(request);
+		}
+
+		public bool RequestMainThreadAction(Action action)
+		{
+			return dispatcher.RequestMainThreadAction(action);
+		}
+
+		/// <summary>The screen once it shows what is asked for (after the command, then polled).</summary>
+		private string Until(Func<string, bool> done, string command = "show")
+		{
+			string screen = phone.Run(command);
+			for (int i = 0; i < 150 && !done(screen); i++)
+			{
+				Thread.Sleep(100);
+				screen = phone.Run("show");
+			}
+			return screen;
+		}
+
+		/// <summary>Scans as soon as the camera reads again, then waits until the basket holds count items.</summary>
+		private string Scan(string barcode, int count)
+		{
+			Until(s => !s.StartsWith("> no barcode picker"), "scan " + barcode);
+			return Settled(count);
+		}
+
+		/// <summary>The screen once the basket holds count items, its totals are shown and the camera reads.</summary>
+		private string Settled(int count)
+		{
+			return Until(s => Counter(s) == count && !s.Contains("ScanAnimation [gone]") && !Regex.IsMatch(s, "updatingTotalsTextView \"[^\"]*\"\\s*\n"));
+		}
+
+		private static int Counter(string screen)
+		{
+			var m = Regex.Match(screen, "textViewOrderCount \"(\\d+)\"");
+			return m.Success ? int.Parse(m.Groups[1].Value) : -1;
+		}
+
+		private static string Total(string screen)
+		{
+			return Regex.Match(screen, "totalVatIncludedTextView \"([^\"]*)\"").Groups[1].Value;
+		}
+
+		[Fact]
+		public void ScannedItemsBecomeRowsWithTotalsAndCountAndTheSameBarcodeRaisesTheQuantity()
+		{
+			Home();
+			Scan(Milk, 1);
+			Scan(Bread, 2);
+			string screen = Scan(Milk, 3);
+			Assert.Matches("tvItemName \"Milk 1 l\"[\\s\\S]*tvQuantity2 \"2\"[\\s\\S]*tvItemName \"Bread\"[\\s\\S]*tvQuantity2 \"1\"", screen);
+			Assert.Equal("4.87", Total(screen));
+			Assert.Contains("totalVatExcludedTextView \"4.09\"", screen);
+			Assert.Contains("tvCartCounter \"3\"", screen);
+		}
+
+		[Fact]
+		public void AnUnknownBarcodeShowsItemNotFoundAndTheBasketStays()
+		{
+			Home();
+			Scan(Milk, 1);
+			string screen = Until(s => s.Contains("-- dialog"), "scan 12345");
+			Assert.Contains("Artikel nicht gefunden", screen);
+			screen = Settled(1);
+			Assert.Contains("tvItemName \"Milk 1 l\"", screen);
+			Assert.Equal("1.19", Total(screen));
+		}
+
+		[Fact]
+		public void TheQuantityPopupSetsTheQuantityAndTheDeleteButtonRemovesTheLine()
+		{
+			Home();
+			Scan(Milk, 1);
+			Scan(Bread, 2);
+			Assert.Contains("spinnerListView", phone.Run("row lvItemsList 0 tvQuantity2"));
+			Until(s => !s.Contains("-- popup"), "row spinnerListView 3");
+			Assert.Contains("tvQuantity2 \"4\"", Settled(5));
+			phone.Run("row lvItemsList 0 tvQuantity2");
+			phone.Run("row spinnerListView 1");
+			Assert.Equal("4.87", Total(Settled(3)));
+			phone.Run("row lvItemsList 1 ibDeleteButton");
+			string screen = Settled(2);
+			Assert.DoesNotContain("Bread", screen);
+			Assert.Equal("2.38", Total(screen));
+		}
+
+		[Fact]
+		public void AManualBarcodeIsAddedLikeAScanAndAnEmptyOneAddsNothing()
+		{
+			Home();
+			Assert.Contains("BarcodeEditText", phone.Run("tap ManualBarcodeButton"));
+			phone.Run("type BarcodeEditText " + Bread);
+			phone.Run("tap doneButton");
+			Assert.Contains("tvItemName \"Bread\"", Settled(1));
+			phone.Run("tap ManualBarcodeButton");
+			string screen = phone.Run("tap doneButton");
+			Assert.DoesNotContain("BarcodeEditText", screen);
+			Thread.Sleep(500);
+			Assert.Equal(1, Counter(Settled(1)));
+		}
+
+		[Fact]
+		public void TheBasketCalculationGivesRewardsAndShowsItemErrorsInTheirList()
+		{
+			Home();
+			Scan(Yogurt, 1);
+			Scan(Yogurt, 2);
+			string screen = Scan(Yogurt, 3);
+			Assert.Equal("1.49", Total(screen));
+			Assert.Contains("promoTextTv \"3 for 1.49\"", screen);
+			Until(s => !s.StartsWith("> no barcode picker"), "scan " + GiftCard);
+			screen = Until(s => s.Contains("errorOfflineListView"));
+			Assert.Contains("errorItemDtoDescription \"Gift card\"", screen);
+			phone.Run("tap okButton");
+			screen = Settled(3);
+			Assert.DoesNotContain("Gift card", screen);
+			Assert.Equal("1.49", Total(screen));
+		}
+
+		[Fact]
+		public void TheMenuSwitchesTheLanguageAndShowsTheEula()
+		{
+			Home();
+			Assert.Contains("eulaReadOnlyWebView url=file:///android_asset/eula_de.html", phone.Run("tap eulaLayout"));
+			Assert.Contains("eulaReadOnlyWebView url=file:///android_asset/eula_en.html", phone.Run("tap chkState"));
+			Assert.DoesNotContain("-- dialog", phone.Run("tap eulaCloseBtn"));
+			string screen = Until(s => s.Contains("Total incl. VAT"), "tap chkState");
+			Assert.StartsWith("== com.mivalin.android.core.MainActivity", screen);
+			Assert.Contains("chkState \"ON\" [checked]", screen);
+		}
+
+		[Fact]
+		public void TheMenuResetsTheOrderAndCountsTheHiddenTaps()
+		{
+			Home();
+			Scan(Milk, 1);
+			long order = AppManager.instance.activeOrder.id;
+			Assert.Contains("Neuer Einkauf?", phone.Run("tap resetOrderButton"));
+			phone.Run("answer ok");
+			string screen = Settled(0);
+			Assert.DoesNotContain("Milk", screen);
+			Assert.NotEqual(order, AppManager.instance.activeOrder.id);
+			var toasts = new List<string>();
+			for (int i = 0; i < 11; i++)
+			{
+				toasts.Add(Regex.Match(phone.Run("tap invisibleView"), "-- toast \"(.*)\"").Groups[1].Value);
+			}
+			Assert.Equal(new[] { "Closing app in 2 ...", "Closing app in 1 ..." }, toasts.GetRange(9, 2));
+			for (int i = 0; i < 5; i++)
+			{
+				screen = phone.Run("tap settingsLogo");
+			}
+			Assert.Contains("-- toast \"Admin mode in 5 ...\"", screen);
+		}
+
+		[Fact]
+		public void CheckoutWithItemsLeavesForCheckoutAndBackTwiceClosesTheApp()
+		{
+			Home();
+			Assert.Contains("Keine Artikel", Until(s => s.Contains("-- dialog"), "tap checkoutButton"));
+			phone.Run("answer ok");
+			Scan(Milk, 1);
+			phone.Run("tap checkoutButton");
+			Assert.Equal(typeof(GoToCheckoutViewModel), shown[shown.Count - 1]);
+			Assert.DoesNotContain("== com.mivalin.android.core.MainActivity", Until(s => !s.Contains("== com.mivalin.android.core.MainActivity")));
+		}
+
+		[Fact]
+		public void BackTwiceClosesTheApp()
+		{
+			Home();
+			Assert.Contains("-- toast \"Zum Beenden erneut Zurück drücken\"", phone.Run("back"));
+			Assert.Contains("(the app has closed)", phone.Run("back"));
+		}
+
+		public void Dispose()
+		{
+			phone.Dispose();
+		}
+	}
+}
