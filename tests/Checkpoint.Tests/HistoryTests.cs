@@ -22,7 +22,6 @@ namespace Checkpoint.Tests
 		{
 			var phone = new Phone();
 			phone.SignIn();
-			Until(phone, "show", s => phone.Activity == "MainActivity");
 			AppManager.instance.appUser.id = appUserId;
 			phone.Run("tap historyLayout");
 			return phone;
@@ -31,13 +30,7 @@ namespace Checkpoint.Tests
 		/// <summary>Runs the command; the screen once it meets the condition (work on the device's threads may take a moment).</summary>
 		private static string Until(Phone phone, string command, Func<string, bool> condition)
 		{
-			string screen = phone.Run(command);
-			for (int i = 0; i < 40 && !condition(screen); i++)
-			{
-				Thread.Sleep(100);
-				screen = phone.Run("wait 100");
-			}
-			return screen;
+			return phone.Until(command, condition);
 		}
 
 		private static Bitmap Invoice(Phone phone)

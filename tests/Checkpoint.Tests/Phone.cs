@@ -42,7 +42,23 @@ namespace Checkpoint.Tests
 		/// <summary>Approves the EULA on a first start and waits for the home screen.</summary>
 		public string SignIn()
 		{
-			return Run("wait 1500", "tap eulaApproveBtn", "wait 2000");
+			Run("wait 1500", "tap eulaApproveBtn");
+			return Until("wait 2000", screen => Activity == "MainActivity");
+		}
+
+		/// <summary>
+		/// Runs the command, then waits until the screen meets the condition: work on the device's
+		/// worker threads takes a moment of real time.
+		/// </summary>
+		public string Until(string command, Func<string, bool> condition)
+		{
+			string screen = Run(command);
+			for (int i = 0; i < 40 && !condition(screen); i++)
+			{
+				System.Threading.Thread.Sleep(100);
+				screen = Run("wait 100");
+			}
+			return screen;
 		}
 
 		public string Activity
