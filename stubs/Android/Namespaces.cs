@@ -70,6 +70,13 @@ namespace Android.Locations
 	}
 }
 
+namespace Android.Text.Style
+{
+	internal static class Namespace
+	{
+	}
+}
+
 namespace Android.Media
 {
 	internal static class Namespace

@@ -229,7 +229,7 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void TheAdminGestureOnTheShoppersScreenOpensTheDashboardForStaff()
 		{
-			Menu("mainViewNavBtn");
+			Menu("mainViewNavBtn", "scan 4001000000055");
 			Assert.Equal("MainActivity", phone.Activity);
 			Run("tap settingsLogo");
 			Assert.Equal("AdminDashboardView", phone.Activity);

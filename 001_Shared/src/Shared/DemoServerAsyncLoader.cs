@@ -38,6 +38,9 @@ namespace Shared
 			routes["box/reset"] = BoxAccepted;
 			routes["intervention/unapproved"] = Unapproved;
 			routes["intervention/approve"] = Approve;
+			routes["order/history"] = HistoricalOrders;
+			routes["invoice"] = Invoice;
+			Java.Net.URL.Opener = OpenUrl;
 			routes["order/new"] = NewOrder;
 			routes["order/addItem"] = AddLine;
 			routes["order/deleteLine"] = DeleteLine;
