@@ -23,7 +23,7 @@ namespace Checkpoint.Tests
 			var phone = new Phone();
 			phone.SignIn();
 			AppManager.instance.appUser.id = appUserId;
-			phone.Run("tap historyLayout");
+			phone.Until("tap historyLayout", s => s.Contains("#historicalTransactionId") || s.Contains("-- dialog"));
 			return phone;
 		}
 
