@@ -69,3 +69,10 @@ namespace Android.Locations
 	{
 	}
 }
+
+namespace Android.Text.Style
+{
+	internal static class Namespace
+	{
+	}
+}
