@@ -5,6 +5,7 @@ using System.Threading;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Views;
+using Newtonsoft.Json;
 using Shared;
 using Xunit;
 
@@ -210,6 +211,108 @@ namespace Checkpoint.Tests
 			Home();
 			Assert.Contains("-- toast \"Zum Beenden erneut Zurück drücken\"", phone.Run("back"));
 			Assert.Contains("(the app has closed)", phone.Run("back"));
+		}
+
+		public void Dispose()
+		{
+			phone.Dispose();
+		}
+	}
+
+	/// <summary>
+	/// The demo backend's rules for the basket: how it reads barcodes, prices lines and calculates
+	/// the order.
+	/// </summary>
+	public sealed class BasketRulesTests : IDisposable, IItemBarcoderUtil
+	{
+		private readonly Phone phone = new Phone();
+		private readonly IAsyncLoader backend = Mvx.Resolve<IAsyncLoader>();
+		private readonly long orderId;
+
+		public BasketRulesTests()
+		{
+			orderId = Send("order/new", "1001").id;
+		}
+
+		private SmartOrder Send(string route, object body)
+		{
+			var bytes = backend.Load("http://demo/smart/" + route, body as string ?? JsonConvert.SerializeObject(body), CancellationToken.None).Result;
+			return JsonConvert.DeserializeObject<OrderResponse>(System.Text.Encoding.UTF8.GetString(bytes)).order;
+		}
+
+		private SmartOrder Add(string barcode, int quantity = 1)
+		{
+			return Send("order/addItem", new { orderId, barcode, quantity });
+		}
+
+		/// <summary>Scale labels: 29, the item id in five digits, the grams in five digits, a check digit.</summary>
+		public Dictionary<string, string> parseBarcode(string barcode)
+		{
+			return barcode.StartsWith("29") ? new Dictionary<string, string> { { "Code", barcode.Substring(2, 5).TrimStart('0') }, { "Weight", barcode.Substring(7, 5) } } : null;
+		}
+
+		public bool isWeightedItem(string barcode)
+		{
+			return parseBarcode(barcode) != null;
+		}
+
+		public string ManageManualBarcode(string barcode)
+		{
+			return barcode;
+		}
+
+		[Fact]
+		public void AWeightedLineIsPricedByTheWeightInItsBarcodeElseByTheCataloguesWeight()
+		{
+			var line = Add("2000110000001").items[0];
+			Assert.True(line.isWeightedItem);
+			Assert.Equal(0.75, line.weight);
+			Assert.Equal(2.24, line.price);
+			Mvx.RegisterSingleton<IItemBarcoderUtil>(this);
+			var order = Add("2900110012505");
+			Assert.Equal("Apples (kg)", order.items[1].item.shortName);
+			Assert.Equal(1.25, order.items[1].weight);
+			Assert.Equal(3.74, order.items[1].price);
+		}
+
+		[Fact]
+		public void AnAdditionalCodeFindsItsItemAndAnUnknownCodeIsNotFound()
+		{
+			Assert.Equal("Chocolate", Add("40010079").items[0].item.shortName);
+			Assert.Throws<DemoOfflineItemNotFoundSmartException>(() => Add("4001999999999"));
+		}
+
+		[Fact]
+		public void TheCalculationRewardsEachFullSetOfAPromotionAndDepositsAreAddedToTheirLines()
+		{
+			Add("4001000000086", 4);
+			var order = Add("4001000000093");
+			Assert.Equal(4.49, order.items[1].price);
+			Assert.Equal(6.85, order.totalPrice);
+			order = Send("order/basketCalculation", new { orderId });
+			Assert.Equal(-0.28, Assert.Single(order.rewards).reductionPrice);
+			Assert.Equal(6.57, order.totalPrice);
+			Assert.Equal(5.52, order.totalGrossPrice);
+			Assert.Equal(5, order.totalItems);
+		}
+
+		[Fact]
+		public void TheCalculationTakesOutTheItemsItCannotTakeAsItemErrors()
+		{
+			Add("4001000000017");
+			Add("4001000000116");
+			var order = Send("order/basketCalculation", new { orderId });
+			Assert.Equal("Gift card", Assert.Single(order.itemErrors).description);
+			Assert.Equal("Milk 1 l", Assert.Single(order.items).item.shortName);
+			Assert.Null(Add("4001000000017").itemErrors);
+		}
+
+		[Fact]
+		public void DeletingTakesUnitsOffAndTheLastUnitTakesTheLine()
+		{
+			Add("4001000000017", 3);
+			Assert.Equal(2, Send("order/deleteLine", new { orderId, barcode = "4001000000017", quantity = 1 }).items[0].quantity);
+			Assert.Empty(Send("order/deleteLine", new { orderId, barcode = "4001000000017", quantity = 5 }).items);
 		}
 
 		public void Dispose()
