@@ -23,15 +23,14 @@ namespace Checkpoint.Tests
 		private IMvxViewDispatcher dispatcher;
 
 		/// <summary>Signs in and waits for the scan screen; the navigations after it are recorded on their way.</summary>
-		private string Home()
+		private void Home()
 		{
 			// A new process starts without an order; the app's static state outlives the device's restart here.
 			AppManager.instance.activeOrder = null;
 			phone.SignIn();
-			string screen = Until(s => s.StartsWith("== com.mivalin.android.core.MainActivity"));
+			Until(s => s.StartsWith("== com.mivalin.android.core.MainActivity"));
 			dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
 			Mvx.RegisterSingleton<IMvxViewDispatcher>(this);
-			return screen;
 		}
 
 		public bool ShowViewModel(MvxViewModelRequest request)
@@ -67,7 +66,13 @@ namespace Checkpoint.Tests
 		/// <summary>The screen once the basket holds count items, its totals are shown and the camera reads.</summary>
 		private string Settled(int count)
 		{
-			return Until(s => Counter(s) == count && !s.Contains("ScanAnimation [gone]") && !Regex.IsMatch(s, "updatingTotalsTextView \"[^\"]*\"\\s*\n"));
+			return Until(s => Counter(s) == count && !s.Contains("ScanAnimation [gone]") && !Updating(s));
+		}
+
+		/// <summary>Whether the totals give way to "updating" (the basket calculation is under way).</summary>
+		private static bool Updating(string screen)
+		{
+			return Regex.IsMatch(screen, "updatingTotalsTextView \"[^\"]*\"\\s*\n");
 		}
 
 		private static int Counter(string screen)
@@ -145,7 +150,8 @@ namespace Checkpoint.Tests
 			Home();
 			Scan(Yogurt, 1);
 			Scan(Yogurt, 2);
-			string screen = Scan(Yogurt, 3);
+			Assert.Matches("totalVatIncludedTextView \"[^\"]*\" \\[alpha 0\\]", Until(s => Updating(s), "scan " + Yogurt));
+			string screen = Settled(3);
 			Assert.Equal("1.49", Total(screen));
 			Assert.Contains("promoTextTv \"3 for 1.49\"", screen);
 			Until(s => !s.StartsWith("> no barcode picker"), "scan " + GiftCard);
@@ -161,9 +167,14 @@ namespace Checkpoint.Tests
 		public void TheMenuSwitchesTheLanguageAndShowsTheEula()
 		{
 			Home();
+			phone.Run("swipe drawer_layout");
 			Assert.Contains("eulaReadOnlyWebView url=file:///android_asset/eula_de.html", phone.Run("tap eulaLayout"));
 			Assert.Contains("eulaReadOnlyWebView url=file:///android_asset/eula_en.html", phone.Run("tap chkState"));
+			string eula = phone.Run("tap chkState");
+			Assert.Contains("eulaReadOnlyWebView url=file:///android_asset/eula_de.html", eula);
+			Assert.Contains("eulaCloseBtn \"Schließen\"", eula);
 			Assert.DoesNotContain("-- dialog", phone.Run("tap eulaCloseBtn"));
+			phone.Run("swipe drawer_layout");
 			string screen = Until(s => s.Contains("Total incl. VAT"), "tap chkState");
 			Assert.StartsWith("== com.mivalin.android.core.MainActivity", screen);
 			Assert.Contains("chkState \"ON\" [checked]", screen);
@@ -175,6 +186,7 @@ namespace Checkpoint.Tests
 			Home();
 			Scan(Milk, 1);
 			long order = AppManager.instance.activeOrder.id;
+			phone.Run("swipe drawer_layout");
 			Assert.Contains("Neuer Einkauf?", phone.Run("tap resetOrderButton"));
 			phone.Run("answer ok");
 			string screen = Settled(0);
