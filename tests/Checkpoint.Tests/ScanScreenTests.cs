@@ -5,6 +5,7 @@ using System.Threading;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Views;
+using Newtonsoft.Json;
 using Shared;
 using Xunit;
 
@@ -22,15 +23,14 @@ namespace Checkpoint.Tests
 		private IMvxViewDispatcher dispatcher;
 
 		/// <summary>Signs in and waits for the scan screen; the navigations after it are recorded on their way.</summary>
-		private string Home()
+		private void Home()
 		{
 			// A new process starts without an order; the app's static state outlives the device's restart here.
 			AppManager.instance.activeOrder = null;
 			phone.SignIn();
-			string screen = Until(s => s.StartsWith("== com.mivalin.android.core.MainActivity"));
+			Until(s => s.StartsWith("== com.mivalin.android.core.MainActivity"));
 			dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
 			Mvx.RegisterSingleton<IMvxViewDispatcher>(this);
-			return screen;
 		}
 
 		public bool ShowViewModel(MvxViewModelRequest request)
@@ -66,7 +66,13 @@ namespace Checkpoint.Tests
 		/// <summary>The screen once the basket holds count items, its totals are shown and the camera reads.</summary>
 		private string Settled(int count)
 		{
-			return Until(s => Counter(s) == count && !s.Contains("ScanAnimation [gone]") && !Regex.IsMatch(s, "updatingTotalsTextView \"[^\"]*\"\\s*\n"));
+			return Until(s => Counter(s) == count && !s.Contains("ScanAnimation [gone]") && !Updating(s));
+		}
+
+		/// <summary>Whether the totals give way to "updating" (the basket calculation is under way).</summary>
+		private static bool Updating(string screen)
+		{
+			return Regex.IsMatch(screen, "updatingTotalsTextView \"[^\"]*\"\\s*\n");
 		}
 
 		private static int Counter(string screen)
@@ -144,7 +150,8 @@ namespace Checkpoint.Tests
 			Home();
 			Scan(Yogurt, 1);
 			Scan(Yogurt, 2);
-			string screen = Scan(Yogurt, 3);
+			Assert.Matches("totalVatIncludedTextView \"[^\"]*\" \\[alpha 0\\]", Until(s => Updating(s), "scan " + Yogurt));
+			string screen = Settled(3);
 			Assert.Equal("1.49", Total(screen));
 			Assert.Contains("promoTextTv \"3 for 1.49\"", screen);
 			Until(s => !s.StartsWith("> no barcode picker"), "scan " + GiftCard);
@@ -160,9 +167,14 @@ namespace Checkpoint.Tests
 		public void TheMenuSwitchesTheLanguageAndShowsTheEula()
 		{
 			Home();
+			phone.Run("swipe drawer_layout");
 			Assert.Contains("eulaReadOnlyWebView url=file:///android_asset/eula_de.html", phone.Run("tap eulaLayout"));
 			Assert.Contains("eulaReadOnlyWebView url=file:///android_asset/eula_en.html", phone.Run("tap chkState"));
+			string eula = phone.Run("tap chkState");
+			Assert.Contains("eulaReadOnlyWebView url=file:///android_asset/eula_de.html", eula);
+			Assert.Contains("eulaCloseBtn \"Schließen\"", eula);
 			Assert.DoesNotContain("-- dialog", phone.Run("tap eulaCloseBtn"));
+			phone.Run("swipe drawer_layout");
 			string screen = Until(s => s.Contains("Total incl. VAT"), "tap chkState");
 			Assert.StartsWith("== com.mivalin.android.core.MainActivity", screen);
 			Assert.Contains("chkState \"ON\" [checked]", screen);
@@ -174,6 +186,7 @@ namespace Checkpoint.Tests
 			Home();
 			Scan(Milk, 1);
 			long order = AppManager.instance.activeOrder.id;
+			phone.Run("swipe drawer_layout");
 			Assert.Contains("Neuer Einkauf?", phone.Run("tap resetOrderButton"));
 			phone.Run("answer ok");
 			string screen = Settled(0);
@@ -210,6 +223,108 @@ namespace Checkpoint.Tests
 			Home();
 			Assert.Contains("-- toast \"Zum Beenden erneut Zurück drücken\"", phone.Run("back"));
 			Assert.Contains("(the app has closed)", phone.Run("back"));
+		}
+
+		public void Dispose()
+		{
+			phone.Dispose();
+		}
+	}
+
+	/// <summary>
+	/// The demo backend's rules for the basket: how it reads barcodes, prices lines and calculates
+	/// the order.
+	/// </summary>
+	public sealed class BasketRulesTests : IDisposable, IItemBarcoderUtil
+	{
+		private readonly Phone phone = new Phone();
+		private readonly IAsyncLoader backend = Mvx.Resolve<IAsyncLoader>();
+		private readonly long orderId;
+
+		public BasketRulesTests()
+		{
+			orderId = Send("order/new", "1001").id;
+		}
+
+		private SmartOrder Send(string route, object body)
+		{
+			var bytes = backend.Load("http://demo/smart/" + route, body as string ?? JsonConvert.SerializeObject(body), CancellationToken.None).Result;
+			return JsonConvert.DeserializeObject<OrderResponse>(System.Text.Encoding.UTF8.GetString(bytes)).order;
+		}
+
+		private SmartOrder Add(string barcode, int quantity = 1)
+		{
+			return Send("order/addItem", new { orderId, barcode, quantity });
+		}
+
+		/// <summary>Scale labels: 29, the item id in five digits, the grams in five digits, a check digit.</summary>
+		public Dictionary<string, string> parseBarcode(string barcode)
+		{
+			return barcode.StartsWith("29") ? new Dictionary<string, string> { { "Code", barcode.Substring(2, 5).TrimStart('0') }, { "Weight", barcode.Substring(7, 5) } } : null;
+		}
+
+		public bool isWeightedItem(string barcode)
+		{
+			return parseBarcode(barcode) != null;
+		}
+
+		public string ManageManualBarcode(string barcode)
+		{
+			return barcode;
+		}
+
+		[Fact]
+		public void AWeightedLineIsPricedByTheWeightInItsBarcodeElseByTheCataloguesWeight()
+		{
+			var line = Add("2000110000001").items[0];
+			Assert.True(line.isWeightedItem);
+			Assert.Equal(0.75, line.weight);
+			Assert.Equal(2.24, line.price);
+			Mvx.RegisterSingleton<IItemBarcoderUtil>(this);
+			var order = Add("2900110012505");
+			Assert.Equal("Apples (kg)", order.items[1].item.shortName);
+			Assert.Equal(1.25, order.items[1].weight);
+			Assert.Equal(3.74, order.items[1].price);
+		}
+
+		[Fact]
+		public void AnAdditionalCodeFindsItsItemAndAnUnknownCodeIsNotFound()
+		{
+			Assert.Equal("Chocolate", Add("40010079").items[0].item.shortName);
+			Assert.Throws<DemoOfflineItemNotFoundSmartException>(() => Add("4001999999999"));
+		}
+
+		[Fact]
+		public void TheCalculationRewardsEachFullSetOfAPromotionAndDepositsAreAddedToTheirLines()
+		{
+			Add("4001000000086", 4);
+			var order = Add("4001000000093");
+			Assert.Equal(4.49, order.items[1].price);
+			Assert.Equal(6.85, order.totalPrice);
+			order = Send("order/basketCalculation", new { orderId });
+			Assert.Equal(-0.28, Assert.Single(order.rewards).reductionPrice);
+			Assert.Equal(6.57, order.totalPrice);
+			Assert.Equal(5.52, order.totalGrossPrice);
+			Assert.Equal(5, order.totalItems);
+		}
+
+		[Fact]
+		public void TheCalculationTakesOutTheItemsItCannotTakeAsItemErrors()
+		{
+			Add("4001000000017");
+			Add("4001000000116");
+			var order = Send("order/basketCalculation", new { orderId });
+			Assert.Equal("Gift card", Assert.Single(order.itemErrors).description);
+			Assert.Equal("Milk 1 l", Assert.Single(order.items).item.shortName);
+			Assert.Null(Add("4001000000017").itemErrors);
+		}
+
+		[Fact]
+		public void DeletingTakesUnitsOffAndTheLastUnitTakesTheLine()
+		{
+			Add("4001000000017", 3);
+			Assert.Equal(2, Send("order/deleteLine", new { orderId, barcode = "4001000000017", quantity = 1 }).items[0].quantity);
+			Assert.Empty(Send("order/deleteLine", new { orderId, barcode = "4001000000017", quantity = 5 }).items);
 		}
 
 		public void Dispose()
