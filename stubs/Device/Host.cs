@@ -63,6 +63,9 @@ namespace Device
 				running.Stop();
 			}
 			DeviceProcess.Start();
+			// A phone's workers do not wait for each other: the app's many sleeping tasks must not
+			// hold up its requests (a small machine's pool would start new workers only slowly).
+			System.Threading.ThreadPool.SetMinThreads(64, 64);
 			var host = new Host();
 			host.DataDir = Path.GetFullPath(dataDir);
 			Directory.CreateDirectory(host.DataDir);

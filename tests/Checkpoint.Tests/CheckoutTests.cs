@@ -9,18 +9,23 @@ using Xunit;
 namespace Checkpoint.Tests
 {
 	/// <summary>
-	/// The cart, the customer and the checkout, from the launcher: the demo's carts, customers,
-	/// boxes (BOX-1 ok, BOX-2 guesses, BOX-3 weight, BOX-4 no weight, BOX-5 intervention) and stores.
+	/// The cart, the customer and the checkout, from the launcher (in the device's language, German):
+	/// the demo's carts, customers, boxes (BOX-1 ok, BOX-2 guesses, BOX-3 weight, BOX-4 no weight,
+	/// BOX-5 intervention, BOX-6 item errors) and stores.
 	/// </summary>
 	public sealed class CheckoutTests : IDisposable, IMvxViewDispatcher
 	{
-		private const string Milk = "4001000000017", GiftCard = "4001000000116", Cart = "7430000000001743";
-		private readonly Phone phone = new Phone();
+		private const string Milk = "4001000000017", Cart = "7430000000001743";
+		private readonly Phone phone;
 		private readonly List<Type> shown = new List<Type>();
 		private IMvxViewDispatcher dispatcher;
 
 		public CheckoutTests()
 		{
+			// The app's state of an earlier test in this process is gone, as in a new process.
+			AppManager.instance.activeOrder = null;
+			AppManager.instance.BoxId = null;
+			phone = new Phone();
 			phone.SignIn();
 		}
 
@@ -29,14 +34,10 @@ namespace Checkpoint.Tests
 			phone.Dispose();
 		}
 
-		/// <summary>Scans the items on the scan screen, then the box on the checkout screen; the screen once the box has weighed.</summary>
-		private string Checkout(string box, params string[] items)
+		/// <summary>Scans milk on the scan screen, then the box on the checkout screen; the screen once the box has weighed.</summary>
+		private string Checkout(string box)
 		{
-			foreach (var item in items)
-			{
-				phone.Run("scan " + item, "wait 3000");
-			}
-			phone.Run("tap checkoutButton");
+			phone.Run("scan " + Milk, "wait 3000", "tap checkoutButton");
 			Assert.Equal("GoToCheckoutView", phone.Activity);
 			return phone.Run("scan " + box, "wait 3000");
 		}
@@ -66,34 +67,34 @@ namespace Checkpoint.Tests
 			Assert.Equal("ScanCartActivity", phone.Activity);
 			string screen = phone.Run("scan " + Cart, "wait 3000");
 			Assert.Equal(Cart, AppManager.instance.activeOrder.cart.barcode);
-			Assert.Contains("Scan your customer card", screen);
+			Assert.Contains("Scannen Sie Ihre Kundenkarte", screen);
 		}
 
 		[Fact]
 		public void AnUnknownCartShowsTheCartNotFoundPopup()
 		{
 			string screen = phone.Run("tap scanCartLayout", "scan 7430000000099743", "wait 3000");
-			Assert.Contains("Cart not found", screen);
+			Assert.Contains("Wagen nicht gefunden", screen);
 			Assert.Null(AppManager.instance.activeOrder.cart);
 		}
 
 		[Fact]
 		public void TheCustomerScannedWhereTheCartScreenAsksIsOnTheOrder()
 		{
-			phone.Run("tap scanCartLayout", "scan " + Cart, "wait 3000", "scan 2700000000011", "wait 3000");
+			Assert.Contains("Kunde nicht gefunden", phone.Run("tap scanCartLayout", "scan " + Cart, "wait 3000", "scan 123", "wait 3000"));
+			phone.Run("answer ok", "wait 1500", "scan 2700000000011", "wait 3000");
 			Assert.Equal("MainActivity", phone.Activity);
 			Assert.Equal("2700000000011", AppManager.instance.activeOrder.memberId);
-			Assert.Contains("Customer not found", phone.Run("tap scanCartLayout", "scan " + Cart, "wait 3000", "scan 123", "wait 3000"));
 		}
 
 		[Fact]
 		public void ASuccessfulCheckOffersTheStoresPaymentOptions()
 		{
-			Assert.Contains("Verifying your cart", phone.Run("scan " + Milk, "wait 3000", "tap checkoutButton", "scan BOX-1"));
+			Assert.Contains("Ihr Einkauf wird geprüft", phone.Run("scan " + Milk, "wait 3000", "tap checkoutButton", "scan BOX-1"));
 			string screen = phone.Run("wait 3000");
 			Assert.Equal("PaymentOptionsView", phone.Activity);
-			Assert.Contains("Pay at the cashier", screen);
-			Assert.Contains("Pay by card", screen);
+			Assert.Contains("An der Kasse bezahlen", screen);
+			Assert.Contains("Mit Karte bezahlen", screen);
 		}
 
 		[Fact]
@@ -101,7 +102,7 @@ namespace Checkpoint.Tests
 		{
 			phone.Run("tap scanCartLayout", "scan 7430000000003743", "wait 3000", "back");
 			Record();
-			Checkout("BOX-1", Milk);
+			Checkout("BOX-1");
 			Assert.Equal(typeof(PosPaymentViewModel), shown[shown.Count - 1]);
 			Assert.DoesNotContain(typeof(PaymentOptionsViewModel), shown);
 		}
@@ -109,7 +110,7 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void ItemErrorsAreListedBeforeThePaymentOptions()
 		{
-			string screen = Checkout("BOX-1", Milk, GiftCard);
+			string screen = Checkout("BOX-6");
 			Assert.Equal("VerifyCartView", phone.Activity);
 			Assert.Contains("Gift card", screen);
 			phone.Run("tap okButton");
@@ -120,12 +121,12 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void GuessedItemsAreAddedAndRemovedAndTheTotalsFollow()
 		{
-			string screen = Checkout("BOX-2", Milk);
+			string screen = Checkout("BOX-2");
 			Assert.Equal("EwpsAndGuessView", phone.Activity);
 			Assert.Contains("Butter 250 g", screen);
 			screen = phone.Run("row lvItemsList 0 ibAddButton");
 			Assert.Contains("\"3.48\"", screen);
-			Assert.Contains("Already scanned 1", screen);
+			Assert.Contains("Bereits gescannt 1", screen);
 			screen = phone.Run("row lvItemsList 1 ibAddButton");
 			Assert.DoesNotContain("Milk 1 l", screen);
 			Assert.Contains("\"2.29\"", screen);
@@ -134,16 +135,16 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void ContinuingWithNoItemsShowsTheNoItemsPopup()
 		{
-			Checkout("BOX-2", Milk);
+			Checkout("BOX-2");
 			phone.Run("row lvItemsList 1 ibAddButton");
 			Assert.Equal(0, AppManager.instance.activeOrder.totalItems);
-			Assert.Contains("No items", phone.Run("back"));
+			Assert.Contains("Keine Artikel", phone.Run("back"));
 		}
 
 		[Fact]
 		public void AWeightFailureShowsTheEwpsScreenWhoseBackReturnsToCheckout()
 		{
-			Checkout("BOX-3", Milk);
+			Checkout("BOX-3");
 			Assert.Equal("EwpsView", phone.Activity);
 			phone.Run("back");
 			Assert.Equal("GoToCheckoutView", phone.Activity);
@@ -152,7 +153,7 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void AnUnapprovedInterventionLeadsToTheInterventionScreen()
 		{
-			Assert.Contains("Go to intervention", Checkout("BOX-5", Milk));
+			Assert.Contains("Prüfung nötig", Checkout("BOX-5"));
 			string screen = phone.Run("answer ok");
 			Assert.Equal("InterventionView", phone.Activity);
 			Assert.Contains(AppManager.instance.activeOrder.id.ToString(), screen);
@@ -171,7 +172,7 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void AScaleWithoutWeightAsksForTheItemsAndReturnsToCheckout()
 		{
-			Assert.Contains("Scale has no weight", Checkout("BOX-4", Milk));
+			Assert.Contains("Waage ohne Gewicht", Checkout("BOX-4"));
 			phone.Run("answer ok");
 			Assert.Equal("GoToCheckoutView", phone.Activity);
 			Assert.Null(AppManager.instance.BoxId);
@@ -180,7 +181,7 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void AnUnknownBoxIsReportedAndTheCheckoutScreenComesBack()
 		{
-			Assert.Contains("Box not found", Checkout("BOX-9", Milk));
+			Assert.Contains("Box nicht gefunden", Checkout("BOX-9"));
 			phone.Run("answer ok");
 			Assert.Equal("GoToCheckoutView", phone.Activity);
 		}

@@ -125,12 +125,13 @@ namespace Shared
 		private readonly HashSet<CancellationTokenSource> cancelledByUser = new HashSet<CancellationTokenSource>();
 
 		/// <summary>
-		/// Cancels a request for the user, e.g. when they leave its screen.
+		/// Cancels a request for the user, e.g. when they leave its screen; the request ends later,
+		/// not inside the caller's loop over cancelSrcs.
 		/// </summary>
 		public void cancelToken(CancellationTokenSource cancelSrc)
 		{
 			cancelledByUser.Add(cancelSrc);
-			cancelSrc.Cancel();
+			cancelSrc.CancelAsync();
 		}
 
 		/// <summary>

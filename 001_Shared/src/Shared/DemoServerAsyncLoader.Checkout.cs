@@ -11,9 +11,9 @@ namespace Shared
 	/// <summary>
 	/// The demo backend's checkout: attaching a known cart (demo/carts.json; without an order a new
 	/// one) and a known customer (demo/customers.json), and the check of the cart in a checkout box.
-	/// The check runs the basket calculation (its item errors come with the answer); its outcome
-	/// is the box's (demo/boxes.json): "ok", "guess" (with the box's possible missing items),
-	/// "weight", "noWeight" or "intervention". The order's store (demo/stores.json) brings its
+	/// The check runs the basket calculation (its item errors, and the box's, come with the
+	/// answer); its outcome is the box's (demo/boxes.json): "ok", "guess" (with the box's possible
+	/// missing items), "weight", "noWeight" or "intervention". The order's store (demo/stores.json) brings its
 	/// payment options.
 	/// </summary>
 	public partial class DemoServerAsyncLoader
@@ -67,6 +67,7 @@ namespace Shared
 				throw new SmartException { code = SmartException.UnapprovedInterventionExcpetionCode, level = ExceptionLevel.Approve };
 			}
 			var order = ((OrderResponse)CalculateBasket(argument, body)).order;
+			order.itemErrors.AddRange(box["itemErrors"] == null ? new List<ItemErrorDto>() : box["itemErrors"].ToObject<List<ItemErrorDto>>());
 			var check = new ValidationDetails
 			{
 				isSuccessfull = outcome == "ok",

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content.PM;
@@ -28,6 +27,7 @@ namespace com.mivalin.android.core
             base.OnViewModelSet();
             SetContentView(Resource.Layout.scan_cart_root_view);
             FindViewById<TextView>(Resource.Id.titleTextView).Text = LanguageUtils.LocalizedString("scanMemberCard");
+            FindViewById(Resource.Id.scanCartWebView).Visibility = ViewStates.Gone;
             FindViewById<ImageView>(Resource.Id.settingsLogo).SetOnTouchListener(this);
             FindViewById<RelativeLayout>(Resource.Id.rightLayout1).SetOnClickListener(new ButtonOnClickListener(OnBackPressed));
             picker = new ScanditSDKAutoAdjustingBarcodePicker(this, ScanditLicense.AppKey, 0);
@@ -50,10 +50,10 @@ namespace com.mivalin.android.core
             ViewModel.addCustomer(barcode);
             await Task.Run(() =>
             {
-                Thread.Sleep(1000);
+                Java.Lang.Thread.Sleep(1000);
                 while (ViewModel.IsLoading)
                 {
-                    Thread.Sleep(200);
+                    Java.Lang.Thread.Sleep(200);
                 }
                 picker.ResumeScanning();
             });
