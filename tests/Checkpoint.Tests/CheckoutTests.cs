@@ -75,7 +75,7 @@ namespace Checkpoint.Tests
 		{
 			string screen = phone.Run("tap scanCartLayout", "scan 7430000000099743", "wait 3000");
 			Assert.Contains("Wagen nicht gefunden", screen);
-			Assert.Null(AppManager.instance.activeOrder.cart);
+			Assert.Null(AppManager.instance.activeOrder);
 		}
 
 		[Fact]
@@ -105,6 +105,17 @@ namespace Checkpoint.Tests
 			Checkout("BOX-1");
 			Assert.Equal(typeof(PosPaymentViewModel), shown[shown.Count - 1]);
 			Assert.DoesNotContain(typeof(PaymentOptionsViewModel), shown);
+		}
+
+		[Fact]
+		public void AChosenPaymentOptionStartsItsPayment()
+		{
+			Record();
+			Checkout("BOX-1");
+			phone.Run("row ChooseOptionListView 1");
+			Assert.Equal(typeof(UserDetailsViewModel), shown[shown.Count - 1]);
+			phone.Run("row ChooseOptionListView 0");
+			Assert.Equal(typeof(PosPaymentViewModel), shown[shown.Count - 1]);
 		}
 
 		[Fact]

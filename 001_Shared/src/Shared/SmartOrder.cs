@@ -17,6 +17,7 @@ namespace Shared
 		public Validation validation {get;set;}
 		public bool pushed {get;set;}
 		public string memberId {get;set;}
+		public string checkoutTimeStr {get;set;}
 		public List<ItemErrorDto> itemErrors {get;set;}
 		public List<PriceReductionReward> rewards {get;set;}
 	}
