@@ -83,3 +83,10 @@ namespace Android.Text.Style
 	{
 	}
 }
+
+namespace Android.Media
+{
+	internal static class Namespace
+	{
+	}
+}

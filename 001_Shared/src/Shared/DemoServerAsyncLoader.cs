@@ -26,6 +26,18 @@ namespace Shared
 		public DemoServerAsyncLoader()
 		{
 			routes["appUser/signIn"] = SignInAppUser;
+			routes["admin/auth"] = StaffAuth;
+			routes["admin/stores"] = Stores;
+			routes["admin/activeOrders"] = ActiveOrders;
+			routes["admin"] = Hijack;
+			routes["box/count"] = BoxCount;
+			routes["box/list"] = BoxList;
+			routes["box/weight"] = BoxWeight;
+			routes["box/image"] = BoxImage;
+			routes["box/reboot"] = BoxAccepted;
+			routes["box/reset"] = BoxAccepted;
+			routes["intervention/unapproved"] = Unapproved;
+			routes["intervention/approve"] = Approve;
 			routes["order/history"] = HistoricalOrders;
 			routes["invoice"] = Invoice;
 			Java.Net.URL.Opener = OpenUrl;
@@ -35,10 +47,8 @@ namespace Shared
 			routes["order/basketCalculation"] = CalculateBasket;
 			routes["order/push"] = PushOrder;
 			routes["sampler/signIn"] = SignInSampler;
-			routes["admin/auth"] = AuthSampler;
 			routes["sample/add"] = AddSample;
 			routes["sample/deleteLast"] = DeleteLastSample;
-			routes["box/weight"] = SampleBoxWeight;
 			routes["order/addCart"] = AddCart;
 			routes["order/addCustomer"] = AddCustomer;
 			routes["order/checkout"] = Checkout;
