@@ -7,6 +7,10 @@ namespace Shared.MivaLin.Comms
 {
 }
 
+namespace com.mivalin.android.core.Http
+{
+}
+
 namespace Com.Mivalin.Api
 {
 }

@@ -70,6 +70,13 @@ namespace Android.Locations
 	}
 }
 
+namespace Android.Support.V7.App
+{
+	internal static class Namespace
+	{
+	}
+}
+
 namespace Android.Text.Style
 {
 	internal static class Namespace

@@ -95,7 +95,11 @@ namespace Shared
 			catch (OperationCanceledException)
 			{
 				IsLoading = false;
-				OperationCanceled();
+				// A request that the user cancelled ends quietly; one that timed out is reported.
+				if (!cancelledByUser.Remove(cancelSrc))
+				{
+					OperationCanceled();
+				}
 			}
 			catch (SmartException exception)
 			{
@@ -118,9 +122,16 @@ namespace Shared
 			return false;
 		}
 
+		private readonly HashSet<CancellationTokenSource> cancelledByUser = new HashSet<CancellationTokenSource>();
+
+		/// <summary>
+		/// Cancels a request for the user, e.g. when they leave its screen; the request ends later,
+		/// not inside the caller's loop over cancelSrcs.
+		/// </summary>
 		public void cancelToken(CancellationTokenSource cancelSrc)
 		{
-			cancelSrc.Cancel();
+			cancelledByUser.Add(cancelSrc);
+			cancelSrc.CancelAsync();
 		}
 
 		/// <summary>

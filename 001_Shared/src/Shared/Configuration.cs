@@ -19,6 +19,7 @@ namespace Shared
 		public static string getBasketCalculationFullURL() { return Server + "order/basketCalculation"; }
 		public static string getPushOrderFullURL() { return Server + "order/push"; }
 		public static string getAddCartFullURL() { return Server + "order/addCart"; }
+		public static string getAddCustomerFullURL() { return Server + "order/addCustomer"; }
 		public static string checkoutFullURL() { return Server + "order/checkout"; }
 		public static string getReleaseOrderFullURL() { return Server + "order/release"; }
 		public static string getActiveOrdersForStore() { return Server + "admin/activeOrders"; }

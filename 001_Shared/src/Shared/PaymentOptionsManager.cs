@@ -5,16 +5,14 @@ using Cirrious.MvvmCross.Views;
 namespace Shared
 {
 	/// <summary>
-	/// Goes on with the payment option that the shopper has (the only one the store offers).
+	/// Starts the payment of a payment option: at the POS, or by card.
 	/// </summary>
 	public static class PaymentOptionsManager
 	{
-		/// <summary>
-		/// Shows the payment options' screen, where the option is paid.
-		/// </summary>
 		public static void HandlePaymentOption(PaymentOption option)
 		{
-			Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(MvxViewModelRequest<PaymentOptionsViewModel>.GetDefaultRequest());
+			var request = option.name == "CreditCard" ? MvxViewModelRequest<UserDetailsViewModel>.GetDefaultRequest() : MvxViewModelRequest<PosPaymentViewModel>.GetDefaultRequest();
+			Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(request);
 		}
 	}
 }
