@@ -132,3 +132,10 @@ namespace Android.Text.Style
 	{
 	}
 }
+
+namespace Android.Media
+{
+	internal static class Namespace
+	{
+	}
+}

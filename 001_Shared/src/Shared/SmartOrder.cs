@@ -16,8 +16,8 @@ namespace Shared
 		public Store store {get;set;}
 		public Validation validation {get;set;}
 		public bool pushed {get;set;}
-		public string checkoutTimeStr {get;set;}
 		public string memberId {get;set;}
+		public string checkoutTimeStr {get;set;}
 		public List<ItemErrorDto> itemErrors {get;set;}
 		public OrderStatus status {get;set;}
 		public List<AbstractInterventionResult> interventionResults {get;set;}
