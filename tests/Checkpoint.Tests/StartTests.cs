@@ -90,14 +90,14 @@ namespace Checkpoint.Tests
 		}
 
 		[Fact]
-		public void AFailedRequestComesUpInThePopupAndAStringWithoutResourceComesBackAsItsKey()
+		public async System.Threading.Tasks.Task AFailedRequestComesUpInThePopupAndAStringWithoutResourceComesBackAsItsKey()
 		{
 			using (var phone = new Phone())
 			{
 				phone.SignIn();
 				var viewModel = (BaseViewModel)((Cirrious.MvvmCross.Droid.Views.MvxActivity)phone.Host.Current).ViewModel;
 
-				bool loaded = viewModel.GeneralAsyncLoad("http://127.0.0.1/smart/noSuchRoute", null, (bytes, silent) => { }).Result;
+				bool loaded = await viewModel.GeneralAsyncLoad("http://127.0.0.1/smart/noSuchRoute", null, (bytes, silent) => { });
 
 				Assert.False(loaded);
 				Assert.Contains(LanguageUtils.LocalizedString("Title_91001"), phone.Run("show"));
