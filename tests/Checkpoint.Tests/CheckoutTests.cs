@@ -114,7 +114,7 @@ namespace Checkpoint.Tests
 			Checkout("BOX-1");
 			phone.Run("row ChooseOptionListView 1");
 			Assert.Equal(typeof(UserDetailsViewModel), shown[shown.Count - 1]);
-			phone.Run("row ChooseOptionListView 0");
+			phone.Run("back", "row ChooseOptionListView 0");
 			Assert.Equal(typeof(PosPaymentViewModel), shown[shown.Count - 1]);
 		}
 
