@@ -117,11 +117,6 @@ namespace Android.App
 			return (T)Window.FindViewById(id);
 		}
 
-		public bool RequestWindowFeature(WindowFeatures featureId)
-		{
-			return true;
-		}
-
 		/// <summary>Runs the action on the UI thread: at once when called there, else posted.</summary>
 		public void RunOnUiThread(Action action)
 		{
@@ -156,11 +151,6 @@ namespace Android.App
 		public void FinishAffinity()
 		{
 			TaskStack.FinishAll();
-		}
-
-		public bool MoveTaskToBack(bool nonRoot)
-		{
-			return true;
 		}
 
 		public virtual void OnBackPressed()
@@ -198,17 +188,9 @@ namespace Android.App
 		{
 		}
 
-		public virtual void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
-		{
-		}
-
 		public virtual bool OnTouchEvent(MotionEvent e)
 		{
 			return false;
-		}
-
-		public virtual void OnUserInteraction()
-		{
 		}
 
 		protected virtual void OnCreate(Bundle savedInstanceState)

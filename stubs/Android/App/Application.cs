@@ -39,9 +39,6 @@ namespace Android.App
 		{
 		}
 
-		public virtual void OnTerminate()
-		{
-		}
 	}
 
 	/// <summary>Posts continuations to the UI thread's looper.</summary>

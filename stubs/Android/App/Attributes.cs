@@ -22,20 +22,12 @@ namespace Android.App
 		public bool NoHistory { get; set; }
 		public string Label { get; set; }
 		public string Icon { get; set; }
-		public string RoundIcon { get; set; }
 		public string Theme { get; set; }
 		public string Name { get; set; }
-		public string TaskAffinity { get; set; }
 		public ScreenOrientation ScreenOrientation { get; set; }
-		public ConfigChanges ConfigurationChanges { get; set; }
-		public SoftInput WindowSoftInputMode { get; set; }
 		public LaunchMode LaunchMode { get; set; }
 		public bool Exported { get; set; }
-		public bool AlwaysRetainTaskState { get; set; }
-		public bool ClearTaskOnLaunch { get; set; }
-		public bool ExcludeFromRecents { get; set; }
 		public bool HardwareAccelerated { get; set; }
-		public bool FinishOnTaskLaunch { get; set; }
 	}
 
 	/// <summary>Declares the application of the manifest.</summary>
@@ -46,9 +38,6 @@ namespace Android.App
 		public string Icon { get; set; }
 		public string Theme { get; set; }
 		public string Name { get; set; }
-		public bool AllowBackup { get; set; }
-		public bool Debuggable { get; set; }
-		public bool LargeHeap { get; set; }
 		public bool HardwareAccelerated { get; set; }
 	}
 

@@ -55,7 +55,6 @@ namespace Android.Content
 	{
 		public const int Positive = -1;
 		public const int Negative = -2;
-		public const int Neutral = -3;
 	}
 }
 
@@ -351,7 +350,6 @@ namespace Android.App
 
 			public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { return Step(d => d.SetButton(DialogButtons.Positive, text, handler)); }
 			public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { return Step(d => d.SetButton(DialogButtons.Negative, text, handler)); }
-			public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { return Step(d => d.SetButton(DialogButtons.Neutral, text, handler)); }
 			public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetPositiveButton(context.Resources.GetString(textId), handler); }
 			public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetNegativeButton(context.Resources.GetString(textId), handler); }
 			public Builder SetPositiveButton(string text, IDialogInterfaceOnClickListener l) { return SetPositiveButton(text, Wrap(l)); }

@@ -23,13 +23,6 @@ namespace Android.Content
 		public const string InputMethodService = "input_method";
 		public const string LayoutInflaterService = "layout_inflater";
 		public const string WindowService = "window";
-		public const string TelephonyService = "phone";
-		public const string ConnectivityService = "connectivity";
-		public const string AudioService = "audio";
-		public const string BatteryService = "batterymanager";
-		public const string VibratorService = "vibrator";
-		public const string PowerService = "power";
-		public const string ActivityService = "activity";
 		public const string JobSchedulerService = "jobscheduler";
 
 		private static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> receivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
@@ -172,14 +165,6 @@ namespace Android.Content
 				}
 			}
 			return null;
-		}
-
-		public virtual void UnregisterReceiver(BroadcastReceiver receiver)
-		{
-			lock (receivers)
-			{
-				receivers.RemoveAll(p => p.Key == receiver);
-			}
 		}
 
 		/// <summary>Delivers the broadcast to the matching receivers on the UI thread.</summary>

@@ -42,11 +42,7 @@ namespace Android.Content
 		public const string ActionBatteryChanged = "android.intent.action.BATTERY_CHANGED";
 		public const string ActionSend = "android.intent.action.SEND";
 		public const string ActionView = "android.intent.action.VIEW";
-		public const string ActionMain = "android.intent.action.MAIN";
 		public const string ActionChooser = "android.intent.action.CHOOSER";
-		public const string ActionPowerConnected = "android.intent.action.ACTION_POWER_CONNECTED";
-		public const string ActionPowerDisconnected = "android.intent.action.ACTION_POWER_DISCONNECTED";
-		public const string CategoryLauncher = "android.intent.category.LAUNCHER";
 		public const string ExtraText = "android.intent.extra.TEXT";
 		public const string ExtraSubject = "android.intent.extra.SUBJECT";
 		public const string ExtraStream = "android.intent.extra.STREAM";
@@ -94,18 +90,6 @@ namespace Android.Content
 			get { return extras; }
 		}
 
-		public Intent SetClass(Context packageContext, Type type)
-		{
-			Component = new ComponentName(packageContext, type);
-			return this;
-		}
-
-		public Intent SetAction(string action)
-		{
-			Action = action;
-			return this;
-		}
-
 		public Intent SetType(string type)
 		{
 			Type = type;
@@ -138,8 +122,6 @@ namespace Android.Content
 			return chooser;
 		}
 
-		public bool HasExtra(string name) { return extras.ContainsKey(name); }
-
 		public Intent PutExtra(string name, string value) { extras.Values[name] = value; return this; }
 		public Intent PutExtra(string name, int value) { extras.Values[name] = value; return this; }
 		public Intent PutExtra(string name, long value) { extras.Values[name] = value; return this; }
@@ -149,16 +131,9 @@ namespace Android.Content
 		public Intent PutExtra(string name, string[] value) { extras.Values[name] = value; return this; }
 		public Intent PutExtra(string name, Bundle value) { extras.Values[name] = value; return this; }
 		public Intent PutExtra(string name, Java.Lang.Object value) { extras.Values[name] = value; return this; }
-		public Intent PutExtras(Bundle values) { foreach (var p in values.Values) { extras.Values[p.Key] = p.Value; } return this; }
 
 		public string GetStringExtra(string name) { return extras.GetString(name); }
 		public int GetIntExtra(string name, int defaultValue) { return extras.GetInt(name, defaultValue); }
-		public long GetLongExtra(string name, long defaultValue) { return extras.GetLong(name, defaultValue); }
-		public bool GetBooleanExtra(string name, bool defaultValue) { return extras.GetBoolean(name, defaultValue); }
-		public double GetDoubleExtra(string name, double defaultValue) { return extras.GetDouble(name, defaultValue); }
-		public float GetFloatExtra(string name, float defaultValue) { return extras.GetFloat(name, defaultValue); }
-		public string[] GetStringArrayExtra(string name) { return extras.GetStringArray(name); }
-		public Bundle GetBundleExtra(string name) { return extras.GetBundle(name); }
 	}
 }
 
@@ -177,11 +152,6 @@ namespace Android.Net
 		public static Uri Parse(string uriString)
 		{
 			return new Uri(uriString);
-		}
-
-		public static Uri FromFile(Java.IO.File file)
-		{
-			return new Uri("file://" + file.AbsolutePath);
 		}
 
 		public string Scheme

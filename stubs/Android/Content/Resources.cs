@@ -31,9 +31,6 @@ namespace Android.Content.Res
 			Locale = locale;
 		}
 
-		public void SetLayoutDirection(Java.Util.Locale locale)
-		{
-		}
 	}
 
 	/// <summary>Screen orientation of a configuration.</summary>
@@ -147,11 +144,6 @@ namespace Android.Content.Res
 			return sb.ToString();
 		}
 
-		public string GetText(int id)
-		{
-			return GetString(id);
-		}
-
 		public float GetDimension(int id)
 		{
 			return ResourceTable.ParseDimension(Value("dimension", "dimen", id), DisplayMetrics);
@@ -186,11 +178,6 @@ namespace Android.Content.Res
 		public int GetIdentifier(string name, string defType, string defPackage)
 		{
 			return ResourceTable.IdOf(defType, name);
-		}
-
-		public string GetResourceEntryName(int resid)
-		{
-			return ResourceTable.NameOf("id", resid);
 		}
 
 		/// <summary>A resource that is not there.</summary>
@@ -247,8 +234,6 @@ namespace Android.Content.Res
 			string name = ResourceTable.NameOf("attribute", attrs[index]);
 			return name == null ? null : set.GetAttributeValue(null, name);
 		}
-
-		public bool HasValue(int index) { return Raw(index) != null; }
 
 		public string GetString(int index) { return Raw(index); }
 

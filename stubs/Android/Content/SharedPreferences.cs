@@ -175,9 +175,5 @@ namespace Android.Preferences
 	/// <summary>The app's default preferences file.</summary>
 	public static class PreferenceManager
 	{
-		public static Android.Content.ISharedPreferences GetDefaultSharedPreferences(Android.Content.Context context)
-		{
-			return context.GetSharedPreferences(context.PackageName + "_preferences", Android.Content.FileCreationMode.Private);
-		}
 	}
 }

@@ -25,25 +25,14 @@ namespace Android.Graphics
 
 		public byte A { get { return (byte)(ToArgb >> 24); } }
 		public byte R { get { return (byte)(ToArgb >> 16); } }
-		public byte G { get { return (byte)(ToArgb >> 8); } }
-		public byte B { get { return (byte)ToArgb; } }
 
 		public static Color Argb(int a, int r, int g, int b) { return new Color(a, r, g, b); }
-		public static Color Rgb(int r, int g, int b) { return new Color(r, g, b); }
 		public static Color ParseColor(string colorString) { return new Color(Android.Content.Res.ResourceTable.ParseColor(colorString)); }
 
 		public static implicit operator int(Color c) { return c.ToArgb; }
 
 		public static readonly Color Transparent = new Color(0);
 		public static readonly Color Black = new Color(255, 0, 0, 0);
-		public static readonly Color White = new Color(255, 255, 255, 255);
-		public static readonly Color Red = new Color(255, 255, 0, 0);
-		public static readonly Color Green = new Color(255, 0, 255, 0);
-		public static readonly Color Blue = new Color(255, 0, 0, 255);
-		public static readonly Color Gray = new Color(255, 136, 136, 136);
-		public static readonly Color LightGray = new Color(255, 204, 204, 204);
-		public static readonly Color DarkGray = new Color(255, 68, 68, 68);
-		public static readonly Color Yellow = new Color(255, 255, 255, 0);
 		public static readonly Color AntiqueWhite = new Color(255, 250, 235, 215);
 
 		public override string ToString()
@@ -72,7 +61,6 @@ namespace Android.Graphics
 		public string Name { get; private set; }
 
 		public static readonly Typeface Default = new Typeface("default");
-		public static readonly Typeface DefaultBold = new Typeface("default-bold");
 
 		public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path)
 		{
@@ -133,7 +121,6 @@ namespace Android.Graphics
 		public sealed class Config : Java.Lang.Object
 		{
 			public static readonly Config Argb8888 = new Config();
-			public static readonly Config Rgb565 = new Config();
 		}
 
 		private readonly int[] pixels;
@@ -153,7 +140,6 @@ namespace Android.Graphics
 			return new Bitmap(width, height);
 		}
 
-		public void SetPixel(int x, int y, int color) { pixels[y * Width + x] = color; }
 		public int GetPixel(int x, int y) { return pixels[y * Width + x]; }
 
 		public void SetPixels(int[] source, int offset, int stride, int x, int y, int width, int height)

@@ -91,7 +91,6 @@ namespace Java.Lang
 	public sealed class Integer : Boxed<int>
 	{
 		public Integer(int value) : base(value) { }
-		public int IntValue() { return Value; }
 	}
 
 	/// <summary>java.lang.Long.</summary>
@@ -99,14 +98,12 @@ namespace Java.Lang
 	{
 		public Long(long value) : base(value) { }
 		public Long(string value) : base(long.Parse(value, System.Globalization.CultureInfo.InvariantCulture)) { }
-		public long LongValue() { return Value; }
 	}
 
 	/// <summary>java.lang.Boolean.</summary>
 	public sealed class Boolean : Boxed<bool>
 	{
 		public Boolean(bool value) : base(value) { }
-		public bool BooleanValue() { return Value; }
 	}
 
 	/// <summary>java.lang.Runnable.</summary>

@@ -7,7 +7,6 @@ namespace Java.Util
 		private static Locale defaultLocale = new Locale("en", "US");
 
 		public static readonly Locale English = new Locale("en");
-		public static readonly Locale Us = new Locale("en", "US");
 
 		public Locale(string language) : this(language, "")
 		{
@@ -27,11 +26,6 @@ namespace Java.Util
 		{
 			get { return defaultLocale; }
 			set { defaultLocale = value; }
-		}
-
-		public static void SetDefault(Locale locale)
-		{
-			defaultLocale = locale;
 		}
 
 		public string DisplayLanguage
@@ -105,12 +99,6 @@ namespace Java.IO
 		public bool IsDirectory
 		{
 			get { return System.IO.Directory.Exists(Path); }
-		}
-
-		public bool Mkdirs()
-		{
-			System.IO.Directory.CreateDirectory(Path);
-			return true;
 		}
 
 		public bool Delete()

@@ -28,16 +28,12 @@ namespace Android.OS
 	public static class Build
 	{
 		public const string Model = "Checkpoint Device";
-		public const string Manufacturer = "Stand-in";
-		public const string Brand = "stand-in";
 		public const string Device = "checkpoint";
-		public const string Serial = "0000000000";
 
 		/// <summary>The version of the system.</summary>
 		public static class VERSION
 		{
 			public static BuildVersionCodes SdkInt = BuildVersionCodes.O;
-			public const string Release = "8.0.0";
 
 			public static string Sdk
 			{
@@ -69,9 +65,6 @@ namespace Android.OS
 	{
 		public const string ExtraStatus = "status";
 		public const string ExtraPlugged = "plugged";
-		public const string ExtraLevel = "level";
-		public const string ExtraScale = "scale";
 		public const string ActionCharging = "android.os.action.CHARGING";
-		public const string ActionDischarging = "android.os.action.DISCHARGING";
 	}
 }

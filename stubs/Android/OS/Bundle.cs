@@ -23,11 +23,6 @@ namespace Android.OS
 			}
 		}
 
-		public ICollection<string> KeySet()
-		{
-			return Values.Keys;
-		}
-
 		public bool ContainsKey(string key)
 		{
 			return Values.ContainsKey(key);
@@ -54,19 +49,13 @@ namespace Android.OS
 		public void PutInt(string key, int value) { Values[key] = value; }
 		public void PutLong(string key, long value) { Values[key] = value; }
 		public void PutBoolean(string key, bool value) { Values[key] = value; }
-		public void PutDouble(string key, double value) { Values[key] = value; }
 		public void PutFloat(string key, float value) { Values[key] = value; }
-		public void PutBundle(string key, Bundle value) { Values[key] = value; }
-		public void PutStringArray(string key, string[] value) { Values[key] = value; }
 
 		public string GetString(string key) { return GetValue<string>(key, null); }
 		public string GetString(string key, string defaultValue) { return GetValue(key, defaultValue); }
 		public int GetInt(string key, int defaultValue = 0) { return GetValue(key, defaultValue); }
 		public long GetLong(string key, long defaultValue = 0) { return GetValue(key, defaultValue); }
 		public bool GetBoolean(string key, bool defaultValue = false) { return GetValue(key, defaultValue); }
-		public double GetDouble(string key, double defaultValue = 0) { return GetValue(key, defaultValue); }
 		public float GetFloat(string key, float defaultValue = 0) { return GetValue(key, defaultValue); }
-		public Bundle GetBundle(string key) { return GetValue<Bundle>(key, null); }
-		public string[] GetStringArray(string key) { return GetValue<string[]>(key, null); }
 	}
 }

@@ -44,14 +44,5 @@ namespace Android.OS
 			return PostDelayed(runnable.Run, delayMillis);
 		}
 
-		public void RemoveCallbacks(Action action)
-		{
-			looper.Remove(this, action);
-		}
-
-		public void RemoveCallbacksAndMessages(Java.Lang.Object token)
-		{
-			looper.Remove(this, null);
-		}
 	}
 }

@@ -25,7 +25,6 @@ namespace Android.Runtime
 		public RegisterAttribute(string name) { Name = name; }
 		public RegisterAttribute(string name, string signature, string connector) { Name = name; }
 		public string Name { get; private set; }
-		public bool DoNotGenerateAcw { get; set; }
 	}
 
 	/// <summary>Marks an int that the binding generator turned into an enum.</summary>
@@ -38,8 +37,6 @@ namespace Android.Runtime
 	[AttributeUsage(AttributeTargets.All)]
 	public sealed class PreserveAttribute : Attribute
 	{
-		public bool AllMembers { get; set; }
-		public bool Conditional { get; set; }
 	}
 
 	/// <summary>JavaCast: a checked cast on this device.</summary>

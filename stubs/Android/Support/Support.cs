@@ -66,12 +66,7 @@ namespace Android.Support.V7.Widget
 				}
 			}
 
-			public void NotifyItemChanged(int position) { NotifyDataSetChanged(); }
-			public void NotifyItemInserted(int position) { NotifyDataSetChanged(); }
-			public void NotifyItemRemoved(int position) { NotifyDataSetChanged(); }
 			public void NotifyItemRangeChanged(int positionStart, int itemCount) { NotifyDataSetChanged(); }
-			public void NotifyItemRangeInserted(int positionStart, int itemCount) { NotifyDataSetChanged(); }
-			public void NotifyItemRangeRemoved(int positionStart, int itemCount) { NotifyDataSetChanged(); }
 		}
 
 		/// <summary>Places the rows (kept, not used).</summary>
@@ -95,13 +90,6 @@ namespace Android.Support.V7.Widget
 		{
 		}
 
-		public bool HasFixedSize { get; set; }
-
-		public void SetHasFixedSize(bool hasFixedSize)
-		{
-			HasFixedSize = hasFixedSize;
-		}
-
 		public void SetAdapter(Adapter adapter)
 		{
 			if (this.adapter != null)
@@ -117,33 +105,13 @@ namespace Android.Support.V7.Widget
 			RefreshRows();
 		}
 
-		public Adapter GetAdapter()
-		{
-			return adapter;
-		}
-
 		public void SetLayoutManager(LayoutManager layout)
 		{
 			layoutManager = layout;
 		}
 
-		public LayoutManager GetLayoutManager()
-		{
-			return layoutManager;
-		}
-
-		public void ScrollToPosition(int position)
-		{
-		}
-
 		public void SmoothScrollToPosition(int position)
 		{
-		}
-
-		/// <summary>The holder of the row at the position, or null.</summary>
-		public ViewHolder FindViewHolderForAdapterPosition(int position)
-		{
-			return position >= 0 && position < holders.Count ? holders[position] : null;
 		}
 
 		private void OnChanged(object sender, EventArgs e)
@@ -258,17 +226,6 @@ namespace Android.Support.V4.Widget
 		public void AddDrawerListener(IDrawerListener listener)
 		{
 			listeners.Add(listener);
-		}
-
-		public void SetDrawerListener(IDrawerListener listener)
-		{
-			listeners.Clear();
-			listeners.Add(listener);
-		}
-
-		public void RemoveDrawerListener(IDrawerListener listener)
-		{
-			listeners.Remove(listener);
 		}
 
 		public bool IsDrawerOpen(int gravity)

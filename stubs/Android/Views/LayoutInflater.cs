@@ -271,7 +271,6 @@ namespace Android
 		{
 			public const int Content = 16908290;
 			public const int Text1 = 16908308;
-			public const int Text2 = 16908309;
 			public const int Home = 16908332;
 			public const int List = 16908298;
 			public const int Title = 16908310;
@@ -286,8 +285,6 @@ namespace Android
 		public sealed class Layout
 		{
 			public const int SimpleListItem1 = 17367043;
-			public const int SimpleSpinnerItem = 17367048;
-			public const int SimpleSpinnerDropDownItem = 17367049;
 		}
 	}
 }

@@ -203,19 +203,11 @@ namespace Android.Views
 			set { clickable = value; }
 		}
 
-		public bool LongClickable { get; set; }
-
 		public bool Focusable { get; set; }
-
-		public bool FocusableInTouchMode { get; set; }
 
 		public bool SoundEffectsEnabled { get; set; } = true;
 
 		public bool KeepScreenOn { get; set; }
-
-		public bool Selected { get; set; }
-
-		public bool Activated { get; set; }
 
 		public virtual float Alpha { get; set; }
 
@@ -344,8 +336,6 @@ namespace Android.Views
 
 		public event EventHandler Click;
 
-		public event EventHandler<LongClickEventArgs> LongClick;
-
 		public event EventHandler<TouchEventArgs> Touch;
 
 		public void SetOnClickListener(IOnClickListener l)
@@ -362,20 +352,9 @@ namespace Android.Views
 			touchListener = l;
 		}
 
-		public void SetOnLongClickListener(IOnLongClickListener l)
-		{
-			longClickListener = l;
-		}
-
 		public void SetTag(int key, Java.Lang.Object tag)
 		{
 			keyedTags[key] = tag;
-		}
-
-		public Java.Lang.Object GetTag(int key)
-		{
-			Java.Lang.Object v;
-			return keyedTags.TryGetValue(key, out v) ? v : null;
 		}
 
 		public void SetBackgroundColor(Android.Graphics.Color color)
@@ -401,10 +380,6 @@ namespace Android.Views
 			PaddingBottom = bottom;
 		}
 
-		public void SetLayerType(int layerType, object paint)
-		{
-		}
-
 		/// <summary>Runs the click listeners; true when there was one.</summary>
 		public virtual bool PerformClick()
 		{
@@ -420,22 +395,6 @@ namespace Android.Views
 				any = true;
 			}
 			return any;
-		}
-
-		public bool CallOnClick()
-		{
-			return PerformClick();
-		}
-
-		public virtual bool PerformLongClick()
-		{
-			if (LongClick != null)
-			{
-				var args = new LongClickEventArgs(true);
-				LongClick(this, args);
-				return args.Handled;
-			}
-			return longClickListener != null && longClickListener.OnLongClick(this);
 		}
 
 		/// <summary>Gives the event to the touch listeners, then to OnTouchEvent; true when consumed.</summary>
@@ -496,10 +455,6 @@ namespace Android.Views
 			return new ViewPropertyAnimator(this);
 		}
 
-		public void ClearAnimation()
-		{
-		}
-
 		public bool Post(Action action)
 		{
 			return new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(action);
@@ -526,14 +481,6 @@ namespace Android.Views
 			return true;
 		}
 
-		public void ClearFocus()
-		{
-		}
-
-		public void Invalidate()
-		{
-		}
-
 		/// <summary>Asks for a new draw from any thread; the device draws nothing, so OnDraw is not called.</summary>
 		public void PostInvalidate()
 		{
@@ -544,14 +491,6 @@ namespace Android.Views
 		}
 
 		public virtual void OnWindowFocusChanged(bool hasWindowFocus)
-		{
-		}
-
-		public void RequestLayout()
-		{
-		}
-
-		public void BringToFront()
 		{
 		}
 
@@ -582,18 +521,15 @@ namespace Android.Views
 
 		public ViewPropertyAnimator SetDuration(long millis) { duration = millis; return this; }
 		public ViewPropertyAnimator SetStartDelay(long millis) { startDelay = millis; return this; }
-		public ViewPropertyAnimator SetInterpolator(Java.Lang.Object interpolator) { return this; }
 		public ViewPropertyAnimator Alpha(float value) { changes.Add(() => view.Alpha = value); return this; }
 		public ViewPropertyAnimator TranslationX(float value) { changes.Add(() => view.TranslationX = value); return this; }
 		public ViewPropertyAnimator TranslationY(float value) { changes.Add(() => view.TranslationY = value); return this; }
 		public ViewPropertyAnimator TranslationXBy(float value) { changes.Add(() => view.TranslationX += value); return this; }
-		public ViewPropertyAnimator TranslationYBy(float value) { changes.Add(() => view.TranslationY += value); return this; }
 		public ViewPropertyAnimator ScaleX(float value) { changes.Add(() => view.ScaleX = value); return this; }
 		public ViewPropertyAnimator ScaleY(float value) { changes.Add(() => view.ScaleY = value); return this; }
 		public ViewPropertyAnimator Rotation(float value) { changes.Add(() => view.Rotation = value); return this; }
 		public ViewPropertyAnimator WithEndAction(Action action) { endAction = action; return this; }
 		public ViewPropertyAnimator WithEndAction(Java.Lang.IRunnable runnable) { endAction = runnable.Run; return this; }
-		public ViewPropertyAnimator SetListener(Android.Animation.Animator.IAnimatorListener l) { listener = l; return this; }
 
 		/// <summary>Sets the final values (after the start delay, on the virtual clock) and ends the animation.</summary>
 		public void Start()

@@ -13,7 +13,6 @@ namespace Android.Views
 		public class LayoutParams : Java.Lang.Object
 		{
 			public const int MatchParent = -1;
-			public const int FillParent = -1;
 			public const int WrapContent = -2;
 
 			public LayoutParams(int width, int height)
@@ -84,11 +83,6 @@ namespace Android.Views
 			return index >= 0 && index < children.Count ? children[index] : null;
 		}
 
-		public int IndexOfChild(View child)
-		{
-			return children.IndexOf(child);
-		}
-
 		public virtual void AddView(View child)
 		{
 			AddView(child, -1);
@@ -136,11 +130,6 @@ namespace Android.Views
 			}
 		}
 
-		public virtual void RemoveViewAt(int index)
-		{
-			RemoveView(children[index]);
-		}
-
 		public virtual void RemoveAllViews()
 		{
 			foreach (var c in children)
@@ -167,10 +156,5 @@ namespace Android.Views
 			return null;
 		}
 
-		/// <summary>A group gives a touch to the child under the finger first; the device touches views directly.</summary>
-		public virtual bool OnInterceptTouchEvent(MotionEvent ev)
-		{
-			return false;
-		}
 	}
 }

@@ -115,8 +115,6 @@ namespace Android.Views
 
 		public Android.Graphics.Drawables.Drawable Background { get; private set; }
 
-		public Color StatusBarColor { get; private set; }
-
 		public void AddFlags(WindowManagerFlags flags)
 		{
 			Attributes.Flags |= flags;
@@ -137,35 +135,9 @@ namespace Android.Views
 			Background = drawable;
 		}
 
-		public void SetBackgroundDrawableResource(int resId)
-		{
-			Background = new Android.Graphics.Drawables.Drawable();
-		}
-
-		public void SetSoftInputMode(SoftInput mode)
-		{
-			Attributes.SoftInputMode = mode;
-		}
-
-		public void SetLayout(int width, int height)
-		{
-			Attributes.Width = width;
-			Attributes.Height = height;
-		}
-
 		public void SetGravity(GravityFlags gravity)
 		{
 			Attributes.Gravity = gravity;
-		}
-
-		public void SetStatusBarColor(Color color)
-		{
-			StatusBarColor = color;
-		}
-
-		public bool RequestFeature(WindowFeatures feature)
-		{
-			return true;
 		}
 
 		public View CurrentFocus
@@ -239,10 +211,6 @@ namespace Android.Views
 			outMetrics.Ydpi = metrics.Ydpi;
 		}
 
-		public void GetRealMetrics(DisplayMetrics outMetrics)
-		{
-			GetMetrics(outMetrics);
-		}
 	}
 
 	/// <summary>Rotation of the screen.</summary>
@@ -279,11 +247,6 @@ namespace Android.Views
 			EventTime = eventTime;
 		}
 
-		public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
-		{
-			return new MotionEvent(action, x, y, eventTime);
-		}
-
 		public MotionEventActions Action { get; private set; }
 
 		public MotionEventActions ActionMasked
@@ -306,11 +269,6 @@ namespace Android.Views
 		public float GetX()
 		{
 			return x;
-		}
-
-		public float GetY()
-		{
-			return y;
 		}
 
 		public int PointerCount
@@ -405,8 +363,5 @@ namespace Android.Views.InputMethods
 			return true;
 		}
 
-		public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags)
-		{
-		}
 	}
 }

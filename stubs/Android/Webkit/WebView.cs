@@ -29,20 +29,8 @@ namespace Android.Webkit
 		public bool LoadWithOverviewMode { get; set; }
 		public bool UseWideViewPort { get; set; }
 		public bool BuiltInZoomControls { get; set; }
-		public bool DisplayZoomControls { get; set; }
-		public bool DomStorageEnabled { get; set; }
-		public bool AllowFileAccess { get; set; }
-		public bool AllowContentAccess { get; set; }
-		public bool LoadsImagesAutomatically { get; set; }
-		public bool MediaPlaybackRequiresUserGesture { get; set; }
-		public bool JavaScriptCanOpenWindowsAutomatically { get; set; }
-		public int TextZoom { get; set; } = 100;
-		public string DefaultTextEncodingName { get; set; }
-		public CacheModes CacheMode { get; set; }
 
 		public void SetRenderPriority(RenderPriority priority) { }
-		public void SetSupportZoom(bool support) { }
-		public void SetAppCacheEnabled(bool flag) { }
 	}
 
 	/// <summary>Told by a web view about its page loads.</summary>
@@ -120,27 +108,11 @@ namespace Android.Webkit
 			this.client = client;
 		}
 
-		public void SetWebChromeClient(WebChromeClient client)
-		{
-		}
-
 		public virtual void LoadUrl(string url)
 		{
 			Url = url;
 			LoadedData = null;
 			Loaded(url);
-		}
-
-		public void LoadData(string data, string mimeType, string encoding)
-		{
-			LoadDataWithBaseURL(null, data, mimeType, encoding, null);
-		}
-
-		public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl)
-		{
-			Url = baseUrl ?? "data:";
-			LoadedData = data;
-			Loaded(Url);
 		}
 
 		private void Loaded(string url)
@@ -165,24 +137,7 @@ namespace Android.Webkit
 			}
 		}
 
-		public void StopLoading()
-		{
-		}
-
-		public bool CanGoBack()
-		{
-			return false;
-		}
-
 		public void GoBack()
-		{
-		}
-
-		public void ClearCache(bool includeDiskFiles)
-		{
-		}
-
-		public void ClearHistory()
 		{
 		}
 

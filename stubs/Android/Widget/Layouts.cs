@@ -125,11 +125,6 @@ namespace Android.Widget
 				rules[verb] = subject;
 			}
 
-			public void RemoveRule(LayoutRules verb)
-			{
-				rules.Remove(verb);
-			}
-
 			/// <summary>The rules in force, with their subject ids (-1 for "true").</summary>
 			public IDictionary<LayoutRules, int> Rules
 			{
@@ -208,14 +203,6 @@ namespace Android.Widget
 		{
 		}
 
-		public void ScrollTo(int x, int y)
-		{
-		}
-
-		public bool FullScroll(FocusSearchDirection direction)
-		{
-			return true;
-		}
 	}
 
 	/// <summary>Directions of a focus search or full scroll.</summary>
@@ -232,11 +219,6 @@ namespace Android.Widget
 		public sealed class ScaleType : Java.Lang.Object
 		{
 			public static readonly ScaleType Center = new ScaleType();
-			public static readonly ScaleType CenterCrop = new ScaleType();
-			public static readonly ScaleType CenterInside = new ScaleType();
-			public static readonly ScaleType FitCenter = new ScaleType();
-			public static readonly ScaleType FitXy = new ScaleType();
-			public static readonly ScaleType Matrix = new ScaleType();
 		}
 
 		public ImageView(Context context) : base(context)
@@ -288,13 +270,6 @@ namespace Android.Widget
 			Drawable = drawable;
 		}
 
-		public void SetScaleType(ScaleType scaleType)
-		{
-		}
-
-		public void SetColorFilter(Color color)
-		{
-		}
 	}
 
 	/// <summary>A clickable image.</summary>
@@ -327,10 +302,7 @@ namespace Android.Widget
 		{
 		}
 
-		public int Progress { get; set; }
-
 		public int Max { get; set; } = 100;
 
-		public bool Indeterminate { get; set; }
 	}
 }

@@ -60,10 +60,6 @@ namespace Android.Widget
 			}
 		}
 
-		public void NotifyDataSetInvalidated()
-		{
-			NotifyDataSetChanged();
-		}
 	}
 
 	/// <summary>A base adapter with typed items.</summary>
@@ -143,10 +139,6 @@ namespace Android.Widget
 			return row;
 		}
 
-		public virtual View GetDropDownView(int position, View convertView, ViewGroup parent)
-		{
-			return GetView(position, convertView, parent);
-		}
 	}
 
 	/// <summary>An array adapter over items of type T.</summary>
@@ -171,11 +163,6 @@ namespace Android.Widget
 		public new T GetItem(int position)
 		{
 			return (T)objects[position];
-		}
-
-		public int GetPosition(T item)
-		{
-			return objects.IndexOf(item);
 		}
 
 		public void Add(T item)
@@ -250,11 +237,6 @@ namespace Android.Widget
 
 		public IOnItemClickListener OnItemClickListener { get; set; }
 
-		public void SetOnItemClickListener(IOnItemClickListener l)
-		{
-			OnItemClickListener = l;
-		}
-
 		/// <summary>The adapter behind the rows.</summary>
 		public abstract IListAdapter RawAdapter { get; }
 
@@ -278,11 +260,6 @@ namespace Android.Widget
 				any = true;
 			}
 			return any;
-		}
-
-		public Java.Lang.Object GetItemAtPosition(int position)
-		{
-			return RawAdapter == null ? null : RawAdapter.GetItem(position);
 		}
 
 		/// <summary>Builds the rows again from the adapter, handing each old row back as convertView.</summary>
@@ -388,7 +365,6 @@ namespace Android.Widget
 			SelectedItemPosition = position;
 		}
 
-		public int DividerHeight { get; set; }
 	}
 
 	/// <summary>How a spinner shows its choices.</summary>

@@ -140,12 +140,6 @@ namespace Android.Widget
 
 		public InputTypes InputType { get; set; }
 
-		public ImeAction ImeOptions { get; set; }
-
-		public int MaxLines { get; set; }
-
-		public int PaintFlags { get; set; }
-
 		public void SetTextColor(Color color)
 		{
 			CurrentTextColor = color;
@@ -154,24 +148,6 @@ namespace Android.Widget
 		public void SetTextSize(ComplexUnitType unit, float size)
 		{
 			TextSize = TypedValue.ApplyDimension(unit, size, Context.Resources.DisplayMetrics);
-		}
-
-		public void SetTypeface(Typeface tf, TypefaceStyle style)
-		{
-			Typeface = tf;
-		}
-
-		public void SetSingleLine(bool singleLine)
-		{
-		}
-
-		public void SetLines(int lines)
-		{
-		}
-
-		public void SetOnEditorActionListener(IOnEditorActionListener l)
-		{
-			editorActionListener = l;
 		}
 
 		/// <summary>Runs the editor action as the keyboard's action key does.</summary>
@@ -220,9 +196,6 @@ namespace Android.Widget
 		{
 		}
 
-		public void SelectAll()
-		{
-		}
 	}
 
 	/// <summary>A clickable text button.</summary>
@@ -312,11 +285,6 @@ namespace Android.Widget
 
 		internal virtual void OnCheckedChanged()
 		{
-		}
-
-		public void SetOnCheckedChangeListener(IOnCheckedChangeListener l)
-		{
-			checkedListener = l;
 		}
 
 		public virtual void Toggle()

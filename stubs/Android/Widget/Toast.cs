@@ -114,8 +114,6 @@ namespace Android.Widget
 
 		public bool Touchable { get; set; } = true;
 
-		public int AnimationStyle { get; set; }
-
 		public float Elevation { get; set; }
 
 		public bool IsShowing

@@ -210,26 +210,10 @@ namespace Cirrious.CrossCore.IoC
 			return types.Where(t => t.Name.EndsWith(endingWith, StringComparison.Ordinal));
 		}
 
-		public static IEnumerable<Type> StartingWith(this IEnumerable<Type> types, string startingWith)
-		{
-			return types.Where(t => t.Name.StartsWith(startingWith, StringComparison.Ordinal));
-		}
-
-		public static IEnumerable<Type> InNamespace(this IEnumerable<Type> types, string ns)
-		{
-			return types.Where(t => t.Namespace == ns);
-		}
-
 		/// <summary>Each type with the interfaces it implements.</summary>
 		public static IEnumerable<ServiceTypeAndImplementationTypePair> AsInterfaces(this IEnumerable<Type> types)
 		{
 			return types.Select(t => new ServiceTypeAndImplementationTypePair(t.GetInterfaces().ToList(), t));
-		}
-
-		/// <summary>Each type as itself.</summary>
-		public static IEnumerable<ServiceTypeAndImplementationTypePair> AsTypes(this IEnumerable<Type> types)
-		{
-			return types.Select(t => new ServiceTypeAndImplementationTypePair(new List<Type> { t }, t));
 		}
 
 		/// <summary>Registers each implementation as one lazy singleton for all its service types.</summary>
@@ -247,19 +231,6 @@ namespace Cirrious.CrossCore.IoC
 			}
 		}
 
-		/// <summary>Registers each implementation as a new object on every resolve.</summary>
-		public static void RegisterAsDynamic(this IEnumerable<ServiceTypeAndImplementationTypePair> pairs)
-		{
-			var container = MvxSimpleIoCContainer.Initialize();
-			foreach (var pair in pairs.ToList())
-			{
-				var implementation = pair.ImplementationType;
-				foreach (var service in pair.ServiceTypes)
-				{
-					container.RegisterType(service, () => container.IocConstruct(implementation));
-				}
-			}
-		}
 	}
 }
 

@@ -45,7 +45,8 @@ namespace com.mivalin.android.core
             HandleMenu(menu);
 
             var optionsList = FindViewById<ListView>(Resource.Id.ChooseOptionListView);
-            optionsList.Adapter = new PaymentOptionsAdapter(this, ViewModel.Options);
+            optionsList.Adapter = new BoundListAdapter<PaymentOption>(this, Resource.Layout.payment_options_row, (row, option) =>
+                row.FindViewById<TextView>(Resource.Id.paymentOptionTitle).Text = LanguageUtils.LocalizedString("paymentOption" + option.name)) { Items = ViewModel.Options };
             optionsList.ItemClick += (sender, e) => ViewModel.ChooseOption(e.Position);
 
             RelativeLayout backBtnLayout = FindViewById<RelativeLayout>(Resource.Id.g2coBackBtnLayout);
