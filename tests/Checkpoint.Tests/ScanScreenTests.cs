@@ -112,7 +112,7 @@ namespace Checkpoint.Tests
 		}
 
 		[Fact]
-		public void TheQuantityPopupSetsTheQuantityAndTheDeleteButtonRemovesTheLine()
+		public void TheQuantityPopupSetsTheQuantityAndTheDeleteButtonTakesOffOne()
 		{
 			Home();
 			Scan(Milk, 1);
@@ -123,10 +123,14 @@ namespace Checkpoint.Tests
 			phone.Run("row lvItemsList 0 tvQuantity2");
 			phone.Run("row spinnerListView 1");
 			Assert.Equal("4.87", Total(Settled(3)));
-			phone.Run("row lvItemsList 1 ibDeleteButton");
+			phone.Run("row lvItemsList 0 ibDeleteButton");
 			string screen = Settled(2);
+			Assert.Matches("tvItemName \"Milk 1 l\"[\\s\\S]*tvQuantity2 \"1\"", screen);
+			Assert.Equal("3.68", Total(screen));
+			phone.Run("row lvItemsList 1 ibDeleteButton");
+			screen = Settled(1);
 			Assert.DoesNotContain("Bread", screen);
-			Assert.Equal("2.38", Total(screen));
+			Assert.Equal("1.19", Total(screen));
 		}
 
 		[Fact]
@@ -181,28 +185,33 @@ namespace Checkpoint.Tests
 		}
 
 		[Fact]
-		public void TheMenuResetsTheOrderAndCountsTheHiddenTaps()
+		public void TheMenuResetsTheOrderAfterItsConfirmAndElevenHiddenTapsCloseTheApp()
 		{
 			Home();
 			Scan(Milk, 1);
 			long order = AppManager.instance.activeOrder.id;
 			phone.Run("swipe drawer_layout");
 			Assert.Contains("Neuer Einkauf?", phone.Run("tap resetOrderButton"));
-			phone.Run("answer ok");
-			string screen = Settled(0);
+			string screen = phone.Run("answer cancel");
+			Assert.DoesNotContain("-- dialog", screen);
+			Assert.Contains("Milk", screen);
+			phone.Run("tap resetOrderButton", "answer ok");
+			screen = Settled(0);
 			Assert.DoesNotContain("Milk", screen);
 			Assert.NotEqual(order, AppManager.instance.activeOrder.id);
-			var toasts = new List<string>();
-			for (int i = 0; i < 11; i++)
-			{
-				toasts.Add(Regex.Match(phone.Run("tap invisibleView"), "-- toast \"(.*)\"").Groups[1].Value);
-			}
-			Assert.Equal(new[] { "Closing app in 2 ...", "Closing app in 1 ..." }, toasts.GetRange(9, 2));
 			for (int i = 0; i < 5; i++)
 			{
 				screen = phone.Run("tap settingsLogo");
 			}
 			Assert.Contains("-- toast \"Admin mode in 5 ...\"", screen);
+			var toasts = new List<string>();
+			for (int i = 0; i < 11; i++)
+			{
+				screen = phone.Run("tap invisibleView");
+				toasts.Add(Regex.Match(screen, "-- toast \"(.*)\"").Groups[1].Value);
+			}
+			Assert.Equal(new[] { "Closing app in 2 ...", "Closing app in 1 ..." }, toasts.GetRange(9, 2));
+			Assert.Contains("(the app has closed)", screen);
 		}
 
 		[Fact]

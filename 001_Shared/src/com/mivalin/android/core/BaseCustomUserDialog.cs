@@ -196,10 +196,10 @@ namespace com.mivalin.android.core
                 builder.Dismiss();
             });
 
-            // Cancel reports false without dismissing the dialog; OK reports true and dismisses.
             var cancelClicking = new ButtonOnClickListener(() =>
             {
                 confirmConfig.Config.OKAction(false);
+                builder.Dismiss();
             });
 
 

@@ -23,7 +23,7 @@ namespace com.mivalin.android.core
 			Mvx.RegisterSingleton<IHud>(new Hud(userDialogs));
 			Mvx.RegisterSingleton<IChargerListener>(new ChargerListener());
 			Mvx.RegisterSingleton<IReleaseOrder>(new ReleaseOrder());
-			Mvx.RegisterSingleton<IAppUnloader>(new DummyAppUnload());
+			Mvx.RegisterSingleton<IAppUnloader>(new AppUnloader());
 			Mvx.RegisterSingleton<IAppForeground>(new AppForeground());
 		}
 	}
@@ -65,6 +65,17 @@ namespace com.mivalin.android.core
 		{
 			var dispatcher = Mvx.Resolve<Cirrious.MvvmCross.Views.IMvxViewDispatcher>();
 			dispatcher.ShowViewModel(Cirrious.MvvmCross.ViewModels.MvxViewModelRequest<SplashScreenViewModel>.GetDefaultRequest());
+		}
+	}
+
+	/// <summary>
+	/// Closes the app: finishes the task of the activity on top.
+	/// </summary>
+	public class AppUnloader : IAppUnloader
+	{
+		public void Unload()
+		{
+			Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>().Activity.FinishAffinity();
 		}
 	}
 

@@ -49,7 +49,7 @@ namespace com.mivalin.android.core
 	/// <summary>
 	/// Makes a row for each line: name, unit and line price, quantity, and the tags row for a
 	/// promotion or a deposit. The quantity opens the scan screen's quantity popup, the add button
-	/// adds one more, the delete button removes the line.
+	/// adds one more, the delete button takes off one (the line leaves at zero).
 	/// </summary>
 	public class BindableGroupRecyclerAdapter : RecyclerView.Adapter
 	{
@@ -142,7 +142,7 @@ namespace com.mivalin.android.core
 			var add = row.ItemView.FindViewById<ImageButton>(Resource.Id.ibAddButton);
 			var delete = row.ItemView.FindViewById<ImageButton>(Resource.Id.ibDeleteButton);
 			add.SetOnClickListener(new ButtonOnClickListener(() => Mvx.Resolve<IMvxMessenger>().Publish(new AddItemMessage(add, item))));
-			delete.SetOnClickListener(new ButtonOnClickListener(() => ((MainViewModel)((MvxActivity)context).ViewModel).DeleteItem(item.scannedBarcode, item.quantity)));
+			delete.SetOnClickListener(new ButtonOnClickListener(() => ((MainViewModel)((MvxActivity)context).ViewModel).DeleteItem(item.scannedBarcode, 1)));
 		}
 
 		/// <summary>
