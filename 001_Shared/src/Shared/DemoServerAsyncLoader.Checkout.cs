@@ -36,7 +36,7 @@ namespace Shared
 			long? orderId = (long?)request["orderId"];
 			var order = orderId == null ? ((OrderResponse)NewOrder(null, null)).order : orders[orderId.Value];
 			order.cart = cart.ToObject<Cart>();
-			order.store = StoreOf((long)cart["storeId"]);
+			order.store = StoreOf((string)cart["storeId"]).ToObject<Store>();
 			return Total(order, false);
 		}
 
@@ -88,17 +88,12 @@ namespace Shared
 			var checks = order.validation == null ? new List<ValidationDetails>() : order.validation.details.ToList();
 			checks.Add(check);
 			order.validation = new Validation { details = checks.ToArray(), lastValidation = check };
-			order.store = order.store ?? StoreOf(1);
+			order.store = order.store ?? StoreOf("1").ToObject<Store>();
 			// The box weighs the cart for three seconds of the device's clock.
 			byte[] reply = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new OrderResponse { order = order }));
 			var weighed = new TaskCompletionSource<byte[]>(TaskCreationOptions.RunContinuationsAsynchronously);
 			new Handler(Looper.MainLooper).PostDelayed(() => weighed.TrySetResult(reply), 3000);
 			return weighed.Task;
-		}
-
-		private Store StoreOf(long id)
-		{
-			return Data("stores")["stores"].First(s => (long)s["id"] == id).ToObject<Store>();
 		}
 	}
 }

@@ -15,8 +15,6 @@ namespace Shared
 	/// </summary>
 	public partial class DemoServerAsyncLoader
 	{
-		private static readonly byte[] BlankImage = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg==");
-
 		/// <summary>
 		/// The staff member (without the password) whose password matches, else the sampler's
 		/// answer: the same URL opens the sampler's settings.
@@ -116,7 +114,7 @@ namespace Shared
 		private object BoxImage(string argument, string boxId)
 		{
 			Find("boxes", boxId);
-			return BlankImage;
+			return BlankPng;
 		}
 
 		private object BoxAccepted(string argument, string boxId)

@@ -4,8 +4,7 @@ namespace Shared
 {
 	/// <summary>
 	/// A card payment as the card form hands it on: the card (digits only), CVV, expiry as MMYY,
-	/// the price in cents, whether the buyer is captured, the currency, the order and the service's
-	/// additional fields.
+	/// the price in cents, whether the buyer is captured and the currency.
 	/// </summary>
 	public class MobilePaymentArgs
 	{
@@ -17,8 +16,6 @@ namespace Shared
 			SalePrice = salePrice;
 			CaptureBuyer = captureBuyer;
 			Currency = currency;
-			OrderId = orderId;
-			Fields = fields;
 		}
 
 		public string CreditCardNo { get; private set; }
@@ -27,7 +24,5 @@ namespace Shared
 		public string SalePrice { get; private set; }
 		public bool CaptureBuyer { get; private set; }
 		public string Currency { get; private set; }
-		public string OrderId { get; private set; }
-		public IDictionary<string, string> Fields { get; private set; }
 	}
 }

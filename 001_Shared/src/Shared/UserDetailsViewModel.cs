@@ -8,10 +8,6 @@ namespace Shared
 	/// </summary>
 	public class UserDetailsViewModel : MenuViewModel
 	{
-		/// <summary>
-		/// "true" once the buyer is registered with the payment service, so the buyer is not
-		/// captured again; null until then.
-		/// </summary>
 		public string RegisterSubscriberSuccess { get; set; }
 
 		/// <summary>

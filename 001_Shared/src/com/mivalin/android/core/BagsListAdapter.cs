@@ -50,9 +50,9 @@ namespace com.mivalin.android.core
         /// <summary>
         /// Fills the quantity choices 1..N, where N is the localized limit capped at 100; a limit
         /// of 250 gives 1..100 and a limit of 0 or less gives an empty list. Each call appends
-        /// again, so calling it twice duplicates the choices.
+        /// again, so calling it twice duplicates the choices. Returns the choices.
         /// </summary>
-        public void LimitSpinnerQuantity()
+        public List<int> LimitSpinnerQuantity()
         {
             // Int32.Parse throws if the localized value is not an integer.
             var limitOfSpinner = Int32.Parse(LanguageUtils.LocalizedString("limitedSpinnerQuantity"));
@@ -61,6 +61,7 @@ namespace com.mivalin.android.core
             {
                 spinnerList.Add(i);
             }
+            return spinnerList;
         }
 
         public override int ItemCount

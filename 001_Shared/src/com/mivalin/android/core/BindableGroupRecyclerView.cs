@@ -157,12 +157,7 @@ namespace com.mivalin.android.core
 			}
 			if (quantities == null)
 			{
-				quantities = new List<int>();
-				int limit = System.Math.Min(int.Parse(LanguageUtils.LocalizedString("limitedSpinnerQuantity")), 100);
-				for (int i = 1; i <= limit; i++)
-				{
-					quantities.Add(i);
-				}
+				quantities = new BagsListAdapter(context, items).LimitSpinnerQuantity();
 			}
 			main.addListToMainView(new ArrayAdapter<int>(context, Resource.Layout.spinner_text_view, quantities), button, item);
 		}

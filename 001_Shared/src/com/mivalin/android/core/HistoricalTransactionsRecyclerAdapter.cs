@@ -58,7 +58,7 @@ namespace com.mivalin.android.core
                 return;
             }));
 
-            // Binds the list to HistoricalOrders; ItemCount throws until a list has been assigned.
+            // Binds the list to HistoricalOrders, which the view model starts with an empty list.
             mainView.CreateBinding(this).For(source => source.ItemsSource).To((HistoricalTransactionsViewModel vm) => vm.HistoricalOrders).Apply();
         }
 
