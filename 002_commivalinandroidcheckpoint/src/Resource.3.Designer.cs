@@ -815,6 +815,7 @@ namespace com.mivalin.android.checkpoint {
 			// aapt resource value: 0x7f08007a
 			public const int paymentOptionICBC = 2131230842;
 			
+			// aapt resource value: 0x7f080187
 			public const int paymentOptionSavedCard = 2131231111;
 			
 			// aapt resource value: 0x7f080079

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Android.App;
 using Android.OS;
 using Android.Runtime;
@@ -34,7 +35,7 @@ namespace com.mivalin.android.core
             navBackLargeTv.SetOnClickListener(new ButtonOnClickListener(returnToShoppingList));
             rewardsCounterTextView = FindViewById<CurrencyTextView>(Resource.Id.rewardsCounterTextView);
             rewardsCounterTextView.Text = Commons.GetReductedPrice();
-            HandleMenu(new System.Collections.Generic.LinkedList<int>(new[] { Resource.Id.scanCartLayout, Resource.Id.resetCartLayout, Resource.Id.languageLayout, Resource.Id.historyLayout, Resource.Id.eulaLayout }));
+            HandleMenu(new LinkedList<int>(new[] { Resource.Id.scanCartLayout, Resource.Id.resetCartLayout, Resource.Id.languageLayout, Resource.Id.historyLayout, Resource.Id.eulaLayout }));
             bindTotals();
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 using Android.Content.PM;
 using Android.Graphics;
@@ -20,7 +21,7 @@ using Cirrious.MvvmCross.Binding.BindingContext;
 namespace com.mivalin.android.core
 {
     [Activity(Label = "GoToCheckoutView",ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
-    public class GoToCheckoutView : MenuableActivity<GoToCheckoutViewModel>, IScanditSDKListener
+    public class GoToCheckoutView : MenuableActivity<GoToCheckoutViewModel>, IScanditSDKListener, View.IOnTouchListener
     {
         private ScanditSDKAutoAdjustingBarcodePicker picker;
         private ScanAnimation scanAnimationView;
@@ -36,7 +37,7 @@ namespace com.mivalin.android.core
             base.OnViewModelSet();
             SetContentView(Resource.Layout.gotocheckout_root_view);
             settingsLogo = FindViewById<ImageView>(Resource.Id.settingsLogo);
-            settingsLogo.Touch += (sender, e) => e.Handled = OnTouch(settingsLogo, e.Event);
+            settingsLogo.SetOnTouchListener(this);
             backBtnLayout = FindViewById<RelativeLayout>(Resource.Id.backBtnLayout);
             backBtnLayout.SetOnClickListener(new ButtonOnClickListener(OnBackPressed));
             rewardsCounterTextView = FindViewById<CurrencyTextView>(Resource.Id.rewardsCounterTextView);
@@ -51,7 +52,7 @@ namespace com.mivalin.android.core
             picker.OverlayView.AddListener(this);
             FindViewById<LinearLayout>(Resource.Id.scanAreaLinearLayout).AddView(picker);
 
-            HandleMenu(new System.Collections.Generic.LinkedList<int>(new[] { Resource.Id.scanCartLayout, Resource.Id.resetCartLayout }));
+            HandleMenu(new LinkedList<int>(new[] { Resource.Id.scanCartLayout, Resource.Id.resetCartLayout }));
             bindTotals();
         }
 
