@@ -227,6 +227,15 @@ namespace Checkpoint.Tests
 		}
 
 		[Fact]
+		public void TheMenusScanButtonStartsTheAppUsersOrderWhenThereIsNone()
+		{
+			var screen = Menu("mainViewNavBtn");
+			Assert.Equal("MainActivity", phone.Activity);
+			Assert.Contains("\"Admin Mode - Order " + AppManager.instance.activeOrder.id + "\"", screen);
+			Assert.Contains("#tvItemName \"Milk 1 l\"", phone.Until("scan 4001000000017", s => s.Contains("#tvItemName")));
+		}
+
+		[Fact]
 		public void TheAdminGestureOnTheShoppersScreenOpensTheDashboardForStaff()
 		{
 			Menu("mainViewNavBtn", "scan 4001000000055");

@@ -72,6 +72,10 @@ namespace Shared
 
 		public void navToMainView()
 		{
+			if (AppManager.instance.activeOrder == null) {
+				NewOrder.Execute();
+				return;
+			}
 			ShowViewModel<MainViewModel>();
 		}
 
