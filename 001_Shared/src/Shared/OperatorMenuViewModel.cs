@@ -30,8 +30,8 @@ namespace Shared
 
 		public string StoreName 
 		{
-			// The getters read _store, which load never assigns, so their values depend on it
-			// being set elsewhere; setters store into separate fields the getters never read.
+			// The getters read the store that load takes from the settings; setters store into
+			// separate fields the getters never read.
 			get { return this._store.name; }
 			set
 			{
