@@ -34,7 +34,7 @@ namespace Checkpoint.Tests
 		{
 			PayMe.ApproveSales = false;
 			DemoServerAsyncLoader.Approve3DSecure = false;
-			AppManager.instance.settings.IsOperator = false;
+			AppManager.instance.settings.Operator = null;
 			// The screens' own threads (rating, pay button hint) end once their activities do.
 			phone.Host.MainLooper.RunAndWait(() => phone.Host.Current?.FinishAffinity());
 			phone.Dispose();
@@ -191,7 +191,7 @@ namespace Checkpoint.Tests
 		{
 			Pay(0);
 			At("PaymentOptionsView", "back");
-			AppManager.instance.settings.IsOperator = true;
+			AppManager.instance.settings.Operator = new User { roles = { new Role { name = "operator" } } };
 			Assert.Contains("#backBtnLayout [gone]", At("PosPaymentView", "row ChooseOptionListView 0"));
 			At("MainActivity", "back");
 		}

@@ -195,8 +195,7 @@ namespace Shared
 			{
 				return new MvxCommand(() =>
 				{
-					var settings = AppManager.instance.settings;
-					if (settings.IsAdmin || settings.IsOperator)
+					if (IsStaff)
 					{
 						ShowViewModel<AdminOrderViewModel>();
 					}

@@ -31,14 +31,21 @@ namespace Shared
 		/// <summary>
 		/// Staff go to the admin dashboard; anyone else to the settings, where staff sign in.
 		/// </summary>
+		/// <summary>
+		/// Whether an admin or an operator is signed in.
+		/// </summary>
+		protected static bool IsStaff
+		{
+			get { return AppManager.instance.settings.IsAdmin || AppManager.instance.settings.IsOperator; }
+		}
+
 		public IMvxCommand GoAdmin
 		{
 			get
 			{
 				return new MvxCommand(() =>
 				{
-					var settings = AppManager.instance.settings;
-					if (settings.IsAdmin || settings.IsOperator)
+					if (IsStaff)
 					{
 						ShowViewModel<AdminDashboardViewModel>();
 					}

@@ -1,4 +1,3 @@
-using System.Linq;
 using Cirrious.MvvmCross.ViewModels;
 
 namespace Shared
@@ -63,8 +62,6 @@ namespace Shared
 				settings.Operator = user;
 				settings.operatorName = user.name;
 				settings.IsAuthenticated = true;
-				settings.IsAdmin = user.roles.Any(r => r.name == "admin");
-				settings.IsOperator = user.roles.Any(r => r.name == "operator");
 				ShowViewModel<OperatorStorePickerViewModel>();
 			});
 		}

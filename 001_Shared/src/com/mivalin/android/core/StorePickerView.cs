@@ -71,7 +71,6 @@ namespace com.mivalin.android.core
         {
                 AppManager.instance.settings.IsAuthenticated = false;
                 AppManager.instance.settings.Operator = null;
-                AppManager.instance.settings.IsAdmin = AppManager.instance.settings.IsOperator = false;
                 ILocalizationUtil loc = Cirrious.CrossCore.Mvx.Resolve<ILocalizationUtil>();
                 loc.SignInCompleted();
             this.Finish();
