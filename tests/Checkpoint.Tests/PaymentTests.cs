@@ -34,6 +34,7 @@ namespace Checkpoint.Tests
 		{
 			PayMe.ApproveSales = false;
 			DemoServerAsyncLoader.Approve3DSecure = false;
+			DemoServerAsyncLoader.PayAtPos = false;
 			AppManager.instance.settings.IsOperator = false;
 			// The screens' own threads (rating, pay button hint) end once their activities do.
 			phone.Host.MainLooper.RunAndWait(() => phone.Host.Current?.FinishAffinity());
@@ -108,6 +109,19 @@ namespace Checkpoint.Tests
 			Assert.Equal(OrderStatus.Pending, AppManager.instance.activeOrder.status);
 			Assert.Equal(2.04, AppManager.instance.activeOrder.totalPrice);
 			Assert.Equal(AppManager.instance.activeOrder.id.ToString(), Decoded("qrCodeIv"));
+		}
+
+		[Fact]
+		public void TheOrderThePosPaysOpensTheSuccessScreenWhileItsCodeShows()
+		{
+			Pay(0);
+			Until(s => s.Contains("#BagsLinearLayout [gone]"), "tap BagsDoneButton");
+			At("PaymentOptionsView", "back");
+			DemoServerAsyncLoader.PayAtPos = true;
+			phone.Run("wait 3000");
+			Assert.Equal("PaymentOptionsView", phone.Activity);
+			Assert.Contains("ImageView #qrCodeIv\n", At("PosPaymentView", "row ChooseOptionListView 0"));
+			At("OkStatusView", "wait 3000");
 		}
 
 		[Fact]

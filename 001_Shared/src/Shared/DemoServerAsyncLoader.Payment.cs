@@ -11,9 +11,10 @@ namespace Shared
 	/// <summary>
 	/// The demo backend's payment: an order's POS state (its status, and the bags of demo/bags.json
 	/// until they are chosen), the sync of its lines with the bags (the order then waits at the
-	/// POS), its payment with a 3-D Secure token, and the release of a user's order. The 3-D Secure
-	/// token service stands in for a billing service: it answers unpaid ("Error_80001") unless test
-	/// code approves, and then with a token that pays once.
+	/// POS), its payment with a 3-D Secure token, and the release of a user's order. The POS and the
+	/// 3-D Secure token service stand in for billing services: the POS pays no order unless test
+	/// code has it pay the orders that wait there; the token service answers unpaid ("Error_80001")
+	/// unless test code approves, and then with a token that pays once.
 	/// </summary>
 	public partial class DemoServerAsyncLoader
 	{
@@ -21,6 +22,11 @@ namespace Shared
 		/// Only tests may have the token service approve.
 		/// </summary>
 		internal static bool Approve3DSecure;
+
+		/// <summary>
+		/// Only tests may have the POS pay.
+		/// </summary>
+		internal static bool PayAtPos;
 
 		private readonly HashSet<string> tokens = new HashSet<string>();
 
@@ -40,6 +46,10 @@ namespace Shared
 		private object PosState(string orderId, string body)
 		{
 			var order = orders[long.Parse(orderId)];
+			if (PayAtPos && order.status == OrderStatus.Pending)
+			{
+				order.status = OrderStatus.Paid;
+			}
 			bool chosen = order.status == OrderStatus.Pending || order.status == OrderStatus.Paid;
 			return new JObject { ["order"] = JObject.FromObject(order), ["bags"] = chosen ? new JArray() : Data("bags")["bags"] };
 		}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Plugins.Messenger;
 using Newtonsoft.Json;
@@ -12,7 +13,7 @@ namespace Shared
 	/// <summary>
 	/// Payment at the POS: the order's POS state brings the store's bags; +, − and the quantity list
 	/// change them and the total; done syncs the order with its bags, then the screen shows the
-	/// order's code for the checkout.
+	/// order's code for the checkout, asking the POS state until the POS reports the order paid.
 	/// </summary>
 	public class PosPaymentViewModel : MenuViewModel
 	{
@@ -103,15 +104,20 @@ namespace Shared
 			}
 		}
 
-		/// <summary>
-		/// Loads the order's POS state: its status, and the bags to choose while it still waits for them.
-		/// </summary>
 		public override void Start()
 		{
 			base.Start();
 			_messenger = Mvx.Resolve<IMvxMessenger>();
 			Price = AppManager.instance.activeOrder.totalPrice;
-			GeneralAsyncLoad(Configuration.getOrderPosStateFullURL(AppManager.instance.activeOrder.id), (response, silent) =>
+			LoadPosState();
+		}
+
+		/// <summary>
+		/// Loads the order's POS state: its status, and the bags to choose while it still waits for them.
+		/// </summary>
+		public Task<bool> LoadPosState()
+		{
+			return GeneralAsyncLoad(Configuration.getOrderPosStateFullURL(AppManager.instance.activeOrder.id), (response, silent) =>
 			{
 				var state = JsonConvert.DeserializeObject<PosState>(Encoding.UTF8.GetString(response));
 				AppManager.instance.activeOrder.status = state.order.status;

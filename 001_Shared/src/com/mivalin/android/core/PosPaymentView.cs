@@ -45,6 +45,8 @@ namespace com.mivalin.android.core
 
 		private System.Threading.Thread ratingThread;
 
+		private Handler posStateHandler;
+
 		private IMvxMessenger messenger;
 
 		private BagsListAdapter bagsAdapter;
@@ -269,6 +271,36 @@ namespace com.mivalin.android.core
 			codeIv.SetImageBitmap(bitmap);
 			loadingQrIv.Visibility = ViewStates.Invisible;
 			codeIv.Visibility = ViewStates.Visible;
+			AskPosState();
+		}
+
+		/// <summary>
+		/// While the order's code shows, its POS state is asked every 3 s of the device's clock until
+		/// the POS reports the order paid. A new call, or OnPause, drops the handler of the previous
+		/// one, which then asks no more.
+		/// </summary>
+		private void AskPosState()
+		{
+			Handler handler = posStateHandler = new Handler();
+			handler.PostDelayed(async () =>
+			{
+				if (handler != posStateHandler)
+				{
+					return;
+				}
+				await ViewModel.LoadPosState();
+				if (handler == posStateHandler)
+				{
+					if (AppManager.instance.activeOrder.status == OrderStatus.Paid)
+					{
+						PosPaymentFinished();
+					}
+					else
+					{
+						AskPosState();
+					}
+				}
+			}, 3000);
 		}
 
 		private void handleShowRatingPopup()
@@ -553,6 +585,7 @@ namespace com.mivalin.android.core
 		/// <summary>
 		/// Messenger subscription and the charger handler are removed here and added again in
 		/// OnResume, so they stay paired with the foreground lifetime.
+		/// The asking of the POS state ends here too, and OnResume starts it again while the code shows.
 		/// </summary>
 		protected override void OnPause() {
 			base.OnPause();
@@ -560,6 +593,7 @@ namespace com.mivalin.android.core
 			if (ratingThread != null) {
 				ratingThread = null; // .NET has no Thread.Abort: ShowRatingPopUp skips
 			}
+			posStateHandler = null;
             IChargerListener listener = Mvx.Resolve<IChargerListener>();
             listener.OnEntered -= ViewModel.ReturnToSplash;
         }
@@ -589,6 +623,10 @@ namespace com.mivalin.android.core
 			ViewModel.SubscribeMessenger();
             IChargerListener listener = Mvx.Resolve<IChargerListener>();
             listener.OnEntered += ViewModel.ReturnToSplash;
+			if (FindViewById(Resource.Id.qrCodeIv).Visibility == ViewStates.Visible)
+			{
+				AskPosState();
+			}
         }
 	}
 }
