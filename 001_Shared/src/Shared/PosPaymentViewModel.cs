@@ -19,7 +19,6 @@ namespace Shared
 	{
 		private ObservableCollection<ScannedItem> _bags;
 		private bool _finishedWithBags;
-		private bool _refreshTable;
 		private int _refreshRow = -1;
 		private MvxSubscriptionToken addToken;
 		private MvxSubscriptionToken deleteToken;
@@ -64,18 +63,7 @@ namespace Shared
 			}
 		}
 
-		/// <summary>
-		/// Every change redraws the whole list.
-		/// </summary>
-		public bool RefreshTable
-		{
-			get { return _refreshTable; }
-			set
-			{
-				_refreshTable = value;
-				RaisePropertyChanged(() => RefreshTable);
-			}
-		}
+		public bool RefreshTable { get; set; }
 
 		/// <summary>
 		/// The row of the bag that changed last; -1 is none.

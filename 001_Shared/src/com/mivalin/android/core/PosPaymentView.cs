@@ -307,8 +307,8 @@ namespace com.mivalin.android.core
 		{
 			if (!(bool) AppManager.instance.GetObjectFromAdditionalAttributes(AppManager.DidShowRatingScreenKey))
 			{
-				// The rating popup is delayed 12 s on a separate thread; it is aborted in OnPause,
-				// OnStop and OnDestroy so it does not fire after the screen is left.
+				// The rating popup is delayed 12 s on a separate thread; OnPause, OnStop and OnDestroy
+				// drop it, and the popup then does not show after the screen is left.
 				ratingThread = new System.Threading.Thread(new System.Threading.ThreadStart(() => {
 					System.Threading.Thread.Sleep(12000);
 					this.RunOnUiThread(() => {
@@ -591,7 +591,7 @@ namespace com.mivalin.android.core
 			base.OnPause();
 			ViewModel.UnsubsribeMessenger();
 			if (ratingThread != null) {
-				ratingThread = null; // .NET has no Thread.Abort: ShowRatingPopUp skips
+				ratingThread = null;
 			}
 			posStateHandler = null;
             IChargerListener listener = Mvx.Resolve<IChargerListener>();
@@ -604,7 +604,7 @@ namespace com.mivalin.android.core
 			GC.Collect();
 			if (ratingThread != null)
 			{
-				ratingThread = null; // .NET has no Thread.Abort: ShowRatingPopUp skips
+				ratingThread = null;
 			}
 		}
 
@@ -613,7 +613,7 @@ namespace com.mivalin.android.core
 
 			if (ratingThread != null)
 			{
-				ratingThread = null; // .NET has no Thread.Abort: ShowRatingPopUp skips
+				ratingThread = null;
 			}
 			base.OnStop();
 		}
