@@ -1,7 +1,6 @@
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Binding.BindingContext;
 using Shared;
 
@@ -9,7 +8,7 @@ namespace com.mivalin.android.core
 {
 	/// <summary>
 	/// Base of the screens that show the basket and add to it: the push to POS button of the side
-	/// menu and the manual barcode dialog.
+	/// menu and what the manual barcode dialog adds.
 	/// </summary>
 	public abstract class BaseMainActivity<TViewModel> : MenuableActivity<TViewModel> where TViewModel : MainViewModel
 	{
@@ -32,29 +31,12 @@ namespace com.mivalin.android.core
 		}
 
 		/// <summary>
-		/// Scanning pauses while the shopper types a barcode; Done adds it like a scan, an empty
-		/// barcode adds nothing.
+		/// A typed barcode is added like a scan.
 		/// </summary>
-		protected void showManualBarcodeDialog()
+		protected override void ManualBarcodeEntered(string barcode)
 		{
-			PauseScanning();
-			var dialog = VersionCheck.GetBuilder(this);
-			View view = LayoutInflater.Inflate(Resource.Layout.manual_barcode_popup_view, null);
-			var barcodeEditText = view.FindViewById<EditText>(Resource.Id.BarcodeEditText);
-			view.FindViewById<Button>(Resource.Id.closeButton).SetOnClickListener(new ButtonOnClickListener(dialog.Dismiss));
-			view.FindViewById<Button>(Resource.Id.doneButton).SetOnClickListener(new ButtonOnClickListener(() =>
-			{
-				string barcode = Mvx.Resolve<IItemBarcoderUtil>().ManageManualBarcode(barcodeEditText.Text.Trim());
-				dialog.Dismiss();
-				if (barcode.Length > 0)
-				{
-					ViewModel.AddItem(barcode, 1);
-					UpdateListWithOfflineItems();
-				}
-			}));
-			dialog.SetOnDismissListener(new DialogOnDismissListener(ResumeScanning));
-			dialog.SetView(view);
-			dialog.Show();
+			ViewModel.AddItem(barcode, 1);
+			UpdateListWithOfflineItems();
 		}
 
 		/// <summary>

@@ -394,6 +394,31 @@ namespace com.mivalin.android.core {
             }
         }
 
+        /// <summary>
+        /// Scanning pauses while a barcode is typed; Done hands it to ManualBarcodeEntered, an
+        /// empty barcode adds nothing.
+        /// </summary>
+        protected void showManualBarcodeDialog() {
+            PauseScanning();
+            var dialog = VersionCheck.GetBuilder(this);
+            View view = LayoutInflater.Inflate(Resource.Layout.manual_barcode_popup_view, null);
+            var barcodeEditText = view.FindViewById<EditText>(Resource.Id.BarcodeEditText);
+            view.FindViewById<Button>(Resource.Id.closeButton).SetOnClickListener(new ButtonOnClickListener(dialog.Dismiss));
+            view.FindViewById<Button>(Resource.Id.doneButton).SetOnClickListener(new ButtonOnClickListener(() => {
+                string barcode = Mvx.Resolve<IItemBarcoderUtil>().ManageManualBarcode(barcodeEditText.Text.Trim());
+                dialog.Dismiss();
+                if (barcode.Length > 0) {
+                    ManualBarcodeEntered(barcode);
+                }
+            }));
+            dialog.SetOnDismissListener(new DialogOnDismissListener(ResumeScanning));
+            dialog.SetView(view);
+            dialog.Show();
+        }
+
+        protected virtual void ManualBarcodeEntered(string barcode) {
+        }
+
         protected virtual void removeScanAnimation () {
             if (scanAnimationView != null) {
                 if (scanAnimationView.Parent != null) {

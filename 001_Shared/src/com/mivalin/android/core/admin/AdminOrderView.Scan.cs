@@ -41,34 +41,17 @@ namespace com.mivalin.android.core.admin
 			return scanAnimationView;
 		}
 
-		/// <summary>
-		/// A typed barcode counts as a scan; an empty one only resumes scanning.
-		/// </summary>
 		private void addManualBarcode()
 		{
-			picker.PauseScanning();
-			var view = LayoutInflater.Inflate(Resource.Layout.manual_barcode_popup_view, null);
-			var dialog = VersionCheck.GetBuilder(this);
-			dialog.SetView(view);
-			view.FindViewById(Resource.Id.closeButton).Click += (s, e) =>
-			{
-				dialog.Dismiss();
-				resumeScanning();
-			};
-			view.FindViewById(Resource.Id.doneButton).Click += (s, e) =>
-			{
-				dialog.Dismiss();
-				string barcode = view.FindViewById<EditText>(Resource.Id.BarcodeEditText).Text;
-				if (string.IsNullOrEmpty(barcode))
-				{
-					resumeScanning();
-				}
-				else
-				{
-					DidScanBarcode(barcode, "manual");
-				}
-			};
-			dialog.Show();
+			showManualBarcodeDialog();
+		}
+
+		/// <summary>
+		/// A typed barcode counts as a scan.
+		/// </summary>
+		protected override void ManualBarcodeEntered(string barcode)
+		{
+			DidScanBarcode(barcode, "manual");
 		}
 	}
 }
