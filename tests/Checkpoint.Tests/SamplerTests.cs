@@ -128,7 +128,7 @@ namespace Checkpoint.Tests
 			var splash = Open<GarnonoSplashScreenViewModel>();
 			Ui(splash, () => splash.signIn(new AppUser { uuid = "sampler-device" }));
 			Assert.Equal("sampler-device", AppManager.instance.appUser.uuid);
-			Assert.Contains(typeof(GarnonoMainViewModel), shown);
+			Assert.Single(shown, typeof(GarnonoMainViewModel));
 
 			Ui(splash, () => splash.ReportError(new SmartException { code = SmartException.IncompatibleClientVersionExceptionCode }));
 			phone.Run("answer ok");

@@ -88,12 +88,14 @@ namespace Shared
 				string body = obj == null ? null : obj as string ?? JsonConvert.SerializeObject(obj);
 				byte[] response = await Task.Run(() => Mvx.Resolve<IAsyncLoader>().Load(url, body, cancelSrc.Token), cancelSrc.Token);
 				responseStreamHandler(response, silent);
+				IsSearching = false;
 				IsLoading = false;
 				OnLoadingComplete();
 				return true;
 			}
 			catch (OperationCanceledException)
 			{
+				IsSearching = false;
 				IsLoading = false;
 				// A request that the user cancelled ends quietly; one that timed out is reported.
 				if (!cancelledByUser.Remove(cancelSrc))
@@ -103,12 +105,14 @@ namespace Shared
 			}
 			catch (SmartException exception)
 			{
+				IsSearching = false;
 				IsLoading = false;
 				BaseReportError(exception, url, obj, responseStreamHandler, silent);
 				errorHandler?.Invoke(exception);
 			}
 			catch (Exception exception)
 			{
+				IsSearching = false;
 				IsLoading = false;
 				Mvx.Error("Request failed: " + exception.Message);
 				BaseReportError(new GeneralSmartException(), url, obj, responseStreamHandler, silent);
@@ -117,7 +121,6 @@ namespace Shared
 			finally
 			{
 				cancelSrcs.Remove(cancelSrc);
-				IsSearching = false;
 			}
 			return false;
 		}
