@@ -1,3 +1,4 @@
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Shared;
@@ -86,6 +87,25 @@ namespace Checkpoint.Tests
 				Assert.Equal("SplashScreenView", phone.Activity);
 
 				Assert.Contains("(the app has closed)", phone.Run("back"));
+			}
+		}
+
+		[Fact]
+		public void TheSplashDoesNotMoveOnOnceTheAppClosedOrItOpenedTheSettings()
+		{
+			var first = new Phone();
+			first.SignIn();
+
+			var second = first.Restart();
+			second.Run("back", "back");
+			Assert.Contains("(the app has closed)", second.Run("wait 2500"));
+
+			using (var third = second.Restart())
+			{
+				third.Run(Enumerable.Repeat("tap splashImageView", 9).ToArray());
+				Assert.Equal("SettingsView", third.Activity);
+				third.Run("wait 2500");
+				Assert.Equal("SettingsView", third.Activity);
 			}
 		}
 

@@ -231,6 +231,16 @@ namespace com.mivalin.android.core
             ViewModel.SplashScreenComplete = true;
         }
 
+        /// <summary>
+        /// A splash that was left (for the settings, or the app was closed) does not move on.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            _timer.Cancel();
+            ViewModel.SplashScreenComplete = false;
+            base.OnDestroy();
+        }
+
         private AppUser GenerateUser()
         {
             var prefs = GetSharedPreferences("UUID", FileCreationMode.Private);
