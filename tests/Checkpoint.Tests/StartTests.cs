@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Android.App;
 using Android.Content;
@@ -106,6 +107,32 @@ namespace Checkpoint.Tests
 				Assert.Equal("SettingsView", third.Activity);
 				third.Run("wait 2500");
 				Assert.Equal("SettingsView", third.Activity);
+			}
+		}
+
+		[Fact]
+		public void AnAppBelowTheDemosMinimumVersionIsAskedToUpdateCancelClosesAndOkOpensTheMarket()
+		{
+			var data = Path.Combine(Path.GetDirectoryName(typeof(SplashScreenViewModel).Assembly.Location), "Assets", "demo", "appUser.json");
+			var shipped = File.ReadAllText(data);
+			File.WriteAllText(data, shipped.Replace("\"minAppVersion\": \"1.0\"", "\"minAppVersion\": \"1.1\""));
+			try
+			{
+				var first = new Phone();
+				first.Run("wait 1500", "tap eulaApproveBtn");
+				Assert.Contains("#dialogTitle \"Update nötig\"", first.Until("wait 100", screen => screen.Contains("dialogTitle")));
+				Assert.Contains("(the app has closed)", first.Run("answer cancel"));
+
+				using (var second = first.Restart())
+				{
+					second.Until("wait 100", screen => screen.Contains("dialogTitle"));
+					second.Run("answer ok");
+					Assert.Equal("MarketView", second.Activity);
+				}
+			}
+			finally
+			{
+				File.WriteAllText(data, shipped);
 			}
 		}
 

@@ -115,11 +115,16 @@ namespace Shared
 		}
 
 		/// <summary>
-		/// Signs the device in: each device id gets its app user once, with the demo's options.
+		/// Signs the device in: each device id gets its app user once, with the demo's options; an app
+		/// version below the data's minimum is refused as incompatible.
 		/// </summary>
 		private object SignInAppUser(string uuid, string body)
 		{
 			var request = JsonConvert.DeserializeObject<AppUser>(body);
+			if (request.profile != null && new Version(request.profile.appVersion) < new Version((string)Data("appUser")["minAppVersion"]))
+			{
+				throw new SmartException { code = SmartException.IncompatibleClientVersionExceptionCode, level = ExceptionLevel.Error };
+			}
 			AppUser appUser;
 			if (!appUsers.TryGetValue(request.uuid, out appUser))
 			{

@@ -36,6 +36,29 @@ namespace Shared
 			AppManager.instance.appUser = JsonConvert.DeserializeObject<AppUser>(str);
 		}
 
+		/// <summary>
+		/// An outdated app version asks to update: yes opens the market, no closes the app.
+		/// </summary>
+		public override void ReportError(SmartException exception)
+		{
+			if (exception.code != SmartException.IncompatibleClientVersionExceptionCode)
+			{
+				base.ReportError(exception);
+				return;
+			}
+			Mvx.Resolve<ISmartPopup>().ConfirmDisplayer((update) =>
+			{
+				if (update)
+				{
+					ShowViewModel<MarketViewModel>();
+				}
+				else
+				{
+					ShowViewModel<ExitAppViewModel>();
+				}
+			}, exception, this);
+		}
+
 		public override void OnLoadingComplete()
 		{
 			base.OnLoadingComplete();
