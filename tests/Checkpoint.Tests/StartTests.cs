@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Shared;
@@ -86,6 +88,51 @@ namespace Checkpoint.Tests
 				Assert.Equal("SplashScreenView", phone.Activity);
 
 				Assert.Contains("(the app has closed)", phone.Run("back"));
+			}
+		}
+
+		[Fact]
+		public void TheSplashDoesNotMoveOnOnceTheAppClosedOrItOpenedTheSettings()
+		{
+			var first = new Phone();
+			first.SignIn();
+
+			var second = first.Restart();
+			second.Run("back", "back");
+			Assert.Contains("(the app has closed)", second.Run("wait 2500"));
+
+			using (var third = second.Restart())
+			{
+				third.Run(Enumerable.Repeat("tap splashImageView", 9).ToArray());
+				Assert.Equal("SettingsView", third.Activity);
+				third.Run("wait 2500");
+				Assert.Equal("SettingsView", third.Activity);
+			}
+		}
+
+		[Fact]
+		public void AnAppBelowTheDemosMinimumVersionIsAskedToUpdateCancelClosesAndOkOpensTheMarket()
+		{
+			var data = Path.Combine(Path.GetDirectoryName(typeof(SplashScreenViewModel).Assembly.Location), "Assets", "demo", "appUser.json");
+			var shipped = File.ReadAllText(data);
+			File.WriteAllText(data, shipped.Replace("\"minAppVersion\": \"1.0\"", "\"minAppVersion\": \"1.1\""));
+			try
+			{
+				var first = new Phone();
+				first.Run("wait 1500", "tap eulaApproveBtn");
+				Assert.Contains("#dialogTitle \"Update nötig\"", first.Until("wait 100", screen => screen.Contains("dialogTitle")));
+				Assert.Contains("(the app has closed)", first.Run("answer cancel"));
+
+				using (var second = first.Restart())
+				{
+					second.Until("wait 100", screen => screen.Contains("dialogTitle"));
+					second.Run("answer ok");
+					Assert.Equal("MarketView", second.Activity);
+				}
+			}
+			finally
+			{
+				File.WriteAllText(data, shipped);
 			}
 		}
 
