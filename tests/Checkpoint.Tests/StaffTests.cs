@@ -101,6 +101,7 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void TheSplashGestureOpensTheSettingsWhereStaffSignIn()
 		{
+			phone.Run("wait 1500", "tap eulaApproveBtn");
 			Taps("splashImageView", 9);
 			Assert.Equal("SettingsView", phone.Activity);
 			Run("type userNameEditText anna", "type passwordEditText 1234", "tap saveButton");

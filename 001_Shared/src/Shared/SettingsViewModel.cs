@@ -10,19 +10,6 @@ namespace Shared
 	{
 		private bool _invalidPassword;
 
-		/// <summary>
-		/// Before the splash has signed the device in, the server's address is not set yet.
-		/// </summary>
-		public override void Start()
-		{
-			base.Start();
-			var settings = AppManager.instance.settings;
-			if (string.IsNullOrEmpty(settings.serverIP))
-			{
-				settings.serverIP = LanguageUtils.LocalizedString("serverIp");
-			}
-		}
-
 		public string UserName { get; set; }
 
 		public string Password { get; set; }
