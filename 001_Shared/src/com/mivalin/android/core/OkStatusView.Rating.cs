@@ -1,16 +1,16 @@
 namespace com.mivalin.android.core
 {
-	/// <summary>
-	/// The success screen's rating popup.
-	/// </summary>
-	public partial class OkStatusView
-	{
-		private void ShowRatingPopUp()
-		{
-			if (!IsFinishing)
-			{
-				popUp = RatingPopUp.Show(this, ratingBarChanged);
-			}
-		}
-	}
+    /// <summary>
+    /// The success screen's rating popup.
+    /// </summary>
+    public partial class OkStatusView
+    {
+        private void ShowRatingPopUp()
+        {
+            if (!IsFinishing)
+            {
+                popUp = RatingPopUp.Show(this, ratingBarChanged);
+            }
+        }
+    }
 }

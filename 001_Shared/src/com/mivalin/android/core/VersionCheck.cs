@@ -3,19 +3,19 @@ using Android.OS;
 
 namespace com.mivalin.android.core
 {
-	/// <summary>
-	/// What depends on the device's Android version: the dialogs' builder and the version test.
-	/// </summary>
-	public static class VersionCheck
-	{
-		public static AlertDialog GetBuilder(Activity activity)
-		{
-			return new AlertDialog.Builder(activity).Create();
-		}
+    /// <summary>
+    /// What depends on the device's Android version: the dialogs' builder and the version test.
+    /// </summary>
+    public static class VersionCheck
+    {
+        public static AlertDialog GetBuilder(Activity activity)
+        {
+            return new AlertDialog.Builder(activity).Create();
+        }
 
-		public static bool IsVersionSdkAbove(BuildVersionCodes version)
-		{
-			return Build.VERSION.SdkInt > version;
-		}
-	}
+        public static bool IsVersionSdkAbove(BuildVersionCodes version)
+        {
+            return Build.VERSION.SdkInt > version;
+        }
+    }
 }
