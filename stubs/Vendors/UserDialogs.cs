@@ -62,8 +62,6 @@ namespace Acr.UserDialogs
 	/// <summary>The dialogs the app shows.</summary>
 	public interface IUserDialogs
 	{
-		IDisposable Alert(AlertConfig config);
-		IDisposable Confirm(ConfirmConfig config);
 		IDisposable Prompt(PromptConfig config);
 		Task AlertAsync(AlertConfig config);
 		Task<bool> ConfirmAsync(ConfirmConfig config);

@@ -148,21 +148,9 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 			return this;
 		}
 
-		public MvxFluentBindingDescription<TTarget> For(string targetPropertyName)
-		{
-			TargetName = targetPropertyName;
-			return this;
-		}
-
 		public MvxFluentBindingDescription<TTarget> To<TSource>(Expression<Func<TSource, object>> sourceProperty)
 		{
 			SourcePath = PathOf(sourceProperty);
-			return this;
-		}
-
-		public MvxFluentBindingDescription<TTarget> To(string sourcePropertyPath)
-		{
-			SourcePath = sourcePropertyPath;
 			return this;
 		}
 	}
@@ -180,21 +168,9 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 			return this;
 		}
 
-		public MvxFluentBindingDescription<TTarget, TSource> For(string targetPropertyName)
-		{
-			TargetName = targetPropertyName;
-			return this;
-		}
-
 		public MvxFluentBindingDescription<TTarget, TSource> To(Expression<Func<TSource, object>> sourceProperty)
 		{
 			SourcePath = PathOf(sourceProperty);
-			return this;
-		}
-
-		public MvxFluentBindingDescription<TTarget, TSource> To(string sourcePropertyPath)
-		{
-			SourcePath = sourcePropertyPath;
 			return this;
 		}
 
@@ -220,11 +196,6 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 			var d = new MvxFluentBindingDescription<TTarget, TSource>(owner, target);
 			descriptions.Add(d.ApplyFromSet);
 			return d;
-		}
-
-		public MvxFluentBindingDescription<TOwner, TSource> Bind()
-		{
-			return Bind(owner);
 		}
 
 		public void Apply()
@@ -509,23 +480,8 @@ namespace Cirrious.MvvmCross.Binding.BindingContext
 
 namespace Cirrious.MvvmCross.Binding.Droid.Views
 {
-	/// <summary>A list view whose rows come from its ItemsSource (each row shows the item's text).</summary>
-	public class MvxListView : Android.Widget.ListView
+	/// <summary>A namespace the app imports; it holds nothing the app uses.</summary>
+	internal static class Namespace
 	{
-		private System.Collections.IEnumerable itemsSource;
-
-		public MvxListView(Android.Content.Context context, Android.Util.IAttributeSet attrs) : base(context, attrs)
-		{
-		}
-
-		public System.Collections.IEnumerable ItemsSource
-		{
-			get { return itemsSource; }
-			set
-			{
-				itemsSource = value;
-				Adapter = new Android.Widget.ArrayAdapter(Context, Android.Resource.Layout.SimpleListItem1, 0, value);
-			}
-		}
 	}
 }

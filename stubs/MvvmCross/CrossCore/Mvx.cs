@@ -16,23 +16,8 @@ namespace Cirrious.CrossCore
 		}
 
 		public static T Resolve<T>() where T : class { return (T)Container.Resolve(typeof(T)); }
-		public static object Resolve(Type type) { return Container.Resolve(type); }
-		public static bool CanResolve<T>() where T : class { return Container.CanResolve(typeof(T)); }
-		public static bool CanResolve(Type type) { return Container.CanResolve(type); }
-
-		public static bool TryResolve<T>(out T resolved) where T : class
-		{
-			resolved = CanResolve<T>() ? Resolve<T>() : null;
-			return resolved != null;
-		}
 
 		public static void RegisterSingleton<T>(T instance) where T : class { Container.RegisterSingleton(typeof(T), instance); }
-		public static void RegisterSingleton<T>(Func<T> constructor) where T : class { Container.RegisterLazySingleton(typeof(T), () => constructor()); }
-		public static void RegisterType<TInterface, TType>() where TInterface : class where TType : class, TInterface { Container.RegisterType(typeof(TInterface), () => Container.IocConstruct(typeof(TType))); }
-		public static void RegisterType<TInterface>(Func<TInterface> constructor) where TInterface : class { Container.RegisterType(typeof(TInterface), () => constructor()); }
-		public static void LazyConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface { Container.RegisterLazySingleton(typeof(TInterface), () => Container.IocConstruct(typeof(TType))); }
-		public static void ConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface { Container.RegisterSingleton(typeof(TInterface), Container.IocConstruct(typeof(TType))); }
-		public static T IocConstruct<T>() where T : class { return (T)Container.IocConstruct(typeof(T)); }
 		public static object IocConstruct(Type type) { return Container.IocConstruct(type); }
 
 		public static void Trace(string message, params object[] args) { Write("mvx:Diagnostic", message, args); }
@@ -71,8 +56,6 @@ namespace Cirrious.CrossCore.Exceptions
 	public class MvxException : Exception
 	{
 		public MvxException(string message) : base(message) { }
-		public MvxException(string message, params object[] args) : base(string.Format(message, args)) { }
-		public MvxException(Exception inner, string message) : base(message, inner) { }
 	}
 
 	/// <summary>A service that the container cannot resolve.</summary>
@@ -138,15 +121,6 @@ namespace Cirrious.CrossCore.IoC
 			lock (resolvers)
 			{
 				resolvers[type] = () => instance;
-			}
-		}
-
-		public void RegisterLazySingleton(Type type, Func<object> constructor)
-		{
-			var lazy = new Lazy<object>(constructor, System.Threading.LazyThreadSafetyMode.ExecutionAndPublication);
-			lock (resolvers)
-			{
-				resolvers[type] = () => lazy.Value;
 			}
 		}
 
@@ -230,7 +204,6 @@ namespace Cirrious.CrossCore.IoC
 				}
 			}
 		}
-
 	}
 }
 
@@ -294,55 +267,25 @@ namespace Cirrious.CrossCore.Core
 
 namespace Cirrious.CrossCore.Platform
 {
-	/// <summary>Trace levels.</summary>
-	public enum MvxTraceLevel
+	/// <summary>A namespace the app imports; it holds nothing the app uses.</summary>
+	internal static class Namespace
 	{
-		Diagnostic,
-		Warning,
-		Error
 	}
 }
 
 namespace Cirrious.CrossCore.Plugins
 {
-	/// <summary>A plugin (the messenger and web browser plugins are registered by the setup).</summary>
-	public interface IMvxPlugin
+	/// <summary>A namespace the app imports; it holds nothing the app uses.</summary>
+	internal static class Namespace
 	{
-		void Load();
 	}
 }
 
 namespace Cirrious.CrossCore.Converters
 {
-	/// <summary>Converts bound values.</summary>
-	public interface IMvxValueConverter
+	/// <summary>A namespace the app imports; it holds nothing the app uses.</summary>
+	internal static class Namespace
 	{
-		object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture);
-		object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture);
-	}
-
-	/// <summary>A typed value converter.</summary>
-	public abstract class MvxValueConverter<TFrom, TTo> : IMvxValueConverter
-	{
-		protected virtual TTo Convert(TFrom value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
-		{
-			throw new NotImplementedException();
-		}
-
-		protected virtual TFrom ConvertBack(TTo value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
-		{
-			throw new NotImplementedException();
-		}
-
-		object IMvxValueConverter.Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
-		{
-			return Convert((TFrom)value, targetType, parameter, culture);
-		}
-
-		object IMvxValueConverter.ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
-		{
-			return ConvertBack((TTo)value, targetType, parameter, culture);
-		}
 	}
 }
 

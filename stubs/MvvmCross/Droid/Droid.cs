@@ -61,7 +61,6 @@ namespace Cirrious.MvvmCross.Droid.Platform
 			Mvx.RegisterSingleton<IMvxMainThreadDispatcher>(MvxMainThreadDispatcher.Instance);
 			Mvx.RegisterSingleton<IMvxAndroidCurrentTopActivity>(new MvxAndroidCurrentTopActivity());
 			Mvx.RegisterSingleton<Cirrious.MvvmCross.Plugins.Messenger.IMvxMessenger>(new Cirrious.MvvmCross.Plugins.Messenger.MvxMessengerHub());
-			Mvx.RegisterSingleton<Cirrious.MvvmCross.Plugins.WebBrowser.IMvxWebBrowserTask>(new Cirrious.MvvmCross.Plugins.WebBrowser.MvxWebBrowserTask());
 			var views = new Cirrious.MvvmCross.Droid.Views.MvxAndroidViewsContainer(GetViewAssemblies().Distinct());
 			Mvx.RegisterSingleton<IMvxViewDispatcher>(new Cirrious.MvvmCross.Droid.Views.MvxAndroidViewDispatcher(views));
 			var app = CreateApp();

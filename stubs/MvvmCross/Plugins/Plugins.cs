@@ -1,9 +1,8 @@
-// Replacement of MvvmCross 3's messenger plugin (Cirrious.MvvmCross.Plugins.Messenger) and web
-// browser plugin (Cirrious.MvvmCross.Plugins.WebBrowser), registered by the setup.
+// Replacement of MvvmCross 3's messenger plugin (Cirrious.MvvmCross.Plugins.Messenger), registered by
+// the setup, and the web browser plugin's namespace (Cirrious.MvvmCross.Plugins.WebBrowser).
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Cirrious.CrossCore.Core;
 
 namespace Cirrious.MvvmCross.Plugins.Messenger
 {
@@ -52,10 +51,7 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
 	public interface IMvxMessenger
 	{
 		MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
-		MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
-		MvxSubscriptionToken SubscribeOnThreadPoolThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
 		void Unsubscribe<TMessage>(MvxSubscriptionToken subscriptionToken) where TMessage : MvxMessage;
-		bool HasSubscriptionsFor<TMessage>() where TMessage : MvxMessage;
 		int CountSubscriptionsFor<TMessage>() where TMessage : MvxMessage;
 		void Publish<TMessage>(TMessage message) where TMessage : MvxMessage;
 	}
@@ -84,16 +80,6 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
 		public MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
 		{
 			return Add<TMessage>(m => deliveryAction((TMessage)m), reference);
-		}
-
-		public MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
-		{
-			return Add<TMessage>(m => MvxMainThreadDispatcher.Instance.RequestMainThreadAction(() => deliveryAction((TMessage)m)), reference);
-		}
-
-		public MvxSubscriptionToken SubscribeOnThreadPoolThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
-		{
-			return Add<TMessage>(m => System.Threading.ThreadPool.QueueUserWorkItem(_ => deliveryAction((TMessage)m)), reference);
 		}
 
 		private MvxSubscriptionToken Add<TMessage>(Action<object> deliver, MvxReference reference)
@@ -155,11 +141,6 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
 			}
 		}
 
-		public bool HasSubscriptionsFor<TMessage>() where TMessage : MvxMessage
-		{
-			return CountSubscriptionsFor<TMessage>() > 0;
-		}
-
 		public int CountSubscriptionsFor<TMessage>() where TMessage : MvxMessage
 		{
 			return Live(typeof(TMessage)).Count;
@@ -182,21 +163,8 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
 
 namespace Cirrious.MvvmCross.Plugins.WebBrowser
 {
-	/// <summary>Opens a web page in the browser.</summary>
-	public interface IMvxWebBrowserTask
+	/// <summary>A namespace the app imports; it holds nothing the app uses.</summary>
+	internal static class Namespace
 	{
-		void ShowWebPage(string url);
-	}
-
-	/// <summary>Opens the page with a view intent (the device records it).</summary>
-	public class MvxWebBrowserTask : IMvxWebBrowserTask
-	{
-		public void ShowWebPage(string url)
-		{
-			var intent = new Android.Content.Intent(Android.Content.Intent.ActionView);
-			intent.SetData(Android.Net.Uri.Parse(url));
-			intent.AddFlags(Android.Content.ActivityFlags.NewTask);
-			Android.App.Application.Context.StartActivity(intent);
-		}
 	}
 }

@@ -102,28 +102,11 @@ namespace Cirrious.MvvmCross.ViewModels
 
 		/// <summary>The request that created this view model.</summary>
 		public MvxViewModelRequest Request { get; internal set; }
-
-		/// <summary>Closes the view of this view model (the top activity, if it shows this view model).</summary>
-		protected bool Close(IMvxViewModel viewModel)
-		{
-			var top = Android.App.TaskStack.Top as Cirrious.MvvmCross.Droid.Views.MvxActivity;
-			if (top != null && top.ViewModel == viewModel)
-			{
-				InvokeOnMainThread(top.Finish);
-				return true;
-			}
-			return false;
-		}
 	}
 
 	/// <summary>A request to show a view model, with its parameters.</summary>
 	public class MvxViewModelRequest
 	{
-		public MvxViewModelRequest()
-		{
-			ParameterValues = new Dictionary<string, string>();
-		}
-
 		public MvxViewModelRequest(Type viewModelType, IDictionary<string, string> parameterValues)
 		{
 			ViewModelType = viewModelType;
@@ -268,16 +251,6 @@ namespace Cirrious.MvvmCross.ViewModels
 		{
 		}
 
-		protected IEnumerable<Type> CreatableTypes()
-		{
-			return Cirrious.CrossCore.IoC.MvxTypeExtensions.CreatableTypes(GetType().Assembly);
-		}
-
-		protected void RegisterAppStart<TViewModel>() where TViewModel : IMvxViewModel
-		{
-			Mvx.RegisterSingleton<IMvxAppStart>(new MvxAppStart<TViewModel>());
-		}
-
 		protected void RegisterAppStart(IMvxAppStart appStart)
 		{
 			Mvx.RegisterSingleton<IMvxAppStart>(appStart);
@@ -290,21 +263,10 @@ namespace Cirrious.MvvmCross.ViewModels
 		void Start(object hint = null);
 	}
 
-	/// <summary>An app start that shows the view model T.</summary>
-	public class MvxAppStart<TViewModel> : MvxNavigatingObject, IMvxAppStart where TViewModel : IMvxViewModel
-	{
-		public void Start(object hint = null)
-		{
-			ShowViewModel<TViewModel>(hint);
-		}
-	}
-
 	/// <summary>A command.</summary>
 	public interface IMvxCommand : ICommand
 	{
-		void RaiseCanExecuteChanged();
 		void Execute();
-		bool CanExecute();
 	}
 
 	/// <summary>A command that runs an action.</summary>
@@ -322,7 +284,6 @@ namespace Cirrious.MvvmCross.ViewModels
 		public event EventHandler CanExecuteChanged;
 
 		public bool CanExecute(object parameter) { return canExecute == null || canExecute(); }
-		public bool CanExecute() { return CanExecute(null); }
 
 		public void Execute(object parameter)
 		{
@@ -333,15 +294,6 @@ namespace Cirrious.MvvmCross.ViewModels
 		}
 
 		public void Execute() { Execute(null); }
-
-		public void RaiseCanExecuteChanged()
-		{
-			var h = CanExecuteChanged;
-			if (h != null)
-			{
-				h(this, EventArgs.Empty);
-			}
-		}
 	}
 
 	/// <summary>A command that runs an action with a parameter.</summary>
@@ -361,7 +313,6 @@ namespace Cirrious.MvvmCross.ViewModels
 		public bool CanExecute(object parameter) { return canExecute == null || canExecute(Cast(parameter)); }
 
 		private static T Cast(object parameter) { return parameter is T ? (T)parameter : default(T); }
-		public bool CanExecute() { return CanExecute(null); }
 
 		public void Execute(object parameter)
 		{
@@ -372,15 +323,6 @@ namespace Cirrious.MvvmCross.ViewModels
 		}
 
 		public void Execute() { Execute(null); }
-
-		public void RaiseCanExecuteChanged()
-		{
-			var h = CanExecuteChanged;
-			if (h != null)
-			{
-				h(this, EventArgs.Empty);
-			}
-		}
 	}
 }
 
@@ -395,6 +337,5 @@ namespace Cirrious.MvvmCross.Views
 	/// <summary>A view with a view model.</summary>
 	public interface IMvxView
 	{
-		Cirrious.MvvmCross.ViewModels.IMvxViewModel ViewModel { get; set; }
 	}
 }
