@@ -72,8 +72,7 @@ namespace Device
 			Context.DataDir = host.DataDir;
 			host.App = Assembly.Load("Checkpoint");
 			ResourceTable.Load(host.App);
-			var appType = host.App.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>() != null);
-			var app = appType == null ? new Application() : (Application)Activator.CreateInstance(appType);
+			var app = new Application();
 			Application.SetCurrent(app);
 			var battery = new Intent(Intent.ActionBatteryChanged);
 			battery.PutExtra(BatteryManager.ExtraStatus, (int)BatteryStatus.Discharging);
