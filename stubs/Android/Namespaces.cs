@@ -139,3 +139,17 @@ namespace Android.Media
 	{
 	}
 }
+
+namespace Android.Preferences
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Android.Animation
+{
+	internal static class Namespace
+	{
+	}
+}

@@ -29,23 +29,12 @@ namespace Android.App
 		{
 		}
 
-		public Activity(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer)
-		{
-		}
-
 		/// <summary>Where the activity is in its lifecycle.</summary>
 		public ActivityState State { get; internal set; }
 
 		public Intent Intent { get; set; }
 
 		public bool IsFinishing { get; internal set; }
-
-		public bool IsDestroyed
-		{
-			get { return State == ActivityState.Destroyed; }
-		}
-
-		public string Title { get; set; }
 
 		public Window Window
 		{
@@ -69,19 +58,9 @@ namespace Android.App
 			get { return new LayoutInflater(this); }
 		}
 
-		public Application Application
-		{
-			get { return (Application)Application.Context; }
-		}
-
 		public string LocalClassName
 		{
 			get { return GetType().FullName; }
-		}
-
-		public ComponentName ComponentName
-		{
-			get { return new ComponentName(this, GetType()); }
 		}
 
 		public View CurrentFocus
@@ -93,18 +72,6 @@ namespace Android.App
 		{
 			Window.ContentFrame.RemoveAllViews();
 			LayoutInflater.Inflate(layoutResID, Window.ContentFrame, true);
-		}
-
-		public virtual void SetContentView(View view)
-		{
-			Window.ContentFrame.RemoveAllViews();
-			Window.ContentFrame.AddView(view);
-		}
-
-		public virtual void SetContentView(View view, ViewGroup.LayoutParams @params)
-		{
-			view.LayoutParameters = @params;
-			SetContentView(view);
 		}
 
 		public View FindViewById(int id)
@@ -129,11 +96,6 @@ namespace Android.App
 			{
 				new Handler(looper).Post(action);
 			}
-		}
-
-		public void RunOnUiThread(Java.Lang.IRunnable action)
-		{
-			RunOnUiThread(action.Run);
 		}
 
 		/// <summary>Closes this activity: it is paused, stopped and destroyed, and the one below resumes.</summary>
@@ -179,18 +141,8 @@ namespace Android.App
 			new Handler(Looper.MainLooper).Post(() => OnRequestPermissionsResult(requestCode, permissions, results));
 		}
 
-		public Permission CheckSelfPermission(string permission)
-		{
-			return Permission.Granted;
-		}
-
 		public virtual void OnWindowFocusChanged(bool hasFocus)
 		{
-		}
-
-		public virtual bool OnTouchEvent(MotionEvent e)
-		{
-			return false;
 		}
 
 		protected virtual void OnCreate(Bundle savedInstanceState)
@@ -226,18 +178,6 @@ namespace Android.App
 		}
 
 		protected virtual void OnDestroy()
-		{
-		}
-
-		protected virtual void OnSaveInstanceState(Bundle outState)
-		{
-		}
-
-		protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
-		{
-		}
-
-		protected virtual void OnNewIntent(Intent intent)
 		{
 		}
 
@@ -288,13 +228,5 @@ namespace Android.App
 			OnDestroy();
 			State = ActivityState.Destroyed;
 		}
-	}
-
-	/// <summary>The result of an activity started for a result.</summary>
-	public enum Result
-	{
-		Canceled = 0,
-		Ok = -1,
-		FirstUser = 1
 	}
 }

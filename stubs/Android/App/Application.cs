@@ -1,5 +1,4 @@
 // Stand-in of Android.App.Application: the app's process-wide context.
-using System;
 using System.Threading;
 
 namespace Android.App
@@ -13,20 +12,10 @@ namespace Android.App
 		{
 		}
 
-		public Application(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer)
-		{
-		}
-
 		/// <summary>The application context of the running app.</summary>
 		public static Android.Content.Context Context
 		{
 			get { return current; }
-		}
-
-		/// <summary>The synchronization context of the UI thread.</summary>
-		public static SynchronizationContext SynchronizationContext
-		{
-			get { return LooperSynchronizationContext.Instance; }
 		}
 
 		/// <summary>Makes app the running application (called by the device when the process starts).</summary>
@@ -38,7 +27,6 @@ namespace Android.App
 		public virtual void OnCreate()
 		{
 		}
-
 	}
 
 	/// <summary>Posts continuations to the UI thread's looper.</summary>

@@ -11,14 +11,6 @@ namespace Android.Content
 	/// <summary>A dialog as its listeners see it.</summary>
 	public interface IDialogInterface : Android.Runtime.IJavaObject
 	{
-		void Cancel();
-		void Dismiss();
-	}
-
-	/// <summary>Called when a dialog's button is clicked.</summary>
-	public interface IDialogInterfaceOnClickListener : Android.Runtime.IJavaObject
-	{
-		void OnClick(IDialogInterface dialog, int which);
 	}
 
 	/// <summary>Called when a dialog is dismissed.</summary>
@@ -31,12 +23,6 @@ namespace Android.Content
 	public interface IDialogInterfaceOnShowListener : Android.Runtime.IJavaObject
 	{
 		void OnShow(IDialogInterface dialog);
-	}
-
-	/// <summary>Called when a dialog is cancelled.</summary>
-	public interface IDialogInterfaceOnCancelListener : Android.Runtime.IJavaObject
-	{
-		void OnCancel(IDialogInterface dialog);
 	}
 
 	/// <summary>A click on a dialog's button.</summary>
@@ -68,7 +54,6 @@ namespace Android.App
 
 		private IDialogInterfaceOnDismissListener dismissListener;
 		private IDialogInterfaceOnShowListener showListener;
-		private IDialogInterfaceOnCancelListener cancelListener;
 
 		public Dialog(Context context) : this(context, 0)
 		{
@@ -95,51 +80,15 @@ namespace Android.App
 
 		public event EventHandler CancelEvent;
 
-		public bool IsShowing
-		{
-			get { lock (Showing) { return Showing.Contains(this); } }
-		}
-
-		public LayoutInflater LayoutInflater
-		{
-			get { return new LayoutInflater(Context); }
-		}
-
-		public virtual void SetContentView(int layoutResID)
-		{
-			Window.ContentFrame.RemoveAllViews();
-			LayoutInflater.Inflate(layoutResID, Window.ContentFrame, true);
-		}
-
 		public virtual void SetContentView(View view)
 		{
 			Window.ContentFrame.RemoveAllViews();
 			Window.ContentFrame.AddView(view);
 		}
 
-		public View FindViewById(int id)
-		{
-			return Window.FindViewById(id);
-		}
-
-		public T FindViewById<T>(int id) where T : View
-		{
-			return (T)Window.FindViewById(id);
-		}
-
 		public virtual void SetTitle(string title)
 		{
 			Title = title;
-		}
-
-		public void SetTitle(int titleId)
-		{
-			SetTitle(Context.Resources.GetString(titleId));
-		}
-
-		public void SetCancelable(bool flag)
-		{
-			Cancelable = flag;
 		}
 
 		public void SetCanceledOnTouchOutside(bool cancel)
@@ -154,11 +103,6 @@ namespace Android.App
 		public void SetOnShowListener(IDialogInterfaceOnShowListener l)
 		{
 			showListener = l;
-		}
-
-		public void SetOnCancelListener(IDialogInterfaceOnCancelListener l)
-		{
-			cancelListener = l;
 		}
 
 		protected virtual void OnCreate(Android.OS.Bundle savedInstanceState)
@@ -193,14 +137,6 @@ namespace Android.App
 			}
 		}
 
-		public void Hide()
-		{
-			lock (Showing)
-			{
-				Showing.Remove(this);
-			}
-		}
-
 		/// <summary>Closes the dialog and tells the dismiss listeners.</summary>
 		public virtual void Dismiss()
 		{
@@ -221,16 +157,12 @@ namespace Android.App
 			}
 		}
 
-		/// <summary>Cancels the dialog (as the back key does): the cancel listeners, then dismiss.</summary>
+		/// <summary>Cancels the dialog (as the back key does): the cancel event, then dismiss.</summary>
 		public virtual void Cancel()
 		{
 			if (CancelEvent != null)
 			{
 				CancelEvent(this, EventArgs.Empty);
-			}
-			if (cancelListener != null)
-			{
-				cancelListener.OnCancel(this);
 			}
 			Dismiss();
 		}
@@ -285,10 +217,6 @@ namespace Android.App
 			}
 		}
 
-		public void SetIcon(int iconId)
-		{
-		}
-
 		/// <summary>The positive (-1), negative (-2) or neutral (-3) button.</summary>
 		public Button GetButton(int whichButton)
 		{
@@ -322,15 +250,6 @@ namespace Android.App
 				this.context = context;
 			}
 
-			public Builder(Context context, int themeResId) : this(context)
-			{
-			}
-
-			public Context Context
-			{
-				get { return context; }
-			}
-
 			private Builder Step(Action<AlertDialog> step)
 			{
 				steps.Add(step);
@@ -338,27 +257,11 @@ namespace Android.App
 			}
 
 			public Builder SetTitle(string title) { return Step(d => d.SetTitle(title)); }
-			public Builder SetTitle(int titleId) { return SetTitle(context.Resources.GetString(titleId)); }
 			public Builder SetMessage(string message) { return Step(d => d.SetMessage(message)); }
-			public Builder SetMessage(int messageId) { return SetMessage(context.Resources.GetString(messageId)); }
 			public Builder SetView(View view) { return Step(d => d.SetView(view)); }
-			public Builder SetView(int layoutResId) { return Step(d => d.SetView(LayoutInflater.From(context).Inflate(layoutResId, null))); }
-			public Builder SetIcon(int iconId) { return this; }
-			public Builder SetCancelable(bool cancelable) { return Step(d => d.SetCancelable(cancelable)); }
-			public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener l) { return Step(d => d.SetOnDismissListener(l)); }
-			public Builder SetOnCancelListener(IDialogInterfaceOnCancelListener l) { return Step(d => d.SetOnCancelListener(l)); }
 
 			public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { return Step(d => d.SetButton(DialogButtons.Positive, text, handler)); }
 			public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { return Step(d => d.SetButton(DialogButtons.Negative, text, handler)); }
-			public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetPositiveButton(context.Resources.GetString(textId), handler); }
-			public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) { return SetNegativeButton(context.Resources.GetString(textId), handler); }
-			public Builder SetPositiveButton(string text, IDialogInterfaceOnClickListener l) { return SetPositiveButton(text, Wrap(l)); }
-			public Builder SetNegativeButton(string text, IDialogInterfaceOnClickListener l) { return SetNegativeButton(text, Wrap(l)); }
-
-			private static EventHandler<DialogClickEventArgs> Wrap(IDialogInterfaceOnClickListener l)
-			{
-				return l == null ? (EventHandler<DialogClickEventArgs>)null : (s, e) => l.OnClick((IDialogInterface)s, e.Which);
-			}
 
 			public AlertDialog Create()
 			{
@@ -367,13 +270,6 @@ namespace Android.App
 				{
 					step(d);
 				}
-				return d;
-			}
-
-			public AlertDialog Show()
-			{
-				var d = Create();
-				d.Show();
 				return d;
 			}
 		}

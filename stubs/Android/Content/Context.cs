@@ -1,6 +1,5 @@
 // Stand-in of Android.Content.Context and ContextWrapper: resources, assets, preferences,
 // activities, broadcasts and system services of the device.
-using System;
 using System.Collections.Generic;
 using Android.Content.Res;
 using Android.OS;
@@ -10,11 +9,7 @@ namespace Android.Content
 	/// <summary>How a preferences file is opened (only private here).</summary>
 	public enum FileCreationMode
 	{
-		Private = 0,
-		WorldReadable = 1,
-		WorldWriteable = 2,
-		Append = 32768,
-		MultiProcess = 4
+		Private = 0
 	}
 
 	/// <summary>The app's environment: its resources, assets, preferences and system services.</summary>
@@ -108,11 +103,6 @@ namespace Android.Content
 			return Resources.GetString(resId);
 		}
 
-		public string GetString(int resId, params Java.Lang.Object[] formatArgs)
-		{
-			return Resources.GetString(resId, formatArgs);
-		}
-
 		public virtual void SetTheme(int resid)
 		{
 		}
@@ -134,11 +124,6 @@ namespace Android.Content
 		public virtual void StartActivity(Intent intent)
 		{
 			Android.App.TaskStack.Start(intent, this);
-		}
-
-		public void StartActivity(Type type)
-		{
-			StartActivity(new Intent(this, type));
 		}
 
 		/// <summary>Registers a receiver; returns the current sticky broadcast of the filter's action, if any.</summary>
@@ -231,25 +216,13 @@ namespace Android.Content
 	/// <summary>A context that hands everything on to a base context.</summary>
 	public class ContextWrapper : Context
 	{
-		private Context baseContext;
-
 		public ContextWrapper()
 		{
 		}
 
-		public ContextWrapper(Context baseContext)
-		{
-			this.baseContext = baseContext;
-		}
-
 		public Context BaseContext
 		{
-			get { return baseContext ?? this; }
-		}
-
-		protected void AttachBaseContext(Context context)
-		{
-			baseContext = context;
+			get { return this; }
 		}
 	}
 
@@ -257,10 +230,6 @@ namespace Android.Content
 	public class ContextThemeWrapper : ContextWrapper
 	{
 		public ContextThemeWrapper()
-		{
-		}
-
-		public ContextThemeWrapper(Context baseContext, int themeResId) : base(baseContext)
 		{
 		}
 	}
@@ -281,10 +250,6 @@ namespace Android.Content
 	public class IntentFilter : Java.Lang.Object
 	{
 		internal readonly List<string> Actions = new List<string>();
-
-		public IntentFilter()
-		{
-		}
 
 		public IntentFilter(string action)
 		{

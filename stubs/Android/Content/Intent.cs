@@ -10,14 +10,8 @@ namespace Android.Content
 	public enum ActivityFlags
 	{
 		GrantReadUriPermission = 1,
-		GrantWriteUriPermission = 2,
-		NoHistory = 0x40000000,
-		SingleTop = 0x20000000,
 		NewTask = 0x10000000,
-		ClearTop = 0x04000000,
-		ClearTask = 0x00008000,
-		ReorderToFront = 0x00020000,
-		NoAnimation = 0x00010000
+		ClearTask = 0x00008000
 	}
 
 	/// <summary>An activity class by name.</summary>
@@ -29,11 +23,6 @@ namespace Android.Content
 		}
 
 		public Type Type { get; private set; }
-
-		public string ClassName
-		{
-			get { return Type.FullName; }
-		}
 	}
 
 	/// <summary>A request to start an activity (by class) or to act (by action), with extras.</summary>
@@ -51,10 +40,6 @@ namespace Android.Content
 
 		private Bundle extras = new Bundle();
 
-		public Intent()
-		{
-		}
-
 		public Intent(string action)
 		{
 			Action = action;
@@ -63,16 +48,6 @@ namespace Android.Content
 		public Intent(Context packageContext, Type type)
 		{
 			Component = new ComponentName(packageContext, type);
-		}
-
-		public Intent(Intent other)
-		{
-			Action = other.Action;
-			Component = other.Component;
-			Flags = other.Flags;
-			Type = other.Type;
-			Data = other.Data;
-			extras = new Bundle(other.extras);
 		}
 
 		public string Action { get; set; }
@@ -84,11 +59,6 @@ namespace Android.Content
 		public string Type { get; set; }
 
 		public Android.Net.Uri Data { get; set; }
-
-		public Bundle Extras
-		{
-			get { return extras; }
-		}
 
 		public Intent SetType(string type)
 		{
@@ -108,12 +78,6 @@ namespace Android.Content
 			return this;
 		}
 
-		public Intent SetFlags(ActivityFlags flags)
-		{
-			Flags = flags;
-			return this;
-		}
-
 		public static Intent CreateChooser(Intent target, string title)
 		{
 			var chooser = new Intent(ActionChooser);
@@ -124,12 +88,6 @@ namespace Android.Content
 
 		public Intent PutExtra(string name, string value) { extras.Values[name] = value; return this; }
 		public Intent PutExtra(string name, int value) { extras.Values[name] = value; return this; }
-		public Intent PutExtra(string name, long value) { extras.Values[name] = value; return this; }
-		public Intent PutExtra(string name, bool value) { extras.Values[name] = value; return this; }
-		public Intent PutExtra(string name, double value) { extras.Values[name] = value; return this; }
-		public Intent PutExtra(string name, float value) { extras.Values[name] = value; return this; }
-		public Intent PutExtra(string name, string[] value) { extras.Values[name] = value; return this; }
-		public Intent PutExtra(string name, Bundle value) { extras.Values[name] = value; return this; }
 		public Intent PutExtra(string name, Java.Lang.Object value) { extras.Values[name] = value; return this; }
 
 		public string GetStringExtra(string name) { return extras.GetString(name); }
@@ -152,11 +110,6 @@ namespace Android.Net
 		public static Uri Parse(string uriString)
 		{
 			return new Uri(uriString);
-		}
-
-		public string Scheme
-		{
-			get { int i = text.IndexOf(':'); return i < 0 ? null : text.Substring(0, i); }
 		}
 
 		public override string ToString()

@@ -19,26 +19,14 @@ namespace Android.Content.Res
 		public Configuration(Configuration other)
 		{
 			Locale = other.Locale;
-			Orientation = other.Orientation;
 		}
 
 		public Java.Util.Locale Locale { get; set; }
-
-		public Android.Content.Res.Orientation Orientation { get; set; } = Orientation.Portrait;
 
 		public void SetLocale(Java.Util.Locale locale)
 		{
 			Locale = locale;
 		}
-
-	}
-
-	/// <summary>Screen orientation of a configuration.</summary>
-	public enum Orientation
-	{
-		Undefined = 0,
-		Portrait = 1,
-		Landscape = 2
 	}
 
 	/// <summary>The app's resources: strings, dimensions, colours and ids, by the current locale.</summary>
@@ -102,48 +90,6 @@ namespace Android.Content.Res
 			return Value("string", "string", id);
 		}
 
-		public string GetString(int id, params Java.Lang.Object[] formatArgs)
-		{
-			return string.Format(CultureInfo.InvariantCulture, JavaFormat(GetString(id)), Array.ConvertAll(formatArgs, a => (object)(a == null ? null : a.ToString())));
-		}
-
-		private static string JavaFormat(string f)
-		{
-			var sb = new global::System.Text.StringBuilder();
-			int n = 0;
-			for (int i = 0; i < f.Length; i++)
-			{
-				if (f[i] == '%' && i + 1 < f.Length)
-				{
-					int j = i + 1;
-					int arg = -1;
-					int k = j;
-					while (k < f.Length && char.IsDigit(f[k])) k++;
-					if (k < f.Length && f[k] == '$' && k > j)
-					{
-						arg = int.Parse(f.Substring(j, k - j)) - 1;
-						j = k + 1;
-					}
-					while (j < f.Length && !char.IsLetter(f[j]) && f[j] != '%') j++;
-					if (j < f.Length && f[j] == '%')
-					{
-						sb.Append('%');
-						i = j;
-						continue;
-					}
-					sb.Append('{').Append(arg >= 0 ? arg : n++).Append('}');
-					i = j;
-					continue;
-				}
-				if (f[i] == '{' || f[i] == '}')
-				{
-					sb.Append(f[i]);
-				}
-				sb.Append(f[i]);
-			}
-			return sb.ToString();
-		}
-
 		public float GetDimension(int id)
 		{
 			return ResourceTable.ParseDimension(Value("dimension", "dimen", id), DisplayMetrics);
@@ -157,21 +103,6 @@ namespace Android.Content.Res
 		public int GetColor(int id)
 		{
 			return ResourceTable.ParseColor(Value("color", "color", id));
-		}
-
-		public int GetColor(int id, object theme)
-		{
-			return GetColor(id);
-		}
-
-		public int GetInteger(int id)
-		{
-			return int.Parse(Value("integer", "integer", id), CultureInfo.InvariantCulture);
-		}
-
-		public bool GetBoolean(int id)
-		{
-			return bool.Parse(Value("boolean", "bool", id));
 		}
 
 		/// <summary>The id of a resource by name and type ("string", "drawable", "id", …), or 0.</summary>
@@ -203,12 +134,6 @@ namespace Android.Content.Res
 			}
 			return File.OpenRead(path);
 		}
-
-		public string[] List(string path)
-		{
-			string dir = Path.Combine(ResourceTable.AssetsDir ?? "Assets", path);
-			return Directory.Exists(dir) ? Array.ConvertAll(Directory.GetFileSystemEntries(dir), Path.GetFileName) : new string[0];
-		}
 	}
 
 	/// <summary>The values of a view's styled attributes from its layout XML.</summary>
@@ -234,8 +159,6 @@ namespace Android.Content.Res
 			string name = ResourceTable.NameOf("attribute", attrs[index]);
 			return name == null ? null : set.GetAttributeValue(null, name);
 		}
-
-		public string GetString(int index) { return Raw(index); }
 
 		public bool GetBoolean(int index, bool defValue)
 		{
@@ -277,42 +200,13 @@ namespace Android.Content.PM
 	/// <summary>The orientation an activity asks for.</summary>
 	public enum ScreenOrientation
 	{
-		Unspecified = -1,
-		Landscape = 0,
-		Portrait = 1,
-		User = 2,
-		Behind = 3,
-		Sensor = 4,
-		Nosensor = 5,
-		SensorPortrait = 7,
-		Locked = 14
-	}
-
-	/// <summary>Configuration changes an activity handles itself.</summary>
-	[Flags]
-	public enum ConfigChanges
-	{
-		Mcc = 1,
-		Mnc = 2,
-		Locale = 4,
-		Touchscreen = 8,
-		Keyboard = 16,
-		KeyboardHidden = 32,
-		Navigation = 64,
-		Orientation = 128,
-		ScreenLayout = 256,
-		UiMode = 512,
-		ScreenSize = 1024,
-		SmallestScreenSize = 2048,
-		LayoutDirection = 8192,
-		FontScale = 1073741824
+		Portrait = 1
 	}
 
 	/// <summary>The answer to a permission request.</summary>
 	public enum Permission
 	{
-		Granted = 0,
-		Denied = -1
+		Granted = 0
 	}
 }
 

@@ -9,13 +9,8 @@ namespace Android.Content
 	/// <summary>Named preferences of the app.</summary>
 	public interface ISharedPreferences : Android.Runtime.IJavaObject
 	{
-		IDictionary<string, object> All { get; }
-		bool Contains(string key);
 		string GetString(string key, string defValue);
 		bool GetBoolean(string key, bool defValue);
-		int GetInt(string key, int defValue);
-		long GetLong(string key, long defValue);
-		float GetFloat(string key, float defValue);
 		ISharedPreferencesEditor Edit();
 	}
 
@@ -24,13 +19,7 @@ namespace Android.Content
 	{
 		ISharedPreferencesEditor PutString(string key, string value);
 		ISharedPreferencesEditor PutBoolean(string key, bool value);
-		ISharedPreferencesEditor PutInt(string key, int value);
-		ISharedPreferencesEditor PutLong(string key, long value);
-		ISharedPreferencesEditor PutFloat(string key, float value);
-		ISharedPreferencesEditor Remove(string key);
-		ISharedPreferencesEditor Clear();
 		bool Commit();
-		void Apply();
 	}
 
 	/// <summary>Preferences in one file: each value is kept with its type.</summary>
@@ -75,16 +64,6 @@ namespace Android.Content
 			return new[] { "string", (string)value };
 		}
 
-		public IDictionary<string, object> All
-		{
-			get { lock (map) { return new Dictionary<string, object>(map); } }
-		}
-
-		public bool Contains(string key)
-		{
-			lock (map) { return map.ContainsKey(key); }
-		}
-
 		private T Get<T>(string key, T defValue)
 		{
 			lock (map)
@@ -96,9 +75,6 @@ namespace Android.Content
 
 		public string GetString(string key, string defValue) { return Get(key, defValue); }
 		public bool GetBoolean(string key, bool defValue) { return Get(key, defValue); }
-		public int GetInt(string key, int defValue) { return Get(key, defValue); }
-		public long GetLong(string key, long defValue) { return Get(key, defValue); }
-		public float GetFloat(string key, float defValue) { return Get(key, defValue); }
 
 		public ISharedPreferencesEditor Edit()
 		{
@@ -148,11 +124,6 @@ namespace Android.Content
 
 			public ISharedPreferencesEditor PutString(string key, string value) { changes[key] = value; return this; }
 			public ISharedPreferencesEditor PutBoolean(string key, bool value) { changes[key] = value; return this; }
-			public ISharedPreferencesEditor PutInt(string key, int value) { changes[key] = value; return this; }
-			public ISharedPreferencesEditor PutLong(string key, long value) { changes[key] = value; return this; }
-			public ISharedPreferencesEditor PutFloat(string key, float value) { changes[key] = value; return this; }
-			public ISharedPreferencesEditor Remove(string key) { changes[key] = null; return this; }
-			public ISharedPreferencesEditor Clear() { clear = true; return this; }
 
 			public bool Commit()
 			{
@@ -161,19 +132,6 @@ namespace Android.Content
 				clear = false;
 				return true;
 			}
-
-			public void Apply()
-			{
-				Commit();
-			}
 		}
-	}
-}
-
-namespace Android.Preferences
-{
-	/// <summary>The app's default preferences file.</summary>
-	public static class PreferenceManager
-	{
 	}
 }

@@ -14,22 +14,13 @@ namespace Android.Graphics
 			ToArgb = argb;
 		}
 
-		public Color(int r, int g, int b) : this(255, r, g, b)
-		{
-		}
-
 		public Color(int a, int r, int g, int b)
 		{
 			ToArgb = (a << 24) | ((r & 255) << 16) | ((g & 255) << 8) | (b & 255);
 		}
 
-		public byte A { get { return (byte)(ToArgb >> 24); } }
-		public byte R { get { return (byte)(ToArgb >> 16); } }
-
 		public static Color Argb(int a, int r, int g, int b) { return new Color(a, r, g, b); }
 		public static Color ParseColor(string colorString) { return new Color(Android.Content.Res.ResourceTable.ParseColor(colorString)); }
-
-		public static implicit operator int(Color c) { return c.ToArgb; }
 
 		public static readonly Color Transparent = new Color(0);
 		public static readonly Color Black = new Color(255, 0, 0, 0);
@@ -39,15 +30,6 @@ namespace Android.Graphics
 		{
 			return "#" + ToArgb.ToString("X8");
 		}
-	}
-
-	/// <summary>Font styles.</summary>
-	public enum TypefaceStyle
-	{
-		Normal = 0,
-		Bold = 1,
-		Italic = 2,
-		BoldItalic = 3
 	}
 
 	/// <summary>A font (by name; fonts are not drawn here).</summary>
@@ -60,16 +42,9 @@ namespace Android.Graphics
 
 		public string Name { get; private set; }
 
-		public static readonly Typeface Default = new Typeface("default");
-
 		public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path)
 		{
 			return new Typeface(path);
-		}
-
-		public static Typeface Create(Typeface family, TypefaceStyle style)
-		{
-			return new Typeface((family == null ? "default" : family.Name) + "-" + style);
 		}
 	}
 
@@ -82,36 +57,6 @@ namespace Android.Graphics
 		public Point()
 		{
 		}
-
-		public Point(int x, int y)
-		{
-			X = x;
-			Y = y;
-		}
-	}
-
-	/// <summary>A rectangle in pixels.</summary>
-	public class Rect : Java.Lang.Object
-	{
-		public int Left;
-		public int Top;
-		public int Right;
-		public int Bottom;
-
-		public Rect()
-		{
-		}
-
-		public Rect(int left, int top, int right, int bottom)
-		{
-			Left = left;
-			Top = top;
-			Right = right;
-			Bottom = bottom;
-		}
-
-		public int Width() { return Right - Left; }
-		public int Height() { return Bottom - Top; }
 	}
 
 	/// <summary>An image of ARGB pixels.</summary>
@@ -152,10 +97,6 @@ namespace Android.Graphics
 				}
 			}
 		}
-
-		public void Recycle()
-		{
-		}
 	}
 
 	/// <summary>Decodes images: any bytes give a blank 1 × 1 bitmap (images are not drawn here).</summary>
@@ -165,7 +106,6 @@ namespace Android.Graphics
 		/// <summary>Whether shapes are filled or outlined.</summary>
 		public sealed class Style : Java.Lang.Object
 		{
-			public static readonly Style Fill = new Style();
 			public static readonly Style Stroke = new Style();
 		}
 
@@ -218,10 +158,6 @@ namespace Android.Graphics.Drawables
 	/// <summary>A plain colour.</summary>
 	public class ColorDrawable : Drawable
 	{
-		public ColorDrawable()
-		{
-		}
-
 		public ColorDrawable(Android.Graphics.Color color)
 		{
 			Color = color;

@@ -5,23 +5,11 @@ using Android.Runtime;
 
 namespace Java.Lang
 {
-	/// <summary>The base of every Java-side object; here a plain .NET object with a fake handle.</summary>
+	/// <summary>The base of every Java-side object; here a plain .NET object.</summary>
 	public class Object : IJavaObject, IDisposable
 	{
-		private static long nextHandle = 1;
-		private readonly IntPtr handle = new IntPtr(System.Threading.Interlocked.Increment(ref nextHandle));
-
 		public Object()
 		{
-		}
-
-		public Object(IntPtr handle, JniHandleOwnership transfer)
-		{
-		}
-
-		public IntPtr Handle
-		{
-			get { return handle; }
 		}
 
 		public void Dispose()
@@ -46,11 +34,6 @@ namespace Java.Lang
 		public static implicit operator Object(long value)
 		{
 			return new Long(value);
-		}
-
-		public static implicit operator Object(bool value)
-		{
-			return new Boolean(value);
 		}
 	}
 
@@ -106,50 +89,9 @@ namespace Java.Lang
 		public Boolean(bool value) : base(value) { }
 	}
 
-	/// <summary>java.lang.Runnable.</summary>
-	public interface IRunnable : IJavaObject
-	{
-		void Run();
-	}
-
-	/// <summary>A runnable that runs an action.</summary>
-	public class Runnable : Object, IRunnable
-	{
-		private readonly Action action;
-
-		public Runnable(Action action)
-		{
-			this.action = action;
-		}
-
-		public virtual void Run()
-		{
-			if (action != null)
-			{
-				action();
-			}
-		}
-	}
-
-	/// <summary>java.lang.Thread: a real worker thread; Sleep waits on the device's virtual clock.</summary>
+	/// <summary>java.lang.Thread: Sleep waits on the device's virtual clock.</summary>
 	public class Thread : Object
 	{
-		private readonly System.Threading.Thread thread;
-
-		public Thread(Action action)
-		{
-			thread = new System.Threading.Thread(() => action()) { IsBackground = true };
-		}
-
-		public Thread(IRunnable runnable) : this(runnable.Run)
-		{
-		}
-
-		public void Start()
-		{
-			thread.Start();
-		}
-
 		/// <summary>Sleeps for millis of the device's time (the clock that the device's "wait" moves).</summary>
 		public static void Sleep(long millis)
 		{
@@ -167,12 +109,6 @@ namespace Java.Lang
 	{
 		public Throwable() { }
 		public Throwable(string message) : base(message) { }
-		public Throwable(string message, System.Exception inner) : base(message, inner) { }
-
-		public IntPtr Handle
-		{
-			get { return IntPtr.Zero; }
-		}
 
 		public void Dispose()
 		{
@@ -182,20 +118,17 @@ namespace Java.Lang
 	/// <summary>java.lang.Exception.</summary>
 	public class Exception : Throwable
 	{
-		public Exception() { }
 		public Exception(string message) : base(message) { }
 	}
 
 	/// <summary>java.lang.RuntimeException.</summary>
 	public class RuntimeException : Exception
 	{
-		public RuntimeException() { }
 		public RuntimeException(string message) : base(message) { }
 	}
 
 	/// <summary>java.lang.OutOfMemoryError.</summary>
 	public class OutOfMemoryError : Throwable
 	{
-		public OutOfMemoryError() { }
 	}
 }

@@ -6,8 +6,6 @@ namespace Java.Util
 	{
 		private static Locale defaultLocale = new Locale("en", "US");
 
-		public static readonly Locale English = new Locale("en");
-
 		public Locale(string language) : this(language, "")
 		{
 		}
@@ -26,21 +24,6 @@ namespace Java.Util
 		{
 			get { return defaultLocale; }
 			set { defaultLocale = value; }
-		}
-
-		public string DisplayLanguage
-		{
-			get
-			{
-				try
-				{
-					return new System.Globalization.CultureInfo(Language).EnglishName;
-				}
-				catch (System.Exception)
-				{
-					return Language;
-				}
-			}
 		}
 
 		public override string ToString()
@@ -71,34 +54,11 @@ namespace Java.IO
 			Path = path;
 		}
 
-		public File(File parent, string child) : this(System.IO.Path.Combine(parent.Path, child))
-		{
-		}
-
-		public File(string parent, string child) : this(System.IO.Path.Combine(parent, child))
-		{
-		}
-
 		public string Path { get; private set; }
 
 		public string AbsolutePath
 		{
 			get { return System.IO.Path.GetFullPath(Path); }
-		}
-
-		public string Name
-		{
-			get { return System.IO.Path.GetFileName(Path); }
-		}
-
-		public bool Exists()
-		{
-			return System.IO.File.Exists(Path) || System.IO.Directory.Exists(Path);
-		}
-
-		public bool IsDirectory
-		{
-			get { return System.IO.Directory.Exists(Path); }
 		}
 
 		public bool Delete()

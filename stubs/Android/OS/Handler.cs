@@ -17,20 +17,10 @@ namespace Android.OS
 			this.looper = looper ?? Looper.MainLooper;
 		}
 
-		public Looper Looper
-		{
-			get { return looper; }
-		}
-
 		public bool Post(Action action)
 		{
 			looper.Enqueue(action, 0, this);
 			return true;
-		}
-
-		public bool Post(Java.Lang.IRunnable runnable)
-		{
-			return Post(runnable.Run);
 		}
 
 		public bool PostDelayed(Action action, long delayMillis)
@@ -38,11 +28,5 @@ namespace Android.OS
 			looper.Enqueue(action, delayMillis, this);
 			return true;
 		}
-
-		public bool PostDelayed(Java.Lang.IRunnable runnable, long delayMillis)
-		{
-			return PostDelayed(runnable.Run, delayMillis);
-		}
-
 	}
 }

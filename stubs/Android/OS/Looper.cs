@@ -59,12 +59,6 @@ namespace Android.OS
 			return main != null && Thread.CurrentThread == main.thread ? main : null;
 		}
 
-		/// <summary>The thread this looper runs on.</summary>
-		public Thread Thread
-		{
-			get { return thread; }
-		}
-
 		/// <summary>True when called on this looper's thread.</summary>
 		public bool IsCurrentThread
 		{
@@ -100,14 +94,6 @@ namespace Android.OS
 				queue.Add(new Item { Due = now + Math.Max(0, delayMillis), Seq = seq++, Action = action, Token = token });
 				lastActivity = DateTime.UtcNow;
 				Monitor.PulseAll(gate);
-			}
-		}
-
-		internal void Remove(object token, Action action)
-		{
-			lock (gate)
-			{
-				queue.RemoveAll(i => (token == null || i.Token == token) && (action == null || i.Action == action));
 			}
 		}
 

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
-using Android.Content.PM;
 using Android.Util;
 using Android.Views;
 
@@ -26,11 +25,6 @@ namespace Android.Support.V7.Widget
 
 			public int AdapterPosition { get; internal set; }
 
-			public int LayoutPosition
-			{
-				get { return AdapterPosition; }
-			}
-
 			public int ItemViewType { get; internal set; }
 		}
 
@@ -49,13 +43,6 @@ namespace Android.Support.V7.Widget
 			{
 				return 0;
 			}
-
-			public virtual long GetItemId(int position)
-			{
-				return -1;
-			}
-
-			public bool HasStableIds { get; set; }
 
 			public void NotifyDataSetChanged()
 			{
@@ -78,15 +65,7 @@ namespace Android.Support.V7.Widget
 		private LayoutManager layoutManager;
 		private readonly List<ViewHolder> holders = new List<ViewHolder>();
 
-		public RecyclerView(Context context) : base(context)
-		{
-		}
-
 		public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
-		}
-
-		public RecyclerView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle)
 		{
 		}
 
@@ -108,10 +87,6 @@ namespace Android.Support.V7.Widget
 		public void SetLayoutManager(LayoutManager layout)
 		{
 			layoutManager = layout;
-		}
-
-		public void SmoothScrollToPosition(int position)
-		{
 		}
 
 		private void OnChanged(object sender, EventArgs e)
@@ -164,12 +139,7 @@ namespace Android.Support.V7.Widget
 	/// <summary>Rows in a column or a row.</summary>
 	public class LinearLayoutManager : RecyclerView.LayoutManager
 	{
-		public const int Horizontal = 0;
 		public const int Vertical = 1;
-
-		public LinearLayoutManager(Context context) : this(context, Vertical, false)
-		{
-		}
 
 		public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
 		{
@@ -186,16 +156,12 @@ namespace Android.Support.V7.Widget
 namespace Android.Support.V4.Widget
 {
 	/// <summary>A layout that a pull down refreshes.</summary>
-	public class SwipeRefreshLayout : ViewGroup
+	public class SwipeRefreshLayout
 	{
 		/// <summary>Told when the layout is pulled to refresh.</summary>
 		public interface IOnRefreshListener : Android.Runtime.IJavaObject
 		{
 			void OnRefresh();
-		}
-
-		public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
 		}
 	}
 
@@ -214,10 +180,6 @@ namespace Android.Support.V4.Widget
 		private readonly List<IDrawerListener> listeners = new List<IDrawerListener>();
 		private bool open;
 		private float downX;
-
-		public DrawerLayout(Context context) : base(context)
-		{
-		}
 
 		public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
@@ -287,15 +249,8 @@ namespace Android.Support.V4.Widget
 	}
 
 	/// <summary>A layout of two panes, one sliding over the other.</summary>
-	public class SlidingPaneLayout : ViewGroup
+	public class SlidingPaneLayout
 	{
-		public SlidingPaneLayout(Context context) : base(context)
-		{
-		}
-
-		public SlidingPaneLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
-		}
 	}
 }
 
@@ -305,7 +260,6 @@ namespace Android.Support.V4.View
 	public static class GravityCompat
 	{
 		public const int Start = 8388611;
-		public const int End = 8388613;
 	}
 }
 
@@ -322,11 +276,6 @@ namespace Android.Support.V4.Content
 		public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id)
 		{
 			return new Android.Graphics.Drawables.Drawable();
-		}
-
-		public static Permission CheckSelfPermission(Context context, string permission)
-		{
-			return Permission.Granted;
 		}
 	}
 }

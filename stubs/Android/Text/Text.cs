@@ -7,7 +7,6 @@ namespace Android.Text
 	/// <summary>Editable text (the text of an EditText).</summary>
 	public interface IEditable : Android.Runtime.IJavaObject, IEnumerable<char>
 	{
-		int Length();
 	}
 
 	/// <summary>A string as editable text.</summary>
@@ -18,11 +17,6 @@ namespace Android.Text
 		public Editable(string text)
 		{
 			this.text = text ?? "";
-		}
-
-		public int Length()
-		{
-			return text.Length;
 		}
 
 		public IEnumerator<char> GetEnumerator()
@@ -73,27 +67,8 @@ namespace Android.Text
 	[Flags]
 	public enum InputTypes
 	{
-		Null = 0,
-		ClassText = 1,
 		ClassNumber = 2,
-		ClassPhone = 3,
-		ClassDatetime = 4,
-		NumberFlagSigned = 4096,
 		NumberFlagDecimal = 8192,
-		NumberVariationPassword = 16,
-		TextVariationPassword = 128,
-		TextVariationVisiblePassword = 144,
-		TextVariationEmailAddress = 32,
-		TextFlagNoSuggestions = 524288,
-		TextFlagCapCharacters = 4096
-	}
-
-	/// <summary>Text helpers.</summary>
-	public static class TextUtils
-	{
-		public static bool IsEmpty(string str)
-		{
-			return string.IsNullOrEmpty(str);
-		}
+		NumberVariationPassword = 16
 	}
 }

@@ -1,7 +1,6 @@
 // Stand-in of Android.Views.LayoutInflater: builds real view trees from the app's
 // Resources/layout/<name>.xml, by the name of the Resource.Layout field with the given id.
 using System;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
@@ -271,20 +270,12 @@ namespace Android
 		{
 			public const int Content = 16908290;
 			public const int Text1 = 16908308;
-			public const int Home = 16908332;
-			public const int List = 16908298;
 			public const int Title = 16908310;
 			public const int Message = 16908299;
 			public const int Custom = 16908331;
 			public const int Button1 = 16908313;
 			public const int Button2 = 16908314;
 			public const int Button3 = 16908315;
-		}
-
-		/// <summary>The platform's layouts.</summary>
-		public sealed class Layout
-		{
-			public const int SimpleListItem1 = 17367043;
 		}
 	}
 }

@@ -20,20 +20,13 @@ namespace Android.Views
 	{
 		Ltr = 0,
 		Rtl = 1,
-		Inherit = 2,
 		Locale = 3
 	}
 
 	/// <summary>Text alignment of a view.</summary>
 	public enum TextAlignment
 	{
-		Inherit = 0,
-		Gravity = 1,
-		TextStart = 2,
-		TextEnd = 3,
-		Center = 4,
-		ViewStart = 5,
-		ViewEnd = 6
+		Center = 4
 	}
 
 	/// <summary>Where content sits in its space.</summary>
@@ -42,23 +35,13 @@ namespace Android.Views
 	{
 		NoGravity = 0,
 		CenterHorizontal = 1,
-		Left = 3,
-		Right = 5,
 		CenterVertical = 16,
-		Center = 17,
-		Top = 48,
-		Bottom = 80,
-		FillVertical = 112,
-		FillHorizontal = 7,
-		Fill = 119,
-		Start = 8388611,
-		End = 8388613
+		Center = 17
 	}
 
 	/// <summary>The parent of a view.</summary>
 	public interface IViewParent : Android.Runtime.IJavaObject
 	{
-		IViewParent Parent { get; }
 	}
 
 	/// <summary>A view: a rectangle on the screen that keeps its state and fires its listeners.</summary>
@@ -76,12 +59,6 @@ namespace Android.Views
 			bool OnTouch(View v, MotionEvent e);
 		}
 
-		/// <summary>Called when a view is long-pressed; true consumes it.</summary>
-		public interface IOnLongClickListener : Android.Runtime.IJavaObject
-		{
-			bool OnLongClick(View v);
-		}
-
 		/// <summary>A touch event; Handled is true unless the handler sets it false.</summary>
 		public class TouchEventArgs : EventArgs
 		{
@@ -96,21 +73,9 @@ namespace Android.Views
 			public MotionEvent Event { get; private set; }
 		}
 
-		/// <summary>A long press; Handled is true unless the handler sets it false.</summary>
-		public class LongClickEventArgs : EventArgs
-		{
-			public LongClickEventArgs(bool handled)
-			{
-				Handled = handled;
-			}
-
-			public bool Handled { get; set; }
-		}
-
 		private readonly Dictionary<int, Java.Lang.Object> keyedTags = new Dictionary<int, Java.Lang.Object>();
 		private readonly List<IOnClickListener> clickListeners = new List<IOnClickListener>();
 		private IOnTouchListener touchListener;
-		private IOnLongClickListener longClickListener;
 		private bool clickable;
 		private ViewStates visibility;
 
@@ -207,8 +172,6 @@ namespace Android.Views
 
 		public bool SoundEffectsEnabled { get; set; } = true;
 
-		public bool KeepScreenOn { get; set; }
-
 		public virtual float Alpha { get; set; }
 
 		public float TranslationX { get; set; }
@@ -223,10 +186,6 @@ namespace Android.Views
 		public float ScaleX { get; set; }
 
 		public float ScaleY { get; set; }
-
-		public float Rotation { get; set; }
-
-		public float Elevation { get; set; }
 
 		public string ContentDescription { get; set; }
 
@@ -280,16 +239,6 @@ namespace Android.Views
 		public int Height
 		{
 			get { return Measure(false); }
-		}
-
-		public int MeasuredWidth
-		{
-			get { return Width; }
-		}
-
-		public int MeasuredHeight
-		{
-			get { return Height; }
 		}
 
 		private int Measure(bool width)
@@ -367,11 +316,6 @@ namespace Android.Views
 			Background = new Android.Graphics.Drawables.Drawable();
 		}
 
-		public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d)
-		{
-			Background = d;
-		}
-
 		public void SetPadding(int left, int top, int right, int bottom)
 		{
 			PaddingLeft = left;
@@ -445,24 +389,9 @@ namespace Android.Views
 			return Id == id ? this : null;
 		}
 
-		public T FindViewWithTag<T>(Java.Lang.Object tag) where T : View
-		{
-			return null;
-		}
-
 		public ViewPropertyAnimator Animate()
 		{
 			return new ViewPropertyAnimator(this);
-		}
-
-		public bool Post(Action action)
-		{
-			return new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(action);
-		}
-
-		public bool PostDelayed(Action action, long delayMillis)
-		{
-			return new Android.OS.Handler(Android.OS.Looper.MainLooper).PostDelayed(action, delayMillis);
 		}
 
 		public void GetLocationOnScreen(int[] location)
@@ -509,8 +438,6 @@ namespace Android.Views
 	{
 		private readonly View view;
 		private readonly List<Action> changes = new List<Action>();
-		private Action endAction;
-		private Android.Animation.Animator.IAnimatorListener listener;
 		private long duration = 300;
 		private long startDelay;
 
@@ -525,11 +452,6 @@ namespace Android.Views
 		public ViewPropertyAnimator TranslationX(float value) { changes.Add(() => view.TranslationX = value); return this; }
 		public ViewPropertyAnimator TranslationY(float value) { changes.Add(() => view.TranslationY = value); return this; }
 		public ViewPropertyAnimator TranslationXBy(float value) { changes.Add(() => view.TranslationX += value); return this; }
-		public ViewPropertyAnimator ScaleX(float value) { changes.Add(() => view.ScaleX = value); return this; }
-		public ViewPropertyAnimator ScaleY(float value) { changes.Add(() => view.ScaleY = value); return this; }
-		public ViewPropertyAnimator Rotation(float value) { changes.Add(() => view.Rotation = value); return this; }
-		public ViewPropertyAnimator WithEndAction(Action action) { endAction = action; return this; }
-		public ViewPropertyAnimator WithEndAction(Java.Lang.IRunnable runnable) { endAction = runnable.Run; return this; }
 
 		/// <summary>Sets the final values (after the start delay, on the virtual clock) and ends the animation.</summary>
 		public void Start()
@@ -537,43 +459,11 @@ namespace Android.Views
 			var run = changes.ToArray();
 			new Android.OS.Handler(Android.OS.Looper.MainLooper).PostDelayed(() =>
 			{
-				if (listener != null)
-				{
-					listener.OnAnimationStart(null);
-				}
 				foreach (var c in run)
 				{
 					c();
 				}
-				if (listener != null)
-				{
-					listener.OnAnimationEnd(null);
-				}
-				if (endAction != null)
-				{
-					endAction();
-				}
 			}, startDelay);
-		}
-
-		public void Cancel()
-		{
-		}
-	}
-}
-
-namespace Android.Animation
-{
-	/// <summary>An animation (its listener is told when the jump to the final values starts and ends).</summary>
-	public class Animator : Java.Lang.Object
-	{
-		/// <summary>Told about an animation's start and end.</summary>
-		public interface IAnimatorListener : Android.Runtime.IJavaObject
-		{
-			void OnAnimationStart(Animator animation);
-			void OnAnimationEnd(Animator animation);
-			void OnAnimationCancel(Animator animation);
-			void OnAnimationRepeat(Animator animation);
 		}
 	}
 }

@@ -21,10 +21,6 @@ namespace Android.Views
 				Height = height;
 			}
 
-			public LayoutParams(LayoutParams source) : this(source.Width, source.Height)
-			{
-			}
-
 			public int Width { get; set; }
 
 			public int Height { get; set; }
@@ -34,10 +30,6 @@ namespace Android.Views
 		public class MarginLayoutParams : LayoutParams
 		{
 			public MarginLayoutParams(int width, int height) : base(width, height)
-			{
-			}
-
-			public MarginLayoutParams(LayoutParams source) : base(source)
 			{
 			}
 
@@ -111,17 +103,6 @@ namespace Android.Views
 			AddView(child, -1);
 		}
 
-		public virtual void AddView(View child, int index, LayoutParams @params)
-		{
-			child.LayoutParameters = @params;
-			AddView(child, index);
-		}
-
-		public virtual void AddView(View child, int width, int height)
-		{
-			AddView(child, new LayoutParams(width, height));
-		}
-
 		public virtual void RemoveView(View view)
 		{
 			if (children.Remove(view))
@@ -155,6 +136,5 @@ namespace Android.Views
 			}
 			return null;
 		}
-
 	}
 }

@@ -11,44 +11,8 @@ namespace Android.Views
 	[Flags]
 	public enum WindowManagerFlags
 	{
-		AllowLockWhileScreenOn = 1,
-		DimBehind = 2,
-		NotFocusable = 8,
-		NotTouchable = 16,
 		KeepScreenOn = 128,
-		LayoutNoLimits = 512,
-		Fullscreen = 1024,
-		ForceNotFullscreen = 2048,
-		Secure = 8192,
-		ShowWhenLocked = 524288,
-		TurnScreenOn = 2097152,
-		DismissKeyguard = 4194304,
-		TranslucentStatus = 67108864,
-		TranslucentNavigation = 134217728,
-		DrawsSystemBarBackgrounds = int.MinValue
-	}
-
-	/// <summary>Keyboard modes of a window.</summary>
-	[Flags]
-	public enum SoftInput
-	{
-		StateUnspecified = 0,
-		StateUnchanged = 1,
-		StateHidden = 2,
-		StateAlwaysHidden = 3,
-		StateVisible = 4,
-		StateAlwaysVisible = 5,
-		AdjustResize = 16,
-		AdjustPan = 32,
-		AdjustNothing = 48
-	}
-
-	/// <summary>Features a window can ask for.</summary>
-	public enum WindowFeatures
-	{
-		OptionsPanel = 0,
-		NoTitle = 1,
-		ActionBar = 8
+		Fullscreen = 1024
 	}
 
 	/// <summary>The attributes of a window.</summary>
@@ -60,11 +24,6 @@ namespace Android.Views
 
 		public WindowManagerFlags Flags { get; set; }
 		public float ScreenBrightness { get; set; } = -1f;
-		public float DimAmount { get; set; }
-		public GravityFlags Gravity { get; set; }
-		public int X { get; set; }
-		public int Y { get; set; }
-		public SoftInput SoftInputMode { get; set; }
 
 		/// <summary>Copies the other's values into these.</summary>
 		public void CopyFrom(WindowManagerLayoutParams other)
@@ -73,11 +32,6 @@ namespace Android.Views
 			Height = other.Height;
 			Flags = other.Flags;
 			ScreenBrightness = other.ScreenBrightness;
-			DimAmount = other.DimAmount;
-			Gravity = other.Gravity;
-			X = other.X;
-			Y = other.Y;
-			SoftInputMode = other.SoftInputMode;
 		}
 	}
 
@@ -125,24 +79,9 @@ namespace Android.Views
 			Attributes.Flags &= ~flags;
 		}
 
-		public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask)
-		{
-			Attributes.Flags = (Attributes.Flags & ~mask) | (flags & mask);
-		}
-
 		public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable drawable)
 		{
 			Background = drawable;
-		}
-
-		public void SetGravity(GravityFlags gravity)
-		{
-			Attributes.Gravity = gravity;
-		}
-
-		public View CurrentFocus
-		{
-			get { return null; }
 		}
 
 		public View FindViewById(int id)
@@ -174,21 +113,6 @@ namespace Android.Views
 		internal static readonly Display Instance = new Display();
 		private readonly DisplayMetrics metrics = new DisplayMetrics();
 
-		public int Width
-		{
-			get { return metrics.WidthPixels; }
-		}
-
-		public int Height
-		{
-			get { return metrics.HeightPixels; }
-		}
-
-		public SurfaceOrientation Rotation
-		{
-			get { return SurfaceOrientation.Rotation0; }
-		}
-
 		public void GetSize(Point outSize)
 		{
 			outSize.X = metrics.WidthPixels;
@@ -203,23 +127,11 @@ namespace Android.Views
 		public void GetMetrics(DisplayMetrics outMetrics)
 		{
 			outMetrics.Density = metrics.Density;
-			outMetrics.DensityDpi = metrics.DensityDpi;
 			outMetrics.ScaledDensity = metrics.ScaledDensity;
 			outMetrics.WidthPixels = metrics.WidthPixels;
 			outMetrics.HeightPixels = metrics.HeightPixels;
 			outMetrics.Xdpi = metrics.Xdpi;
-			outMetrics.Ydpi = metrics.Ydpi;
 		}
-
-	}
-
-	/// <summary>Rotation of the screen.</summary>
-	public enum SurfaceOrientation
-	{
-		Rotation0 = 0,
-		Rotation90 = 1,
-		Rotation180 = 2,
-		Rotation270 = 3
 	}
 
 	/// <summary>Kinds of touch events.</summary>
@@ -227,10 +139,7 @@ namespace Android.Views
 	{
 		Down = 0,
 		Up = 1,
-		Move = 2,
-		Cancel = 3,
-		Outside = 4,
-		Mask = 255
+		Move = 2
 	}
 
 	/// <summary>A touch event at a point of a view.</summary>
@@ -249,53 +158,24 @@ namespace Android.Views
 
 		public MotionEventActions Action { get; private set; }
 
-		public MotionEventActions ActionMasked
-		{
-			get { return Action; }
-		}
-
 		public long EventTime { get; private set; }
-
-		public float RawX
-		{
-			get { return x; }
-		}
-
-		public float RawY
-		{
-			get { return y; }
-		}
 
 		public float GetX()
 		{
 			return x;
-		}
-
-		public int PointerCount
-		{
-			get { return 1; }
-		}
-
-		public void Recycle()
-		{
 		}
 	}
 
 	/// <summary>Keys of the device.</summary>
 	public enum Keycode
 	{
-		Unknown = 0,
-		Back = 4,
-		Enter = 66,
-		Del = 67,
-		Menu = 82
+		Back = 4
 	}
 
 	/// <summary>Kinds of key events.</summary>
 	public enum KeyEventActions
 	{
-		Down = 0,
-		Up = 1
+		Down = 0
 	}
 
 	/// <summary>A key press.</summary>
@@ -318,32 +198,20 @@ namespace Android.Views.InputMethods
 	/// <summary>The action of an editor's action key.</summary>
 	public enum ImeAction
 	{
-		Unspecified = 0,
-		None = 1,
-		Go = 2,
-		Search = 3,
-		Send = 4,
-		Next = 5,
-		Done = 6,
-		Previous = 7,
-		ImeNull = 0
+		Done = 6
 	}
 
 	/// <summary>Flags of hiding the keyboard.</summary>
 	[Flags]
 	public enum HideSoftInputFlags
 	{
-		None = 0,
-		ImplicitOnly = 1,
-		NotAlways = 2
 	}
 
 	/// <summary>Flags of showing the keyboard.</summary>
 	[Flags]
 	public enum ShowFlags
 	{
-		Implicit = 1,
-		Forced = 2
+		Implicit = 1
 	}
 
 	/// <summary>The on-screen keyboard; the device has none, so showing and hiding do nothing.</summary>
@@ -362,6 +230,5 @@ namespace Android.Views.InputMethods
 		{
 			return true;
 		}
-
 	}
 }

@@ -1,6 +1,5 @@
 // Stand-in of Android.Webkit: a WebView that records the page it loads and calls its client's
 // callbacks on the UI thread; pages are not rendered.
-using System;
 using Android.Content;
 using Android.Util;
 using Android.Views;
@@ -13,16 +12,7 @@ namespace Android.Webkit
 		/// <summary>Render priority.</summary>
 		public enum RenderPriority
 		{
-			Normal = 0,
-			High = 1,
-			Low = 2
-		}
-
-		/// <summary>Cache modes.</summary>
-		public enum CacheModes
-		{
-			Default = -1,
-			NoCache = 2
+			High = 1
 		}
 
 		public bool JavaScriptEnabled { get; set; }
@@ -55,28 +45,14 @@ namespace Android.Webkit
 		}
 	}
 
-	/// <summary>Told by a web view about page progress and titles.</summary>
-	public class WebChromeClient : Java.Lang.Object
-	{
-	}
-
 	/// <summary>A web page view: it records the URL (or data) it loads and calls its client.</summary>
 	public class WebView : ViewGroup
 	{
 		private WebViewClient client;
 
-		public WebView(Context context) : base(context)
-		{
-			Settings = new WebSettings();
-		}
-
 		public WebView(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
 			Settings = new WebSettings();
-		}
-
-		public WebView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs)
-		{
 		}
 
 		public WebSettings Settings { get; private set; }
@@ -96,11 +72,6 @@ namespace Android.Webkit
 		public void SetScrollContainer(bool isScrollContainer)
 		{
 			IsScrollContainer = isScrollContainer;
-		}
-
-		public WebViewClient WebViewClient
-		{
-			get { return client; }
 		}
 
 		public void SetWebViewClient(WebViewClient client)
@@ -127,22 +98,6 @@ namespace Android.Webkit
 				c.OnPageStarted(this, url, null);
 				c.OnPageFinished(this, url);
 			});
-		}
-
-		public void Reload()
-		{
-			if (Url != null)
-			{
-				Loaded(Url);
-			}
-		}
-
-		public void GoBack()
-		{
-		}
-
-		public void Destroy()
-		{
 		}
 	}
 }

@@ -19,54 +19,16 @@ namespace Android.Widget
 	/// <summary>Rules of a child of a relative layout.</summary>
 	public enum LayoutRules
 	{
-		LeftOf = 0,
-		RightOf = 1,
-		Above = 2,
-		Below = 3,
-		AlignBaseline = 4,
-		AlignLeft = 5,
-		AlignTop = 6,
-		AlignRight = 7,
-		AlignBottom = 8,
 		AlignParentLeft = 9,
 		AlignParentTop = 10,
-		AlignParentRight = 11,
 		AlignParentBottom = 12,
-		CenterInParent = 13,
 		CenterHorizontal = 14,
-		CenterVertical = 15,
-		StartOf = 16,
-		EndOf = 17,
-		AlignStart = 18,
-		AlignEnd = 19,
-		AlignParentStart = 20,
-		AlignParentEnd = 21
+		CenterVertical = 15
 	}
 
 	/// <summary>Children in a row or a column.</summary>
 	public class LinearLayout : ViewGroup
 	{
-		/// <summary>Layout params with weight and gravity.</summary>
-		public new class LayoutParams : MarginLayoutParams
-		{
-			public LayoutParams(int width, int height) : base(width, height)
-			{
-			}
-
-			public LayoutParams(int width, int height, float weight) : base(width, height)
-			{
-				Weight = weight;
-			}
-
-			public LayoutParams(ViewGroup.LayoutParams source) : base(source)
-			{
-			}
-
-			public float Weight { get; set; }
-
-			public GravityFlags Gravity { get; set; }
-		}
-
 		public LinearLayout(Context context) : base(context)
 		{
 		}
@@ -90,13 +52,6 @@ namespace Android.Widget
 		}
 
 		public Orientation Orientation { get; set; }
-
-		public GravityFlags Gravity { get; set; }
-
-		public void SetGravity(GravityFlags gravity)
-		{
-			Gravity = gravity;
-		}
 	}
 
 	/// <summary>Children placed by rules relative to the parent and each other.</summary>
@@ -111,24 +66,9 @@ namespace Android.Widget
 			{
 			}
 
-			public LayoutParams(ViewGroup.LayoutParams source) : base(source)
-			{
-			}
-
 			public void AddRule(LayoutRules verb)
 			{
 				rules[verb] = -1;
-			}
-
-			public void AddRule(LayoutRules verb, int subject)
-			{
-				rules[verb] = subject;
-			}
-
-			/// <summary>The rules in force, with their subject ids (-1 for "true").</summary>
-			public IDictionary<LayoutRules, int> Rules
-			{
-				get { return rules; }
 			}
 		}
 
@@ -147,80 +87,19 @@ namespace Android.Widget
 		public RelativeLayout(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr)
 		{
 		}
-
-		public RelativeLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
-		{
-		}
-
-		public void SetGravity(GravityFlags gravity)
-		{
-		}
 	}
 
 	/// <summary>Children stacked on each other.</summary>
 	public class FrameLayout : ViewGroup
 	{
-		/// <summary>Layout params with gravity.</summary>
-		public new class LayoutParams : MarginLayoutParams
-		{
-			public LayoutParams(int width, int height) : base(width, height)
-			{
-			}
-
-			public LayoutParams(int width, int height, GravityFlags gravity) : base(width, height)
-			{
-				Gravity = gravity;
-			}
-
-			public GravityFlags Gravity { get; set; }
-		}
-
 		public FrameLayout(Context context) : base(context)
 		{
 		}
-
-		public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
-		}
-
-		public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-		{
-		}
-
-		public FrameLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
-		{
-		}
-	}
-
-	/// <summary>A frame whose one child scrolls.</summary>
-	public class ScrollView : FrameLayout
-	{
-		public ScrollView(Context context) : base(context)
-		{
-		}
-
-		public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
-		}
-
-	}
-
-	/// <summary>Directions of a focus search or full scroll.</summary>
-	public enum FocusSearchDirection
-	{
-		Up = 33,
-		Down = 130
 	}
 
 	/// <summary>A view that shows an image (kept by resource id, bitmap or drawable).</summary>
 	public class ImageView : View
 	{
-		/// <summary>How an image is scaled.</summary>
-		public sealed class ScaleType : Java.Lang.Object
-		{
-			public static readonly ScaleType Center = new ScaleType();
-		}
-
 		public ImageView(Context context) : base(context)
 		{
 		}
@@ -235,10 +114,6 @@ namespace Android.Widget
 		}
 
 		public ImageView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs)
-		{
-		}
-
-		public ImageView(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
 		}
 
@@ -269,23 +144,12 @@ namespace Android.Widget
 			ImageBitmap = null;
 			Drawable = drawable;
 		}
-
 	}
 
 	/// <summary>A clickable image.</summary>
 	public class ImageButton : ImageView
 	{
-		public ImageButton(Context context) : base(context)
-		{
-			Clickable = true;
-		}
-
 		public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
-			Clickable = true;
-		}
-
-		public ImageButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
 		{
 			Clickable = true;
 		}
@@ -294,15 +158,8 @@ namespace Android.Widget
 	/// <summary>A progress indicator.</summary>
 	public class ProgressBar : View
 	{
-		public ProgressBar(Context context) : base(context)
-		{
-		}
-
 		public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
 		}
-
-		public int Max { get; set; } = 100;
-
 	}
 }

@@ -13,7 +13,6 @@ namespace Android.Widget
 	public interface IListAdapter : Android.Runtime.IJavaObject
 	{
 		int Count { get; }
-		Java.Lang.Object GetItem(int position);
 		long GetItemId(int position);
 		View GetView(int position, View convertView, ViewGroup parent);
 	}
@@ -32,26 +31,6 @@ namespace Android.Widget
 
 		public abstract View GetView(int position, View convertView, ViewGroup parent);
 
-		public virtual bool HasStableIds
-		{
-			get { return false; }
-		}
-
-		public virtual int ViewTypeCount
-		{
-			get { return 1; }
-		}
-
-		public virtual int GetItemViewType(int position)
-		{
-			return 0;
-		}
-
-		public virtual bool IsEmpty
-		{
-			get { return Count == 0; }
-		}
-
 		public virtual void NotifyDataSetChanged()
 		{
 			if (DataSetChanged != null)
@@ -59,7 +38,6 @@ namespace Android.Widget
 				DataSetChanged(this, EventArgs.Empty);
 			}
 		}
-
 	}
 
 	/// <summary>A base adapter with typed items.</summary>
@@ -87,11 +65,6 @@ namespace Android.Widget
 			this.resource = resource;
 			this.textViewResourceId = textViewResourceId;
 			this.objects = objects == null ? new List<object>() : objects.Cast<object>().ToList();
-		}
-
-		public Context Context
-		{
-			get { return context; }
 		}
 
 		public override int Count
@@ -138,7 +111,6 @@ namespace Android.Widget
 			}
 			return row;
 		}
-
 	}
 
 	/// <summary>An array adapter over items of type T.</summary>
@@ -150,52 +122,6 @@ namespace Android.Widget
 
 		public ArrayAdapter(Context context, int resource, IList<T> objects) : base(context, resource, 0, objects)
 		{
-		}
-
-		public ArrayAdapter(Context context, int resource, T[] objects) : base(context, resource, 0, objects)
-		{
-		}
-
-		public ArrayAdapter(Context context, int resource, int textViewResourceId, IList<T> objects) : base(context, resource, textViewResourceId, objects)
-		{
-		}
-
-		public new T GetItem(int position)
-		{
-			return (T)objects[position];
-		}
-
-		public void Add(T item)
-		{
-			objects.Add(item);
-			NotifyDataSetChanged();
-		}
-
-		public void AddAll(ICollection<T> items)
-		{
-			foreach (var i in items)
-			{
-				objects.Add(i);
-			}
-			NotifyDataSetChanged();
-		}
-
-		public void Insert(T item, int index)
-		{
-			objects.Insert(index, item);
-			NotifyDataSetChanged();
-		}
-
-		public void Remove(T item)
-		{
-			objects.Remove(item);
-			NotifyDataSetChanged();
-		}
-
-		public void Clear()
-		{
-			objects.Clear();
-			NotifyDataSetChanged();
 		}
 	}
 
@@ -344,34 +270,17 @@ namespace Android.Widget
 		{
 		}
 
-		public ListView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs)
-		{
-		}
-
 		public int SelectedItemPosition { get; private set; }
-
-		public void SetSelection(int position)
-		{
-			SelectedItemPosition = position;
-		}
 
 		public void SetSelectionFromTop(int position, int y)
 		{
 			SelectedItemPosition = position;
 		}
-
-		public void SmoothScrollToPosition(int position)
-		{
-			SelectedItemPosition = position;
-		}
-
 	}
 
 	/// <summary>How a spinner shows its choices.</summary>
 	public enum SpinnerMode
 	{
-		Dialog = 0,
-		Dropdown = 1
 	}
 
 	/// <summary>The rows of its adapter, one of them selected.</summary>

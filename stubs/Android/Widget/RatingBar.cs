@@ -27,11 +27,6 @@ namespace Android.Widget
 
 		private float rating;
 
-		public RatingBar(Context context) : base(context)
-		{
-			NumStars = 5;
-		}
-
 		public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
 			string v = attrs == null ? null : attrs.GetAttributeValue(null, "numStars");

@@ -16,9 +16,7 @@ namespace Android.Widget
 		/// <summary>How set text is kept.</summary>
 		public enum BufferType
 		{
-			Normal = 0,
-			Spannable = 1,
-			Editable = 2
+			Spannable = 1
 		}
 
 		/// <summary>An editor action (the action key of the keyboard).</summary>
@@ -36,14 +34,7 @@ namespace Android.Widget
 			public KeyEvent Event { get; private set; }
 		}
 
-		/// <summary>Called on an editor action; true consumes it.</summary>
-		public interface IOnEditorActionListener : Android.Runtime.IJavaObject
-		{
-			bool OnEditorAction(TextView v, ImeAction actionId, KeyEvent e);
-		}
-
 		private string text = "";
-		private IOnEditorActionListener editorActionListener;
 
 		public TextView(Context context) : base(context)
 		{
@@ -111,21 +102,6 @@ namespace Android.Widget
 			Text = value;
 		}
 
-		public void SetText(int resid)
-		{
-			Text = Context.Resources.GetString(resid);
-		}
-
-		public void Append(string value)
-		{
-			Text = text + value;
-		}
-
-		public int Length()
-		{
-			return text.Length;
-		}
-
 		public string Hint { get; set; }
 
 		public string Error { get; set; }
@@ -157,14 +133,6 @@ namespace Android.Widget
 			{
 				var args = new EditorActionEventArgs(true, actionCode, null);
 				EditorAction(this, args);
-				if (args.Handled)
-				{
-					return;
-				}
-			}
-			if (editorActionListener != null)
-			{
-				editorActionListener.OnEditorAction(this, actionCode, null);
 			}
 		}
 	}
@@ -181,21 +149,6 @@ namespace Android.Widget
 		{
 			Focusable = true;
 		}
-
-		public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-		{
-			Focusable = true;
-		}
-
-		public IEditable EditableText
-		{
-			get { return new Editable(Text); }
-		}
-
-		public void SetSelection(int index)
-		{
-		}
-
 	}
 
 	/// <summary>A clickable text button.</summary>
@@ -207,16 +160,6 @@ namespace Android.Widget
 		}
 
 		public Button(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
-			Clickable = true;
-		}
-
-		public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-		{
-			Clickable = true;
-		}
-
-		public Button(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
 			Clickable = true;
 		}
@@ -243,11 +186,6 @@ namespace Android.Widget
 		}
 
 		private bool isChecked;
-		private IOnCheckedChangeListener checkedListener;
-
-		protected CompoundButton(Context context) : base(context)
-		{
-		}
 
 		protected CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
@@ -276,10 +214,6 @@ namespace Android.Widget
 				{
 					CheckedChange(this, new CheckedChangeEventArgs(value));
 				}
-				if (checkedListener != null)
-				{
-					checkedListener.OnCheckedChanged(this, value);
-				}
 			}
 		}
 
@@ -306,11 +240,6 @@ namespace Android.Widget
 		private string textOn = "ON";
 		private string textOff = "OFF";
 
-		public ToggleButton(Context context) : base(context)
-		{
-			base.Text = textOff;
-		}
-
 		public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
 			string v = attrs == null ? null : attrs.GetAttributeValue(null, "textOn");
@@ -326,45 +255,9 @@ namespace Android.Widget
 			base.Text = Checked ? textOn : textOff;
 		}
 
-		public string TextOn
-		{
-			get { return textOn; }
-			set { textOn = value; if (Checked) { base.Text = value; } }
-		}
-
-		public string TextOff
-		{
-			get { return textOff; }
-			set { textOff = value; if (!Checked) { base.Text = value; } }
-		}
-
 		internal override void OnCheckedChanged()
 		{
 			base.Text = Checked ? textOn : textOff;
-		}
-	}
-
-	/// <summary>A check box.</summary>
-	public class CheckBox : CompoundButton
-	{
-		public CheckBox(Context context) : base(context)
-		{
-		}
-
-		public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
-		}
-	}
-
-	/// <summary>An on/off switch.</summary>
-	public class Switch : CompoundButton
-	{
-		public Switch(Context context) : base(context)
-		{
-		}
-
-		public Switch(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
 		}
 	}
 }

@@ -27,21 +27,9 @@ namespace Android.Widget
 
 		public ToastLength Duration { get; set; }
 
-		public View View { get; set; }
-
 		public static Toast MakeText(Context context, string text, ToastLength duration)
 		{
 			return new Toast(context) { Text = text, Duration = duration };
-		}
-
-		public static Toast MakeText(Context context, int resId, ToastLength duration)
-		{
-			return MakeText(context, context.Resources.GetString(resId), duration);
-		}
-
-		public void SetText(string text)
-		{
-			Text = text;
 		}
 
 		public void SetGravity(GravityFlags gravity, int xOffset, int yOffset)
@@ -84,14 +72,6 @@ namespace Android.Widget
 		{
 		}
 
-		public PopupWindow(View contentView) : this(contentView, 0, 0, false)
-		{
-		}
-
-		public PopupWindow(View contentView, int width, int height) : this(contentView, width, height, false)
-		{
-		}
-
 		public PopupWindow(View contentView, int width, int height, bool focusable)
 		{
 			ContentView = contentView;
@@ -114,33 +94,12 @@ namespace Android.Widget
 
 		public bool Touchable { get; set; } = true;
 
-		public float Elevation { get; set; }
-
-		public bool IsShowing
-		{
-			get { lock (Showing) { return Showing.Contains(this); } }
-		}
-
-		public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable background)
-		{
-		}
-
 		public void SetOnDismissListener(IOnDismissListener l)
 		{
 			dismissListener = l;
 		}
 
 		public void ShowAtLocation(View parent, GravityFlags gravity, int x, int y)
-		{
-			Show();
-		}
-
-		public void ShowAsDropDown(View anchor)
-		{
-			Show();
-		}
-
-		public void ShowAsDropDown(View anchor, int xoff, int yoff)
 		{
 			Show();
 		}
