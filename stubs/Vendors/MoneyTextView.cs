@@ -8,7 +8,7 @@ using Android.Widget;
 
 namespace Org.Fabiomsr.Moneytextview
 {
-	/// <summary>An amount shown with its symbol, in the given decimal format and text sizes.</summary>
+	/// <summary>An amount shown with its symbol, in the given decimal format.</summary>
 	public class MoneyTextView : TextView
 	{
 		public MoneyTextView(Context context) : base(context)
@@ -37,25 +37,16 @@ namespace Org.Fabiomsr.Moneytextview
 
 		public Java.Text.DecimalFormat DecimalFormat { get; private set; }
 
-		public float BaseTextSize { get; private set; }
-
-		public float SymbolTextSize { get; private set; }
-
-		public float DecimalsTextSize { get; private set; }
-
 		public virtual void SetBaseTextSize(float size)
 		{
-			BaseTextSize = size;
 		}
 
 		public void SetSymbolTextSize(float size)
 		{
-			SymbolTextSize = size;
 		}
 
 		public void SetDecimalsTextSize(float size)
 		{
-			DecimalsTextSize = size;
 		}
 
 		public void SetDecimalFormat(Java.Text.DecimalFormat format)

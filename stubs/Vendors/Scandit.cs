@@ -28,14 +28,10 @@ namespace Scandit.Events
 
 namespace Scandit
 {
-	/// <summary>The picker's overlay: its listeners, torch and viewfinder settings.</summary>
+	/// <summary>The picker's overlay: its listeners.</summary>
 	public class ScanditSDKOverlay : Java.Lang.Object
 	{
 		internal readonly List<IScanditSDKListener> Listeners = new List<IScanditSDKListener>();
-
-		public bool TorchEnabled { get; private set; }
-
-		public bool ViewfinderDrawn { get; private set; } = true;
 
 		public void AddListener(IScanditSDKListener listener)
 		{
@@ -44,12 +40,10 @@ namespace Scandit
 
 		public void SetTorchEnabled(bool enabled)
 		{
-			TorchEnabled = enabled;
 		}
 
 		public void DrawViewfinder(bool draw)
 		{
-			ViewfinderDrawn = draw;
 		}
 	}
 

@@ -147,14 +147,6 @@ namespace Acr.UserDialogs
 			bool ok = false;
 			var activity = TopActivity;
 			var input = new EditText(activity) { Id = Android.Resource.Id.Text1 };
-			if (config.InputType == InputType.DecimalNumber)
-			{
-				input.InputType = Android.Text.InputTypes.ClassNumber | Android.Text.InputTypes.NumberFlagDecimal;
-			}
-			else if (config.InputType == InputType.NumericPassword)
-			{
-				input.InputType = Android.Text.InputTypes.ClassNumber | Android.Text.InputTypes.NumberVariationPassword;
-			}
 			var builder = new AlertDialog.Builder(activity)
 				.SetView(input)
 				.SetPositiveButton(config.OkText, (s, e) => ok = true)

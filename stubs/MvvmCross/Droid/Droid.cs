@@ -26,10 +26,7 @@ namespace Cirrious.MvvmCross.Droid.Platform
 
 		protected MvxAndroidSetup(Context applicationContext)
 		{
-			ApplicationContext = applicationContext;
 		}
-
-		public Context ApplicationContext { get; private set; }
 
 		protected abstract IMvxApplication CreateApp();
 
@@ -238,12 +235,6 @@ namespace Cirrious.MvvmCross.Droid.Views
 
 		public IMvxBindingContext BindingContext { get; set; }
 
-		public object DataContext
-		{
-			get { return BindingContext.DataContext; }
-			set { BindingContext.DataContext = value; }
-		}
-
 		/// <summary>The view model; setting it sets the binding context and calls OnViewModelSet.</summary>
 		public IMvxViewModel ViewModel
 		{
@@ -251,7 +242,7 @@ namespace Cirrious.MvvmCross.Droid.Views
 			set
 			{
 				viewModel = value;
-				DataContext = value;
+				BindingContext.DataContext = value;
 				OnViewModelSet();
 			}
 		}

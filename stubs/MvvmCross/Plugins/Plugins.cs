@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Cirrious.MvvmCross.Plugins.Messenger
 {
-	/// <summary>A message, with its sender.</summary>
+	/// <summary>A message from a sender.</summary>
 	public abstract class MvxMessage
 	{
 		protected MvxMessage(object sender)
@@ -15,10 +15,7 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
 			{
 				throw new ArgumentNullException("sender");
 			}
-			Sender = sender;
 		}
-
-		public object Sender { get; private set; }
 	}
 
 	/// <summary>How the messenger holds a subscription: weakly (while the token lives) or strongly.</summary>

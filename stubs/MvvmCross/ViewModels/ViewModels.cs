@@ -99,9 +99,6 @@ namespace Cirrious.MvvmCross.ViewModels
 		public virtual void Start()
 		{
 		}
-
-		/// <summary>The request that created this view model.</summary>
-		public MvxViewModelRequest Request { get; internal set; }
 	}
 
 	/// <summary>A request to show a view model, with its parameters.</summary>
@@ -155,11 +152,6 @@ namespace Cirrious.MvvmCross.ViewModels
 		public static IMvxViewModel LoadViewModel(MvxViewModelRequest request)
 		{
 			var viewModel = (IMvxViewModel)Mvx.IocConstruct(request.ViewModelType);
-			var mvx = viewModel as MvxViewModel;
-			if (mvx != null)
-			{
-				mvx.Request = request;
-			}
 			CallInit(viewModel, request.ParameterValues ?? new Dictionary<string, string>());
 			viewModel.Start();
 			return viewModel;
