@@ -30,10 +30,7 @@ namespace Android.Content
 	{
 		public DialogClickEventArgs(int which)
 		{
-			Which = which;
 		}
-
-		public int Which { get; private set; }
 	}
 
 	/// <summary>Which button of a dialog.</summary>
@@ -61,12 +58,9 @@ namespace Android.App
 
 		public Dialog(Context context, int themeResId)
 		{
-			Context = context;
 			Window = new Window(context);
 			Cancelable = true;
 		}
-
-		public Context Context { get; private set; }
 
 		public Window Window { get; private set; }
 
@@ -179,7 +173,7 @@ namespace Android.App
 
 		protected internal AlertDialog(Context context) : base(context)
 		{
-			root = new LinearLayout(context) { Orientation = Orientation.Vertical };
+			root = new LinearLayout(context);
 			titleView = new TextView(context) { Id = Android.Resource.Id.Title, Visibility = ViewStates.Gone };
 			messageView = new TextView(context) { Id = Android.Resource.Id.Message, Visibility = ViewStates.Gone };
 			custom = new FrameLayout(context) { Id = Android.Resource.Id.Custom };

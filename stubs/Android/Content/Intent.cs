@@ -56,13 +56,10 @@ namespace Android.Content
 
 		public ActivityFlags Flags { get; set; }
 
-		public string Type { get; set; }
-
 		public Android.Net.Uri Data { get; set; }
 
 		public Intent SetType(string type)
 		{
-			Type = type;
 			return this;
 		}
 

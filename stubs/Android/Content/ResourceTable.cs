@@ -22,9 +22,6 @@ namespace Android.Content.Res
 		private static readonly Dictionary<string, Dictionary<int, string>> byId = new Dictionary<string, Dictionary<int, string>>();
 		private static readonly Dictionary<string, Dictionary<string, string>> values = new Dictionary<string, Dictionary<string, string>>();
 
-		/// <summary>The app assembly (the one that holds the designer class).</summary>
-		public static Assembly AppAssembly { get; private set; }
-
 		/// <summary>The folder that holds layout/ and values*/.</summary>
 		public static string ResourcesDir { get; private set; }
 
@@ -34,7 +31,6 @@ namespace Android.Content.Res
 		/// <summary>Loads the app's designer ids and sets the resource folders next to the app assembly.</summary>
 		public static void Load(Assembly app)
 		{
-			AppAssembly = app;
 			byName.Clear();
 			byId.Clear();
 			values.Clear();

@@ -1,5 +1,5 @@
 // Stand-in of Android.Content.Res (Resources, Configuration, AssetManager, TypedArray) and
-// Android.Content.PM (ScreenOrientation, ConfigChanges, Permission): the app's resources read
+// Android.Content.PM (ScreenOrientation, Permission): the app's resources read
 // from its Resources and Assets folders.
 using System;
 using System.Globalization;

@@ -14,7 +14,7 @@ namespace Android.Content
 		ISharedPreferencesEditor Edit();
 	}
 
-	/// <summary>Changes to preferences, written by Commit or Apply.</summary>
+	/// <summary>Changes to preferences, written by Commit.</summary>
 	public interface ISharedPreferencesEditor : Android.Runtime.IJavaObject
 	{
 		ISharedPreferencesEditor PutString(string key, string value);
@@ -110,7 +110,7 @@ namespace Android.Content
 			}
 		}
 
-		/// <summary>Collects changes until Commit or Apply.</summary>
+		/// <summary>Collects changes until Commit.</summary>
 		private class Editor : Java.Lang.Object, ISharedPreferencesEditor
 		{
 			private readonly SharedPreferences owner;

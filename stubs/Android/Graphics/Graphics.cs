@@ -1,4 +1,4 @@
-// Stand-in of Android.Graphics (Color, Typeface, Point, Rect, Bitmap, BitmapFactory, Paint, Canvas)
+// Stand-in of Android.Graphics (Color, Typeface, Point, Bitmap, BitmapFactory, Paint, Canvas)
 // and Android.Graphics.Drawables (Drawable, ColorDrawable, GradientDrawable): values kept, nothing drawn.
 using System.IO;
 
@@ -23,7 +23,6 @@ namespace Android.Graphics
 		public static Color ParseColor(string colorString) { return new Color(Android.Content.Res.ResourceTable.ParseColor(colorString)); }
 
 		public static readonly Color Transparent = new Color(0);
-		public static readonly Color Black = new Color(255, 0, 0, 0);
 		public static readonly Color AntiqueWhite = new Color(255, 250, 235, 215);
 
 		public override string ToString()
@@ -32,19 +31,16 @@ namespace Android.Graphics
 		}
 	}
 
-	/// <summary>A font (by name; fonts are not drawn here).</summary>
+	/// <summary>A font (fonts are not drawn here).</summary>
 	public class Typeface : Java.Lang.Object
 	{
-		private Typeface(string name)
+		private Typeface()
 		{
-			Name = name;
 		}
-
-		public string Name { get; private set; }
 
 		public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path)
 		{
-			return new Typeface(path);
+			return new Typeface();
 		}
 	}
 
@@ -100,7 +96,7 @@ namespace Android.Graphics
 	}
 
 	/// <summary>Decodes images: any bytes give a blank 1 × 1 bitmap (images are not drawn here).</summary>
-	/// <summary>A pen: its colour, style and width.</summary>
+	/// <summary>A pen: its colour and width.</summary>
 	public class Paint : Java.Lang.Object
 	{
 		/// <summary>Whether shapes are filled or outlined.</summary>
@@ -113,11 +109,8 @@ namespace Android.Graphics
 
 		public float StrokeWidth { get; set; }
 
-		public Style PaintStyle { get; private set; }
-
 		public void SetStyle(Style style)
 		{
-			PaintStyle = style;
 		}
 	}
 
@@ -160,23 +153,14 @@ namespace Android.Graphics.Drawables
 	{
 		public ColorDrawable(Android.Graphics.Color color)
 		{
-			Color = color;
 		}
-
-		public Android.Graphics.Color Color { get; set; }
 	}
 
-	/// <summary>A shape with a border: the border's width and colour are kept.</summary>
+	/// <summary>A shape with a border (nothing drawn).</summary>
 	public class GradientDrawable : Drawable
 	{
-		public int StrokeWidth { get; private set; }
-
-		public Android.Graphics.Color StrokeColor { get; private set; }
-
 		public void SetStroke(int width, Android.Graphics.Color color)
 		{
-			StrokeWidth = width;
-			StrokeColor = color;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in of Java.Lang (Object, Runnable, Thread, Throwable and Exception, boxed values) of
+// Stand-in of Java.Lang (Object, Thread, Throwable and Exception, boxed values) of
 // Mono.Android: plain .NET objects on this device.
 using System;
 using Android.Runtime;

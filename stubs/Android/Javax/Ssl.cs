@@ -28,7 +28,7 @@ namespace Javax.Net.Ssl
 	{
 	}
 
-	/// <summary>An SSL context: keeps the trust managers it is initialised with.</summary>
+	/// <summary>An SSL context.</summary>
 	public class SSLContext : Java.Lang.Object
 	{
 		public static SSLContext GetInstance(string protocol)
@@ -36,11 +36,8 @@ namespace Javax.Net.Ssl
 			return new SSLContext();
 		}
 
-		public ITrustManager[] TrustManagers { get; private set; }
-
 		public void Init(object keyManagers, ITrustManager[] trustManagers, Java.Security.SecureRandom random)
 		{
-			TrustManagers = trustManagers;
 		}
 
 		public SSLSocketFactory SocketFactory { get; } = new SSLSocketFactory();

@@ -19,13 +19,13 @@ namespace Android.OS
 
 		public bool Post(Action action)
 		{
-			looper.Enqueue(action, 0, this);
+			looper.Enqueue(action, 0);
 			return true;
 		}
 
 		public bool PostDelayed(Action action, long delayMillis)
 		{
-			looper.Enqueue(action, delayMillis, this);
+			looper.Enqueue(action, delayMillis);
 			return true;
 		}
 	}

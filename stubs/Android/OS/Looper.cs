@@ -17,7 +17,6 @@ namespace Android.OS
 			public long Due;
 			public long Seq;
 			public Action Action;
-			public object Token;
 		}
 
 		private static Looper main;
@@ -87,11 +86,11 @@ namespace Android.OS
 			}
 		}
 
-		internal void Enqueue(Action action, long delayMillis, object token)
+		internal void Enqueue(Action action, long delayMillis)
 		{
 			lock (gate)
 			{
-				queue.Add(new Item { Due = now + Math.Max(0, delayMillis), Seq = seq++, Action = action, Token = token });
+				queue.Add(new Item { Due = now + Math.Max(0, delayMillis), Seq = seq++, Action = action });
 				lastActivity = DateTime.UtcNow;
 				Monitor.PulseAll(gate);
 			}
@@ -122,7 +121,7 @@ namespace Android.OS
 					{
 						done.Set();
 					}
-				}, 0, null);
+				}, 0);
 				done.Wait();
 			}
 			if (error != null)

@@ -1,14 +1,11 @@
-// Stand-in of Android.OS.StrictMode: the VM policy is kept; nothing here checks it.
+// Stand-in of Android.OS.StrictMode: a VM policy is taken; nothing here checks it.
 namespace Android.OS
 {
 	/// <summary>The thread and VM policies of the process.</summary>
 	public static class StrictMode
 	{
-		public static VmPolicy CurrentVmPolicy { get; private set; }
-
 		public static void SetVmPolicy(VmPolicy policy)
 		{
-			CurrentVmPolicy = policy;
 		}
 
 		/// <summary>A VM policy (an empty one: no checks).</summary>

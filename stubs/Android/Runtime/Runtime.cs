@@ -1,5 +1,5 @@
-// Stand-in of Mono.Android's Android.Runtime bits: Register, GeneratedEnum, Preserve, the JNI
-// handle types and JavaCast (a plain cast on this device).
+// Stand-in of Mono.Android's Android.Runtime bits: GeneratedEnum, the JNI handle types and
+// JavaCast (a plain cast on this device).
 using System;
 
 namespace Android.Runtime

@@ -56,13 +56,12 @@ namespace Android.Support.V7.Widget
 			public void NotifyItemRangeChanged(int positionStart, int itemCount) { NotifyDataSetChanged(); }
 		}
 
-		/// <summary>Places the rows (kept, not used).</summary>
+		/// <summary>Places the rows (not used here).</summary>
 		public abstract class LayoutManager : Java.Lang.Object
 		{
 		}
 
 		private Adapter adapter;
-		private LayoutManager layoutManager;
 		private readonly List<ViewHolder> holders = new List<ViewHolder>();
 
 		public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
@@ -86,7 +85,6 @@ namespace Android.Support.V7.Widget
 
 		public void SetLayoutManager(LayoutManager layout)
 		{
-			layoutManager = layout;
 		}
 
 		private void OnChanged(object sender, EventArgs e)
@@ -143,13 +141,7 @@ namespace Android.Support.V7.Widget
 
 		public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
 		{
-			Orientation = orientation;
-			ReverseLayout = reverseLayout;
 		}
-
-		public int Orientation { get; set; }
-
-		public bool ReverseLayout { get; set; }
 	}
 }
 

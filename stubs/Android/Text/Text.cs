@@ -1,4 +1,4 @@
-// Stand-in of Android.Text: text-change event args, editable text, input types and TextUtils.
+// Stand-in of Android.Text: text-change event args and editable text.
 using System;
 using System.Collections.Generic;
 
@@ -41,15 +41,9 @@ namespace Android.Text
 		public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
 		{
 			Text = text;
-			Start = start;
-			BeforeCount = before;
-			AfterCount = after;
 		}
 
 		public IEnumerable<char> Text { get; private set; }
-		public int Start { get; private set; }
-		public int BeforeCount { get; private set; }
-		public int AfterCount { get; private set; }
 	}
 
 	/// <summary>The text after a change.</summary>
@@ -57,18 +51,6 @@ namespace Android.Text
 	{
 		public AfterTextChangedEventArgs(IEditable editable)
 		{
-			Editable = editable;
 		}
-
-		public IEditable Editable { get; private set; }
-	}
-
-	/// <summary>The kind of text a field takes.</summary>
-	[Flags]
-	public enum InputTypes
-	{
-		ClassNumber = 2,
-		NumberFlagDecimal = 8192,
-		NumberVariationPassword = 16
 	}
 }

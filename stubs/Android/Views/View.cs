@@ -84,8 +84,6 @@ namespace Android.Views
 			Context = context;
 			Enabled = true;
 			Alpha = 1f;
-			ScaleX = 1f;
-			ScaleY = 1f;
 			Id = -1;
 		}
 
@@ -168,8 +166,6 @@ namespace Android.Views
 			set { clickable = value; }
 		}
 
-		public bool Focusable { get; set; }
-
 		public bool SoundEffectsEnabled { get; set; } = true;
 
 		public virtual float Alpha { get; set; }
@@ -182,10 +178,6 @@ namespace Android.Views
 		public float GetX() { return TranslationX; }
 		public void SetX(float x) { TranslationX = x; }
 		public void SetY(float y) { TranslationY = y; }
-
-		public float ScaleX { get; set; }
-
-		public float ScaleY { get; set; }
 
 		public string ContentDescription { get; set; }
 
@@ -200,11 +192,6 @@ namespace Android.Views
 		public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
 
 		public IViewParent Parent { get; internal set; }
-
-		public int PaddingLeft { get; private set; }
-		public int PaddingTop { get; private set; }
-		public int PaddingRight { get; private set; }
-		public int PaddingBottom { get; private set; }
 
 		public Android.OS.IBinder WindowToken
 		{
@@ -318,10 +305,6 @@ namespace Android.Views
 
 		public void SetPadding(int left, int top, int right, int bottom)
 		{
-			PaddingLeft = left;
-			PaddingTop = top;
-			PaddingRight = right;
-			PaddingBottom = bottom;
 		}
 
 		/// <summary>Runs the click listeners; true when there was one.</summary>
@@ -438,7 +421,6 @@ namespace Android.Views
 	{
 		private readonly View view;
 		private readonly List<Action> changes = new List<Action>();
-		private long duration = 300;
 		private long startDelay;
 
 		internal ViewPropertyAnimator(View view)
@@ -446,7 +428,7 @@ namespace Android.Views
 			this.view = view;
 		}
 
-		public ViewPropertyAnimator SetDuration(long millis) { duration = millis; return this; }
+		public ViewPropertyAnimator SetDuration(long millis) { return this; }
 		public ViewPropertyAnimator SetStartDelay(long millis) { startDelay = millis; return this; }
 		public ViewPropertyAnimator Alpha(float value) { changes.Add(() => view.Alpha = value); return this; }
 		public ViewPropertyAnimator TranslationX(float value) { changes.Add(() => view.TranslationX = value); return this; }

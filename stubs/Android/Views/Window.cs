@@ -43,15 +43,12 @@ namespace Android.Views
 
 		public Window(Context context)
 		{
-			Context = context;
 			decor = new Android.Widget.FrameLayout(context);
 			content = new Android.Widget.FrameLayout(context);
 			content.Id = Android.Resource.Id.Content;
 			decor.AddView(content);
 			Attributes = new WindowManagerLayoutParams();
 		}
-
-		public Context Context { get; private set; }
 
 		/// <summary>The top view of the window; it holds the content frame (Android.Resource.Id.Content).</summary>
 		public View DecorView
@@ -67,8 +64,6 @@ namespace Android.Views
 
 		public WindowManagerLayoutParams Attributes { get; set; }
 
-		public Android.Graphics.Drawables.Drawable Background { get; private set; }
-
 		public void AddFlags(WindowManagerFlags flags)
 		{
 			Attributes.Flags |= flags;
@@ -81,7 +76,6 @@ namespace Android.Views
 
 		public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable drawable)
 		{
-			Background = drawable;
 		}
 
 		public View FindViewById(int id)
@@ -146,19 +140,14 @@ namespace Android.Views
 	public class MotionEvent : Java.Lang.Object
 	{
 		private readonly float x;
-		private readonly float y;
 
 		public MotionEvent(MotionEventActions action, float x, float y, long eventTime)
 		{
 			Action = action;
 			this.x = x;
-			this.y = y;
-			EventTime = eventTime;
 		}
 
 		public MotionEventActions Action { get; private set; }
-
-		public long EventTime { get; private set; }
 
 		public float GetX()
 		{
@@ -183,13 +172,7 @@ namespace Android.Views
 	{
 		public KeyEvent(KeyEventActions action, Keycode code)
 		{
-			Action = action;
-			KeyCode = code;
 		}
-
-		public KeyEventActions Action { get; private set; }
-
-		public Keycode KeyCode { get; private set; }
 	}
 }
 

@@ -45,7 +45,7 @@ namespace Android.Webkit
 		}
 	}
 
-	/// <summary>A web page view: it records the URL (or data) it loads and calls its client.</summary>
+	/// <summary>A web page view: it records the URL it loads and calls its client.</summary>
 	public class WebView : ViewGroup
 	{
 		private WebViewClient client;
@@ -60,18 +60,12 @@ namespace Android.Webkit
 		/// <summary>The URL of the page loaded last (a data load gives its base URL or "data:").</summary>
 		public string Url { get; private set; }
 
-		/// <summary>The HTML of the last data load, or null.</summary>
-		public string LoadedData { get; private set; }
-
 		public bool VerticalScrollBarEnabled { get; set; }
 
 		public bool HorizontalScrollBarEnabled { get; set; }
 
-		public bool IsScrollContainer { get; private set; }
-
 		public void SetScrollContainer(bool isScrollContainer)
 		{
-			IsScrollContainer = isScrollContainer;
 		}
 
 		public void SetWebViewClient(WebViewClient client)
@@ -82,7 +76,6 @@ namespace Android.Webkit
 		public virtual void LoadUrl(string url)
 		{
 			Url = url;
-			LoadedData = null;
 			Loaded(url);
 		}
 

@@ -1,5 +1,5 @@
 // Stand-in of Android.Widget's layouts and image views: LinearLayout, RelativeLayout (with its
-// rules), FrameLayout, ScrollView, ImageView, ImageButton, ProgressBar.
+// rules), FrameLayout, ImageView, ImageButton, ProgressBar.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -9,13 +9,6 @@ using Android.Views;
 
 namespace Android.Widget
 {
-	/// <summary>The direction of a linear layout.</summary>
-	public enum Orientation
-	{
-		Horizontal = 0,
-		Vertical = 1
-	}
-
 	/// <summary>Rules of a child of a relative layout.</summary>
 	public enum LayoutRules
 	{
@@ -35,8 +28,6 @@ namespace Android.Widget
 
 		public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
-			string v = attrs == null ? null : attrs.GetAttributeValue(null, "orientation");
-			Orientation = v == "vertical" ? Orientation.Vertical : Orientation.Horizontal;
 		}
 
 		public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs)
@@ -50,8 +41,6 @@ namespace Android.Widget
 		public LinearLayout(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
 		{
 		}
-
-		public Orientation Orientation { get; set; }
 	}
 
 	/// <summary>Children placed by rules relative to the parent and each other.</summary>
@@ -97,7 +86,7 @@ namespace Android.Widget
 		}
 	}
 
-	/// <summary>A view that shows an image (kept by resource id, bitmap or drawable).</summary>
+	/// <summary>A view that shows an image (a bitmap is kept).</summary>
 	public class ImageView : View
 	{
 		public ImageView(Context context) : base(context)
@@ -106,43 +95,27 @@ namespace Android.Widget
 
 		public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
-			string v = attrs == null ? null : attrs.GetAttributeValue(null, "src");
-			if (v != null && v.StartsWith("@drawable/", StringComparison.Ordinal))
-			{
-				ImageResource = Android.Content.Res.ResourceTable.IdOf("drawable", v.Substring(10));
-			}
 		}
 
 		public ImageView(Context context, IAttributeSet attrs, int defStyleAttr) : this(context, attrs)
 		{
 		}
 
-		/// <summary>The drawable resource shown, or 0.</summary>
-		public int ImageResource { get; private set; }
-
 		public Bitmap ImageBitmap { get; private set; }
-
-		public Android.Graphics.Drawables.Drawable Drawable { get; private set; }
 
 		public void SetImageResource(int resId)
 		{
-			ImageResource = resId;
 			ImageBitmap = null;
-			Drawable = new Android.Graphics.Drawables.Drawable();
 		}
 
 		public virtual void SetImageBitmap(Bitmap bm)
 		{
-			ImageResource = 0;
 			ImageBitmap = bm;
-			Drawable = bm == null ? null : new Android.Graphics.Drawables.Drawable();
 		}
 
 		public virtual void SetImageDrawable(Android.Graphics.Drawables.Drawable drawable)
 		{
-			ImageResource = 0;
 			ImageBitmap = null;
-			Drawable = drawable;
 		}
 	}
 

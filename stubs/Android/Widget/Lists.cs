@@ -139,16 +139,10 @@ namespace Android.Widget
 		{
 			public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
 			{
-				Parent = parent;
-				View = view;
 				Position = position;
-				Id = id;
 			}
 
-			public AdapterView Parent { get; private set; }
-			public View View { get; private set; }
 			public int Position { get; private set; }
-			public long Id { get; private set; }
 		}
 
 		protected AdapterView(Context context) : base(context)
@@ -270,11 +264,8 @@ namespace Android.Widget
 		{
 		}
 
-		public int SelectedItemPosition { get; private set; }
-
 		public void SetSelectionFromTop(int position, int y)
 		{
-			SelectedItemPosition = position;
 		}
 	}
 
@@ -283,7 +274,7 @@ namespace Android.Widget
 	{
 	}
 
-	/// <summary>The rows of its adapter, one of them selected.</summary>
+	/// <summary>The rows of its adapter.</summary>
 	public class Spinner : AdapterView<IListAdapter>
 	{
 		public Spinner(Context context) : base(context)
@@ -306,11 +297,8 @@ namespace Android.Widget
 		{
 		}
 
-		public int SelectedItemPosition { get; private set; }
-
 		public void SetSelection(int position)
 		{
-			SelectedItemPosition = position;
 		}
 	}
 }

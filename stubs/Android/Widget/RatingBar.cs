@@ -15,14 +15,7 @@ namespace Android.Widget
 		{
 			public RatingBarChangeEventArgs(RatingBar ratingBar, float rating, bool fromUser)
 			{
-				RatingBar = ratingBar;
-				Rating = rating;
-				FromUser = fromUser;
 			}
-
-			public RatingBar RatingBar { get; private set; }
-			public float Rating { get; private set; }
-			public bool FromUser { get; private set; }
 		}
 
 		private float rating;

@@ -1,5 +1,5 @@
 // Stand-in of Android.Widget's text widgets: TextView, EditText, Button, CompoundButton,
-// ToggleButton, CheckBox; they keep their text and state and fire their events.
+// ToggleButton; they keep their text and state and fire their events.
 using System;
 using Android.Content;
 using Android.Graphics;
@@ -24,14 +24,10 @@ namespace Android.Widget
 		{
 			public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e)
 			{
-				Handled = handled;
 				ActionId = actionId;
-				Event = e;
 			}
 
-			public bool Handled { get; set; }
 			public ImeAction ActionId { get; private set; }
-			public KeyEvent Event { get; private set; }
 		}
 
 		private string text = "";
@@ -110,15 +106,10 @@ namespace Android.Widget
 
 		public float TextSize { get; set; } = 14 * 2.75f;
 
-		public Color CurrentTextColor { get; private set; } = Color.Black;
-
 		public GravityFlags Gravity { get; set; }
-
-		public InputTypes InputType { get; set; }
 
 		public void SetTextColor(Color color)
 		{
-			CurrentTextColor = color;
 		}
 
 		public void SetTextSize(ComplexUnitType unit, float size)
@@ -142,12 +133,10 @@ namespace Android.Widget
 	{
 		public EditText(Context context) : base(context)
 		{
-			Focusable = true;
 		}
 
 		public EditText(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
-			Focusable = true;
 		}
 	}
 

@@ -25,11 +25,9 @@ namespace Android.Widget
 
 		public string Text { get; private set; }
 
-		public ToastLength Duration { get; set; }
-
 		public static Toast MakeText(Context context, string text, ToastLength duration)
 		{
-			return new Toast(context) { Text = text, Duration = duration };
+			return new Toast(context) { Text = text };
 		}
 
 		public void SetGravity(GravityFlags gravity, int xOffset, int yOffset)
@@ -75,18 +73,12 @@ namespace Android.Widget
 		public PopupWindow(View contentView, int width, int height, bool focusable)
 		{
 			ContentView = contentView;
-			Width = width;
-			Height = height;
 			Focusable = focusable;
 		}
 
 		public event EventHandler DismissEvent;
 
 		public View ContentView { get; set; }
-
-		public int Width { get; set; }
-
-		public int Height { get; set; }
 
 		public bool Focusable { get; set; }
 
@@ -121,8 +113,6 @@ namespace Android.Widget
 
 		public void Update(int width, int height)
 		{
-			Width = width;
-			Height = height;
 		}
 
 		/// <summary>Closes the popup and tells its dismiss listeners.</summary>
