@@ -1,4 +1,4 @@
-// Stand-in of Android.Graphics (Color, Typeface, Point, Rect, Bitmap, BitmapFactory, Paint, Canvas)
+// Stand-in of Android.Graphics (Color, Typeface, Point, Bitmap, BitmapFactory, Paint, Canvas)
 // and Android.Graphics.Drawables (Drawable, ColorDrawable, GradientDrawable): values kept, nothing drawn.
 using System.IO;
 
@@ -14,25 +14,15 @@ namespace Android.Graphics
 			ToArgb = argb;
 		}
 
-		public Color(int r, int g, int b) : this(255, r, g, b)
-		{
-		}
-
 		public Color(int a, int r, int g, int b)
 		{
 			ToArgb = (a << 24) | ((r & 255) << 16) | ((g & 255) << 8) | (b & 255);
 		}
 
-		public byte A { get { return (byte)(ToArgb >> 24); } }
-		public byte R { get { return (byte)(ToArgb >> 16); } }
-
 		public static Color Argb(int a, int r, int g, int b) { return new Color(a, r, g, b); }
 		public static Color ParseColor(string colorString) { return new Color(Android.Content.Res.ResourceTable.ParseColor(colorString)); }
 
-		public static implicit operator int(Color c) { return c.ToArgb; }
-
 		public static readonly Color Transparent = new Color(0);
-		public static readonly Color Black = new Color(255, 0, 0, 0);
 		public static readonly Color AntiqueWhite = new Color(255, 250, 235, 215);
 
 		public override string ToString()
@@ -41,35 +31,16 @@ namespace Android.Graphics
 		}
 	}
 
-	/// <summary>Font styles.</summary>
-	public enum TypefaceStyle
-	{
-		Normal = 0,
-		Bold = 1,
-		Italic = 2,
-		BoldItalic = 3
-	}
-
-	/// <summary>A font (by name; fonts are not drawn here).</summary>
+	/// <summary>A font (fonts are not drawn here).</summary>
 	public class Typeface : Java.Lang.Object
 	{
-		private Typeface(string name)
+		private Typeface()
 		{
-			Name = name;
 		}
-
-		public string Name { get; private set; }
-
-		public static readonly Typeface Default = new Typeface("default");
 
 		public static Typeface CreateFromAsset(Android.Content.Res.AssetManager mgr, string path)
 		{
-			return new Typeface(path);
-		}
-
-		public static Typeface Create(Typeface family, TypefaceStyle style)
-		{
-			return new Typeface((family == null ? "default" : family.Name) + "-" + style);
+			return new Typeface();
 		}
 	}
 
@@ -82,36 +53,6 @@ namespace Android.Graphics
 		public Point()
 		{
 		}
-
-		public Point(int x, int y)
-		{
-			X = x;
-			Y = y;
-		}
-	}
-
-	/// <summary>A rectangle in pixels.</summary>
-	public class Rect : Java.Lang.Object
-	{
-		public int Left;
-		public int Top;
-		public int Right;
-		public int Bottom;
-
-		public Rect()
-		{
-		}
-
-		public Rect(int left, int top, int right, int bottom)
-		{
-			Left = left;
-			Top = top;
-			Right = right;
-			Bottom = bottom;
-		}
-
-		public int Width() { return Right - Left; }
-		public int Height() { return Bottom - Top; }
 	}
 
 	/// <summary>An image of ARGB pixels.</summary>
@@ -152,20 +93,15 @@ namespace Android.Graphics
 				}
 			}
 		}
-
-		public void Recycle()
-		{
-		}
 	}
 
 	/// <summary>Decodes images: any bytes give a blank 1 × 1 bitmap (images are not drawn here).</summary>
-	/// <summary>A pen: its colour, style and width.</summary>
+	/// <summary>A pen: its colour and width.</summary>
 	public class Paint : Java.Lang.Object
 	{
 		/// <summary>Whether shapes are filled or outlined.</summary>
 		public sealed class Style : Java.Lang.Object
 		{
-			public static readonly Style Fill = new Style();
 			public static readonly Style Stroke = new Style();
 		}
 
@@ -173,11 +109,8 @@ namespace Android.Graphics
 
 		public float StrokeWidth { get; set; }
 
-		public Style PaintStyle { get; private set; }
-
 		public void SetStyle(Style style)
 		{
-			PaintStyle = style;
 		}
 	}
 
@@ -218,29 +151,16 @@ namespace Android.Graphics.Drawables
 	/// <summary>A plain colour.</summary>
 	public class ColorDrawable : Drawable
 	{
-		public ColorDrawable()
-		{
-		}
-
 		public ColorDrawable(Android.Graphics.Color color)
 		{
-			Color = color;
 		}
-
-		public Android.Graphics.Color Color { get; set; }
 	}
 
-	/// <summary>A shape with a border: the border's width and colour are kept.</summary>
+	/// <summary>A shape with a border (nothing drawn).</summary>
 	public class GradientDrawable : Drawable
 	{
-		public int StrokeWidth { get; private set; }
-
-		public Android.Graphics.Color StrokeColor { get; private set; }
-
 		public void SetStroke(int width, Android.Graphics.Color color)
 		{
-			StrokeWidth = width;
-			StrokeColor = color;
 		}
 	}
 }

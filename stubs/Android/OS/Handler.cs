@@ -17,32 +17,16 @@ namespace Android.OS
 			this.looper = looper ?? Looper.MainLooper;
 		}
 
-		public Looper Looper
-		{
-			get { return looper; }
-		}
-
 		public bool Post(Action action)
 		{
-			looper.Enqueue(action, 0, this);
+			looper.Enqueue(action, 0);
 			return true;
-		}
-
-		public bool Post(Java.Lang.IRunnable runnable)
-		{
-			return Post(runnable.Run);
 		}
 
 		public bool PostDelayed(Action action, long delayMillis)
 		{
-			looper.Enqueue(action, delayMillis, this);
+			looper.Enqueue(action, delayMillis);
 			return true;
 		}
-
-		public bool PostDelayed(Java.Lang.IRunnable runnable, long delayMillis)
-		{
-			return PostDelayed(runnable.Run, delayMillis);
-		}
-
 	}
 }

@@ -17,7 +17,6 @@ namespace Android.OS
 			public long Due;
 			public long Seq;
 			public Action Action;
-			public object Token;
 		}
 
 		private static Looper main;
@@ -59,12 +58,6 @@ namespace Android.OS
 			return main != null && Thread.CurrentThread == main.thread ? main : null;
 		}
 
-		/// <summary>The thread this looper runs on.</summary>
-		public Thread Thread
-		{
-			get { return thread; }
-		}
-
 		/// <summary>True when called on this looper's thread.</summary>
 		public bool IsCurrentThread
 		{
@@ -93,21 +86,13 @@ namespace Android.OS
 			}
 		}
 
-		internal void Enqueue(Action action, long delayMillis, object token)
+		internal void Enqueue(Action action, long delayMillis)
 		{
 			lock (gate)
 			{
-				queue.Add(new Item { Due = now + Math.Max(0, delayMillis), Seq = seq++, Action = action, Token = token });
+				queue.Add(new Item { Due = now + Math.Max(0, delayMillis), Seq = seq++, Action = action });
 				lastActivity = DateTime.UtcNow;
 				Monitor.PulseAll(gate);
-			}
-		}
-
-		internal void Remove(object token, Action action)
-		{
-			lock (gate)
-			{
-				queue.RemoveAll(i => (token == null || i.Token == token) && (action == null || i.Action == action));
 			}
 		}
 
@@ -136,7 +121,7 @@ namespace Android.OS
 					{
 						done.Set();
 					}
-				}, 0, null);
+				}, 0);
 				done.Wait();
 			}
 			if (error != null)

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
-using Android.Content.PM;
 using Android.Util;
 using Android.Views;
 
@@ -26,11 +25,6 @@ namespace Android.Support.V7.Widget
 
 			public int AdapterPosition { get; internal set; }
 
-			public int LayoutPosition
-			{
-				get { return AdapterPosition; }
-			}
-
 			public int ItemViewType { get; internal set; }
 		}
 
@@ -50,13 +44,6 @@ namespace Android.Support.V7.Widget
 				return 0;
 			}
 
-			public virtual long GetItemId(int position)
-			{
-				return -1;
-			}
-
-			public bool HasStableIds { get; set; }
-
 			public void NotifyDataSetChanged()
 			{
 				var h = Changed;
@@ -69,24 +56,15 @@ namespace Android.Support.V7.Widget
 			public void NotifyItemRangeChanged(int positionStart, int itemCount) { NotifyDataSetChanged(); }
 		}
 
-		/// <summary>Places the rows (kept, not used).</summary>
+		/// <summary>Places the rows (not used here).</summary>
 		public abstract class LayoutManager : Java.Lang.Object
 		{
 		}
 
 		private Adapter adapter;
-		private LayoutManager layoutManager;
 		private readonly List<ViewHolder> holders = new List<ViewHolder>();
 
-		public RecyclerView(Context context) : base(context)
-		{
-		}
-
 		public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
-		}
-
-		public RecyclerView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle)
 		{
 		}
 
@@ -106,11 +84,6 @@ namespace Android.Support.V7.Widget
 		}
 
 		public void SetLayoutManager(LayoutManager layout)
-		{
-			layoutManager = layout;
-		}
-
-		public void SmoothScrollToPosition(int position)
 		{
 		}
 
@@ -164,38 +137,23 @@ namespace Android.Support.V7.Widget
 	/// <summary>Rows in a column or a row.</summary>
 	public class LinearLayoutManager : RecyclerView.LayoutManager
 	{
-		public const int Horizontal = 0;
 		public const int Vertical = 1;
-
-		public LinearLayoutManager(Context context) : this(context, Vertical, false)
-		{
-		}
 
 		public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
 		{
-			Orientation = orientation;
-			ReverseLayout = reverseLayout;
 		}
-
-		public int Orientation { get; set; }
-
-		public bool ReverseLayout { get; set; }
 	}
 }
 
 namespace Android.Support.V4.Widget
 {
 	/// <summary>A layout that a pull down refreshes.</summary>
-	public class SwipeRefreshLayout : ViewGroup
+	public class SwipeRefreshLayout
 	{
 		/// <summary>Told when the layout is pulled to refresh.</summary>
 		public interface IOnRefreshListener : Android.Runtime.IJavaObject
 		{
 			void OnRefresh();
-		}
-
-		public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
 		}
 	}
 
@@ -214,10 +172,6 @@ namespace Android.Support.V4.Widget
 		private readonly List<IDrawerListener> listeners = new List<IDrawerListener>();
 		private bool open;
 		private float downX;
-
-		public DrawerLayout(Context context) : base(context)
-		{
-		}
 
 		public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs)
 		{
@@ -287,15 +241,8 @@ namespace Android.Support.V4.Widget
 	}
 
 	/// <summary>A layout of two panes, one sliding over the other.</summary>
-	public class SlidingPaneLayout : ViewGroup
+	public class SlidingPaneLayout
 	{
-		public SlidingPaneLayout(Context context) : base(context)
-		{
-		}
-
-		public SlidingPaneLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-		{
-		}
 	}
 }
 
@@ -305,7 +252,6 @@ namespace Android.Support.V4.View
 	public static class GravityCompat
 	{
 		public const int Start = 8388611;
-		public const int End = 8388613;
 	}
 }
 
@@ -322,11 +268,6 @@ namespace Android.Support.V4.Content
 		public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id)
 		{
 			return new Android.Graphics.Drawables.Drawable();
-		}
-
-		public static Permission CheckSelfPermission(Context context, string permission)
-		{
-			return Permission.Granted;
 		}
 	}
 }

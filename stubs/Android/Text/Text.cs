@@ -1,4 +1,4 @@
-// Stand-in of Android.Text: text-change event args, editable text, input types and TextUtils.
+// Stand-in of Android.Text: text-change event args and editable text.
 using System;
 using System.Collections.Generic;
 
@@ -7,7 +7,6 @@ namespace Android.Text
 	/// <summary>Editable text (the text of an EditText).</summary>
 	public interface IEditable : Android.Runtime.IJavaObject, IEnumerable<char>
 	{
-		int Length();
 	}
 
 	/// <summary>A string as editable text.</summary>
@@ -18,11 +17,6 @@ namespace Android.Text
 		public Editable(string text)
 		{
 			this.text = text ?? "";
-		}
-
-		public int Length()
-		{
-			return text.Length;
 		}
 
 		public IEnumerator<char> GetEnumerator()
@@ -47,15 +41,9 @@ namespace Android.Text
 		public TextChangedEventArgs(IEnumerable<char> text, int start, int before, int after)
 		{
 			Text = text;
-			Start = start;
-			BeforeCount = before;
-			AfterCount = after;
 		}
 
 		public IEnumerable<char> Text { get; private set; }
-		public int Start { get; private set; }
-		public int BeforeCount { get; private set; }
-		public int AfterCount { get; private set; }
 	}
 
 	/// <summary>The text after a change.</summary>
@@ -63,37 +51,6 @@ namespace Android.Text
 	{
 		public AfterTextChangedEventArgs(IEditable editable)
 		{
-			Editable = editable;
-		}
-
-		public IEditable Editable { get; private set; }
-	}
-
-	/// <summary>The kind of text a field takes.</summary>
-	[Flags]
-	public enum InputTypes
-	{
-		Null = 0,
-		ClassText = 1,
-		ClassNumber = 2,
-		ClassPhone = 3,
-		ClassDatetime = 4,
-		NumberFlagSigned = 4096,
-		NumberFlagDecimal = 8192,
-		NumberVariationPassword = 16,
-		TextVariationPassword = 128,
-		TextVariationVisiblePassword = 144,
-		TextVariationEmailAddress = 32,
-		TextFlagNoSuggestions = 524288,
-		TextFlagCapCharacters = 4096
-	}
-
-	/// <summary>Text helpers.</summary>
-	public static class TextUtils
-	{
-		public static bool IsEmpty(string str)
-		{
-			return string.IsNullOrEmpty(str);
 		}
 	}
 }

@@ -21,10 +21,6 @@ namespace Android.Views
 				Height = height;
 			}
 
-			public LayoutParams(LayoutParams source) : this(source.Width, source.Height)
-			{
-			}
-
 			public int Width { get; set; }
 
 			public int Height { get; set; }
@@ -37,20 +33,12 @@ namespace Android.Views
 			{
 			}
 
-			public MarginLayoutParams(LayoutParams source) : base(source)
-			{
-			}
-
 			public int LeftMargin { get; set; }
-			public int TopMargin { get; set; }
-			public int RightMargin { get; set; }
 			public int BottomMargin { get; set; }
 
 			public void SetMargins(int left, int top, int right, int bottom)
 			{
 				LeftMargin = left;
-				TopMargin = top;
-				RightMargin = right;
 				BottomMargin = bottom;
 			}
 		}
@@ -111,17 +99,6 @@ namespace Android.Views
 			AddView(child, -1);
 		}
 
-		public virtual void AddView(View child, int index, LayoutParams @params)
-		{
-			child.LayoutParameters = @params;
-			AddView(child, index);
-		}
-
-		public virtual void AddView(View child, int width, int height)
-		{
-			AddView(child, new LayoutParams(width, height));
-		}
-
 		public virtual void RemoveView(View view)
 		{
 			if (children.Remove(view))
@@ -155,6 +132,5 @@ namespace Android.Views
 			}
 			return null;
 		}
-
 	}
 }

@@ -25,23 +25,9 @@ namespace Android.Widget
 
 		public string Text { get; private set; }
 
-		public ToastLength Duration { get; set; }
-
-		public View View { get; set; }
-
 		public static Toast MakeText(Context context, string text, ToastLength duration)
 		{
-			return new Toast(context) { Text = text, Duration = duration };
-		}
-
-		public static Toast MakeText(Context context, int resId, ToastLength duration)
-		{
-			return MakeText(context, context.Resources.GetString(resId), duration);
-		}
-
-		public void SetText(string text)
-		{
-			Text = text;
+			return new Toast(context) { Text = text };
 		}
 
 		public void SetGravity(GravityFlags gravity, int xOffset, int yOffset)
@@ -84,19 +70,9 @@ namespace Android.Widget
 		{
 		}
 
-		public PopupWindow(View contentView) : this(contentView, 0, 0, false)
-		{
-		}
-
-		public PopupWindow(View contentView, int width, int height) : this(contentView, width, height, false)
-		{
-		}
-
 		public PopupWindow(View contentView, int width, int height, bool focusable)
 		{
 			ContentView = contentView;
-			Width = width;
-			Height = height;
 			Focusable = focusable;
 		}
 
@@ -104,26 +80,11 @@ namespace Android.Widget
 
 		public View ContentView { get; set; }
 
-		public int Width { get; set; }
-
-		public int Height { get; set; }
-
 		public bool Focusable { get; set; }
 
 		public bool OutsideTouchable { get; set; }
 
 		public bool Touchable { get; set; } = true;
-
-		public float Elevation { get; set; }
-
-		public bool IsShowing
-		{
-			get { lock (Showing) { return Showing.Contains(this); } }
-		}
-
-		public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable background)
-		{
-		}
 
 		public void SetOnDismissListener(IOnDismissListener l)
 		{
@@ -131,16 +92,6 @@ namespace Android.Widget
 		}
 
 		public void ShowAtLocation(View parent, GravityFlags gravity, int x, int y)
-		{
-			Show();
-		}
-
-		public void ShowAsDropDown(View anchor)
-		{
-			Show();
-		}
-
-		public void ShowAsDropDown(View anchor, int xoff, int yoff)
 		{
 			Show();
 		}
@@ -162,8 +113,6 @@ namespace Android.Widget
 
 		public void Update(int width, int height)
 		{
-			Width = width;
-			Height = height;
 		}
 
 		/// <summary>Closes the popup and tells its dismiss listeners.</summary>

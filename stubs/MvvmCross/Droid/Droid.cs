@@ -26,10 +26,7 @@ namespace Cirrious.MvvmCross.Droid.Platform
 
 		protected MvxAndroidSetup(Context applicationContext)
 		{
-			ApplicationContext = applicationContext;
 		}
-
-		public Context ApplicationContext { get; private set; }
 
 		protected abstract IMvxApplication CreateApp();
 
@@ -61,7 +58,6 @@ namespace Cirrious.MvvmCross.Droid.Platform
 			Mvx.RegisterSingleton<IMvxMainThreadDispatcher>(MvxMainThreadDispatcher.Instance);
 			Mvx.RegisterSingleton<IMvxAndroidCurrentTopActivity>(new MvxAndroidCurrentTopActivity());
 			Mvx.RegisterSingleton<Cirrious.MvvmCross.Plugins.Messenger.IMvxMessenger>(new Cirrious.MvvmCross.Plugins.Messenger.MvxMessengerHub());
-			Mvx.RegisterSingleton<Cirrious.MvvmCross.Plugins.WebBrowser.IMvxWebBrowserTask>(new Cirrious.MvvmCross.Plugins.WebBrowser.MvxWebBrowserTask());
 			var views = new Cirrious.MvvmCross.Droid.Views.MvxAndroidViewsContainer(GetViewAssemblies().Distinct());
 			Mvx.RegisterSingleton<IMvxViewDispatcher>(new Cirrious.MvvmCross.Droid.Views.MvxAndroidViewDispatcher(views));
 			var app = CreateApp();
@@ -239,12 +235,6 @@ namespace Cirrious.MvvmCross.Droid.Views
 
 		public IMvxBindingContext BindingContext { get; set; }
 
-		public object DataContext
-		{
-			get { return BindingContext.DataContext; }
-			set { BindingContext.DataContext = value; }
-		}
-
 		/// <summary>The view model; setting it sets the binding context and calls OnViewModelSet.</summary>
 		public IMvxViewModel ViewModel
 		{
@@ -252,7 +242,7 @@ namespace Cirrious.MvvmCross.Droid.Views
 			set
 			{
 				viewModel = value;
-				DataContext = value;
+				BindingContext.DataContext = value;
 				OnViewModelSet();
 			}
 		}
