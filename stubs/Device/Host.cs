@@ -457,7 +457,7 @@ namespace Device
 			}
 		}
 
-		/// <summary>The screen: the current activity's view tree, then open dialogs, popups, the last toast and crashes.</summary>
+		/// <summary>The screen: the current activity's view tree, then open dialogs, popups, the loading title, the last toast and crashes.</summary>
 		public string Screen()
 		{
 			var sb = new StringBuilder();
@@ -495,6 +495,10 @@ namespace Device
 					{
 						Print(sb, p.ContentView, 1, false);
 					}
+				}
+				if (Acr.UserDialogs.UserDialogsImpl.LoadingTitle != null)
+				{
+					sb.AppendLine("-- loading \"" + Acr.UserDialogs.UserDialogsImpl.LoadingTitle.Replace("\n", "\\n") + "\"");
 				}
 				var toast = Toast.Last;
 				if (toast != null)

@@ -102,8 +102,13 @@ namespace Acr.UserDialogs
 			this.getTopActivity = getTopActivity;
 		}
 
-		/// <summary>The title of the loading state while it shows ("" without a title), else null.</summary>
-		public string LoadingTitle { get; private set; }
+		/// <summary>The title of the device's loading state while it shows ("" without a title), else null.</summary>
+		public static string LoadingTitle { get; private set; }
+
+		static UserDialogsImpl()
+		{
+			DeviceProcess.OnStart(() => LoadingTitle = null);
+		}
 
 		protected Activity TopActivity
 		{

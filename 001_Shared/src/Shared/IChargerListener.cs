@@ -9,7 +9,6 @@ namespace Shared
 	{
 		EventHandler OnReleased { get; set; }
 		EventHandler OnEntered { get; set; }
-		bool IsCharging();
 		void Register();
 	}
 }
