@@ -1,8 +1,4 @@
 using System;
-using System.Collections.Generic;
-using Cirrious.CrossCore;
-using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Views;
 using Shared;
 using Xunit;
 
@@ -13,19 +9,13 @@ namespace Checkpoint.Tests
 	/// the demo's carts, customers, boxes (BOX-1 ok, BOX-2 guesses, BOX-3 weight, BOX-4 no weight,
 	/// BOX-5 intervention, BOX-6 item errors) and stores.
 	/// </summary>
-	public sealed class CheckoutTests : IDisposable, IMvxViewDispatcher
+	public sealed class CheckoutTests : IDisposable
 	{
 		private const string Milk = "4001000000017", Cart = "7430000000001743";
-		private readonly Phone phone;
-		private readonly List<Type> shown = new List<Type>();
-		private IMvxViewDispatcher dispatcher;
+		private readonly Phone phone = new Phone();
 
 		public CheckoutTests()
 		{
-			// The app's state of an earlier test in this process is gone, as in a new process.
-			AppManager.instance.activeOrder = null;
-			AppManager.instance.BoxId = null;
-			phone = new Phone();
 			phone.SignIn();
 		}
 
@@ -40,24 +30,6 @@ namespace Checkpoint.Tests
 			phone.Run("scan " + Milk, "wait 3000", "tap checkoutButton");
 			Assert.Equal("GoToCheckoutView", phone.Activity);
 			return phone.Run("scan " + box, "wait 3000");
-		}
-
-		/// <summary>Records the view models shown from now on.</summary>
-		private void Record()
-		{
-			dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
-			Mvx.RegisterSingleton<IMvxViewDispatcher>(this);
-		}
-
-		public bool ShowViewModel(MvxViewModelRequest request)
-		{
-			shown.Add(request.ViewModelType);
-			return dispatcher.ShowViewModel(request);
-		}
-
-		public bool RequestMainThreadAction(Action action)
-		{
-			return dispatcher.RequestMainThreadAction(action);
 		}
 
 		[Fact]
@@ -101,21 +73,21 @@ namespace Checkpoint.Tests
 		public void AStoreWithOnePaymentOptionStartsItStraightAway()
 		{
 			phone.Run("tap scanCartLayout", "scan 7430000000003743", "wait 3000", "back");
-			Record();
+			phone.Record();
 			Checkout("BOX-1");
-			Assert.Equal(typeof(PosPaymentViewModel), shown[shown.Count - 1]);
-			Assert.DoesNotContain(typeof(PaymentOptionsViewModel), shown);
+			Assert.Equal(typeof(PosPaymentViewModel), phone.Shown[phone.Shown.Count - 1]);
+			Assert.DoesNotContain(typeof(PaymentOptionsViewModel), phone.Shown);
 		}
 
 		[Fact]
 		public void AChosenPaymentOptionStartsItsPayment()
 		{
-			Record();
+			phone.Record();
 			Checkout("BOX-1");
 			phone.Run("row ChooseOptionListView 1");
-			Assert.Equal(typeof(UserDetailsViewModel), shown[shown.Count - 1]);
+			Assert.Equal(typeof(UserDetailsViewModel), phone.Shown[phone.Shown.Count - 1]);
 			phone.Run("back", "row ChooseOptionListView 0");
-			Assert.Equal(typeof(PosPaymentViewModel), shown[shown.Count - 1]);
+			Assert.Equal(typeof(PosPaymentViewModel), phone.Shown[phone.Shown.Count - 1]);
 		}
 
 		[Fact]

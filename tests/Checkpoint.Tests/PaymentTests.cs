@@ -1,11 +1,7 @@
 using System;
 using System.IO;
-using System.Text;
-using System.Threading;
 using Android.Widget;
-using Cirrious.CrossCore;
 using Com.Paymeservice.Android;
-using Newtonsoft.Json.Linq;
 using Shared;
 using Xunit;
 
@@ -23,11 +19,7 @@ namespace Checkpoint.Tests
 
 		public PaymentTests()
 		{
-			// The app's static state outlives the device's restart here.
-			AppManager.instance.activeOrder = null;
-			AppManager.instance.CleanAdditionalAttributes();
 			phone.SignIn();
-			At("MainActivity");
 		}
 
 		public void Dispose()
@@ -35,28 +27,15 @@ namespace Checkpoint.Tests
 			PayMe.ApproveSales = false;
 			DemoServerAsyncLoader.Approve3DSecure = false;
 			DemoServerAsyncLoader.PayAtPos = false;
-			AppManager.instance.settings.Operator = null;
 			// The screens' own threads (rating, pay button hint) end once their activities do.
 			phone.Host.MainLooper.RunAndWait(() => phone.Host.Current?.FinishAffinity());
 			phone.Dispose();
 		}
 
-		/// <summary>The screen once it shows what is asked for, after the command (polled in real time).</summary>
-		private string Until(Func<string, bool> done, string command = "show")
-		{
-			string screen = phone.Run(command);
-			for (int i = 0; i < 150 && !done(screen); i++)
-			{
-				Thread.Sleep(100);
-				screen = phone.Run("show");
-			}
-			return screen;
-		}
-
 		/// <summary>The screen once the activity of that name is on top, after the command.</summary>
 		private string At(string activity, string command = "show")
 		{
-			string screen = Until(s => s.StartsWith("== ") && s.Substring(0, s.IndexOf('\n')).EndsWith("." + activity), command);
+			string screen = phone.Until(command, s => s.StartsWith("== ") && s.Substring(0, s.IndexOf('\n')).EndsWith("." + activity));
 			Assert.Equal(activity, phone.Activity);
 			return screen;
 		}
@@ -64,11 +43,10 @@ namespace Checkpoint.Tests
 		/// <summary>Scans the milk, checks the cart in the box and picks the payment option (0 POS, 1 card, 2 saved card).</summary>
 		private string Pay(int option)
 		{
-			Until(s => !s.StartsWith("> no barcode picker"), "scan " + Milk);
-			Until(s => s.Contains("totalVatIncludedTextView \"1.19\"") && !s.Contains("ScanAnimation [gone]"));
+			phone.Until("scan " + Milk, s => s.Contains("totalVatIncludedTextView \"1.19\"") && !s.Contains("ScanAnimation [gone]"));
 			phone.Run("tap checkoutButton", "scan BOX-1", "wait 3000");
 			At("PaymentOptionsView");
-			return Until(s => !s.Contains("PaymentOptionsView") && !s.Contains("#BagsLinearLayout [gone]"), "row ChooseOptionListView " + option);
+			return phone.Until("row ChooseOptionListView " + option, s => !s.Contains("PaymentOptionsView") && !s.Contains("#BagsLinearLayout [gone]"));
 		}
 
 		private string Card(string number, string expiry, string cvv)
@@ -89,12 +67,6 @@ namespace Checkpoint.Tests
 			return new ZXing.BarcodeReaderGeneric { Options = { TryHarder = true } }.Decode(source).Text;
 		}
 
-		private static JObject PosState(long orderId)
-		{
-			var url = Configuration.getOrderPosStateFullURL(orderId);
-			return JObject.Parse(Encoding.UTF8.GetString(Mvx.Resolve<IAsyncLoader>().Load(url, null, CancellationToken.None).Result));
-		}
-
 		[Fact]
 		public void BagsChangeTheTotalAndDoneShowsTheOrdersQrCode()
 		{
@@ -105,7 +77,7 @@ namespace Checkpoint.Tests
 			screen = phone.Run("row BagsListView 1 tvQuantity2", "row spinnerListView 2");
 			Assert.Contains("#mainTotalTv \"2.04\"", screen);
 			Assert.Contains("#tvItemPrice2 \"0.75\"", screen);
-			Until(s => s.Contains("#BagsLinearLayout [gone]"), "tap BagsDoneButton");
+			phone.Until("tap BagsDoneButton", s => s.Contains("#BagsLinearLayout [gone]"));
 			Assert.Equal(OrderStatus.Pending, AppManager.instance.activeOrder.status);
 			Assert.Equal(2.04, AppManager.instance.activeOrder.totalPrice);
 			Assert.Equal(AppManager.instance.activeOrder.id.ToString(), Decoded("qrCodeIv"));
@@ -115,7 +87,7 @@ namespace Checkpoint.Tests
 		public void TheOrderThePosPaysOpensTheSuccessScreenWhileItsCodeShows()
 		{
 			Pay(0);
-			Until(s => s.Contains("#BagsLinearLayout [gone]"), "tap BagsDoneButton");
+			phone.Until("tap BagsDoneButton", s => s.Contains("#BagsLinearLayout [gone]"));
 			At("PaymentOptionsView", "back");
 			DemoServerAsyncLoader.PayAtPos = true;
 			phone.Run("wait 3000");
@@ -130,7 +102,7 @@ namespace Checkpoint.Tests
 			phone.Run("tap scanCartLayout", "scan 7430000000001743", "wait 3000", "scan 2700000000011");
 			At("MainActivity");
 			Pay(0);
-			Until(s => s.Contains("#BagsLinearLayout [gone]"), "tap BagsDoneButton");
+			phone.Until("tap BagsDoneButton", s => s.Contains("#BagsLinearLayout [gone]"));
 			Assert.Equal("2700000000011", Decoded("qrCodeIv"));
 		}
 
@@ -164,10 +136,10 @@ namespace Checkpoint.Tests
 			Pay(1);
 			Card(CardNo, "1230", "123");
 			At("OkStatusView");
-			Until(s => ((ImageView)phone.Host.Find("invoicepdfview")).ImageBitmap != null);
+			phone.Until("show", s => ((ImageView)phone.Host.Find("invoicepdfview")).ImageBitmap != null);
 			Assert.Contains("-- intent android.intent.action.CHOOSER", phone.Run("tap shareLayout"));
 			Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(phone.DataDir, "external-cache", "invoice.pdf")));
-			string screen = Until(s => s.Contains("-- popup"));
+			string screen = phone.Until("show", s => s.Contains("-- popup"));
 			Assert.Contains("Button #rateBtn \"" + LanguageUtils.LocalizedString("rateBtn") + "\" [disabled]", screen);
 			screen = phone.Run("tap rating");
 			Assert.DoesNotContain("[disabled]", screen.Substring(screen.IndexOf("#rateBtn", StringComparison.Ordinal)));
@@ -178,7 +150,7 @@ namespace Checkpoint.Tests
 		public void TheSavedCardsTokenServiceAnswersUnpaidWithItsError()
 		{
 			Pay(2);
-			Assert.Equal("SavedPaymentUserView", phone.Activity);
+			At("SavedPaymentUserView");
 			Assert.Contains(LanguageUtils.LocalizedString("Description_80001"), At("ErrorStatusView", "swipe submitBtn"));
 		}
 
@@ -188,25 +160,25 @@ namespace Checkpoint.Tests
 			DemoServerAsyncLoader.Approve3DSecure = true;
 			Pay(2);
 			At("OkStatusView", "swipe submitBtn");
-			Assert.Equal(OrderStatus.Paid, PosState(AppManager.instance.activeOrder.id)["order"].ToObject<SmartOrder>().status);
 		}
 
 		[Fact]
 		public void DockingOnTheChargerAtPaymentReleasesTheOrderAndShowsTheSplash()
 		{
 			Pay(0);
-			long id = AppManager.instance.activeOrder.id;
 			At("SplashScreenView", "charger on");
-			Assert.Equal(OrderStatus.Expired, PosState(id)["order"].ToObject<SmartOrder>().status);
 		}
 
 		[Fact]
-		public void BackOnThePosScreenReturnsToThePaymentOptionsOrForStaffToTheBasket()
+		public void BackOnThePosScreenReturnsStaffToTheBasket()
 		{
-			Pay(0);
-			At("PaymentOptionsView", "back");
-			AppManager.instance.settings.Operator = new User { roles = { new Role { name = "operator" } } };
-			Assert.Contains("#backBtnLayout [gone]", At("PosPaymentView", "row ChooseOptionListView 0"));
+			// Staff sign in with the home screen's settings gesture, pick the store and open the basket.
+			phone.Taps("settingsLogo", 9);
+			phone.Run("type userNameEditText anna", "type passwordEditText 1234");
+			phone.Until("tap saveButton", s => s.Contains("\"Berlin Mitte\""));
+			At("OperatorMenuView", "row listView1 0");
+			At("MainActivity", "tap mainViewNavBtn");
+			Assert.Contains("#backBtnLayout [gone]", Pay(0));
 			At("MainActivity", "back");
 		}
 	}

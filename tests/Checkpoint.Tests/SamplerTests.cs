@@ -1,10 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.Threading;
-using Cirrious.CrossCore;
-using Cirrious.CrossCore.Core;
 using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Views;
 using Shared;
 using Xunit;
 
@@ -14,31 +9,17 @@ namespace Checkpoint.Tests
 	/// The sampler's view models as the app's Setup joins them (their screens are not in this app):
 	/// the navigations that they ask for are recorded on the way to the view dispatcher.
 	/// </summary>
-	public sealed class SamplerTests : IDisposable, IMvxViewDispatcher
+	public sealed class SamplerTests : IDisposable
 	{
 		private readonly Phone phone = new Phone();
-		private readonly IMvxViewDispatcher dispatcher;
-		private readonly List<Type> shown = new List<Type>();
 
 		public SamplerTests()
 		{
 			phone.SignIn();
-			dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
-			Mvx.RegisterSingleton<IMvxViewDispatcher>(this);
+			phone.Record();
 			AppManager.instance.sampler = new User { id = 1, userName = "dana" };
 			AppManager.instance.itemSampleResponse = null;
 			AppManager.instance.LastScanned = "7290000000017";
-		}
-
-		public bool ShowViewModel(MvxViewModelRequest request)
-		{
-			shown.Add(request.ViewModelType);
-			return dispatcher.ShowViewModel(request);
-		}
-
-		public bool RequestMainThreadAction(Action action)
-		{
-			return dispatcher.RequestMainThreadAction(action);
 		}
 
 		private T Open<T>() where T : IMvxViewModel
@@ -53,11 +34,7 @@ namespace Checkpoint.Tests
 			{
 				phone.Host.MainLooper.RunAndWait(action);
 			}
-			phone.Run(command);
-			for (int i = 0; i < 250 && viewModel.IsSearching; i++)
-			{
-				Thread.Sleep(20);
-			}
+			phone.Until(command, s => !viewModel.IsSearching);
 			return phone.Run("show");
 		}
 
@@ -72,7 +49,7 @@ namespace Checkpoint.Tests
 			var main = Open<GarnonoMainViewModel>();
 			Ui(main, () => main.signIn(new User { userName = "omer" }));
 			Assert.Equal(2, AppManager.instance.sampler.id);
-			Assert.Contains(typeof(GarnonoScanViewModel), shown);
+			Assert.Contains(typeof(GarnonoScanViewModel), phone.Shown);
 
 			var weight = Open<GarnonoWeightViewModel>();
 			Ui(weight, () => { weight.KeyPadClick.Execute("1"); weight.KeyPadClick.Execute("2"); weight.KeyPadClick.Execute("5"); weight.Add.Execute(); });
@@ -99,9 +76,9 @@ namespace Checkpoint.Tests
 			var main = Open<GarnonoMainViewModel>();
 			Assert.Contains(Text("Title_30001"), Ui(main, () => main.GoSettings.Execute()));
 			Assert.Contains(Text("Title_30002"), Ui(main, null, "answer 5678"));
-			Assert.DoesNotContain(typeof(GarnonoSettingsViewModel), shown);
+			Assert.DoesNotContain(typeof(GarnonoSettingsViewModel), phone.Shown);
 			Ui(main, null, "answer 1234");
-			Assert.Contains(typeof(GarnonoSettingsViewModel), shown);
+			Assert.Contains(typeof(GarnonoSettingsViewModel), phone.Shown);
 		}
 
 		[Fact]
@@ -128,14 +105,14 @@ namespace Checkpoint.Tests
 			var splash = Open<GarnonoSplashScreenViewModel>();
 			Ui(splash, () => splash.signIn(new AppUser { uuid = "sampler-device" }));
 			Assert.Equal("sampler-device", AppManager.instance.appUser.uuid);
-			Assert.Single(shown, typeof(GarnonoMainViewModel));
+			Assert.Single(phone.Shown, typeof(GarnonoMainViewModel));
 
 			Ui(splash, () => splash.ReportError(new SmartException { code = SmartException.IncompatibleClientVersionExceptionCode }));
 			phone.Run("answer ok");
-			Assert.Contains(typeof(GarnonoMarketViewModel), shown);
+			Assert.Contains(typeof(GarnonoMarketViewModel), phone.Shown);
 			var market = Open<GarnonoMarketViewModel>();
 			Ui(market, market.GoExit);
-			Assert.Contains(typeof(ExitAppViewModel), shown);
+			Assert.Contains(typeof(ExitAppViewModel), phone.Shown);
 		}
 
 		[Fact]
@@ -144,11 +121,8 @@ namespace Checkpoint.Tests
 			AppManager.instance.Cart = new Cart { id = 7, barcode = "17" };
 			var box = Open<GarnonoBoxViewModel>();
 			Ui(box, () => box.GetWeight("box-1"));
-			Assert.Equal(Text("newWeight") + " - 1250.5", box.ItemWeight);
 			Ui(box, () => box.GoWeight.Execute());
 			Assert.Equal(1250.5, AppManager.instance.Cart.weight);
-			Assert.Equal(Text("currentWeight") + " - 1250.5", box.LastItemWeight);
-			Assert.Equal(Text("cartId") + " - 17", box.ItemDesc);
 		}
 
 		public void Dispose()

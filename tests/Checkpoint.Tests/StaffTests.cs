@@ -1,11 +1,6 @@
 using System;
 using System.Threading;
-using Android.App;
-using Android.Views;
-using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Droid.Views;
-using Cirrious.MvvmCross.ViewModels;
-using Cirrious.MvvmCross.Views;
 using Shared;
 using Xunit;
 
@@ -17,16 +12,7 @@ namespace Checkpoint.Tests
 	/// </summary>
 	public sealed class StaffTests : IDisposable
 	{
-		private readonly Phone phone;
-
-		public StaffTests()
-		{
-			// A new process: the app's state starts anew.
-			AppManager.instance.settings = new Settings();
-			AppManager.instance.activeOrder = null;
-			AppManager.instance.appUser = null;
-			phone = new Phone();
-		}
+		private readonly Phone phone = new Phone();
 
 		public void Dispose()
 		{
@@ -39,29 +25,9 @@ namespace Checkpoint.Tests
 			string screen = null;
 			foreach (var command in commands)
 			{
-				screen = phone.Run(command);
-				while (Searching())
-				{
-					Thread.Sleep(20);
-					screen = phone.Run("show");
-				}
+				screen = phone.Until(command, s => !Searching());
 			}
 			return screen;
-		}
-
-		/// <summary>Quick taps on a view, as the hidden gestures need (nine within 1.5 s).</summary>
-		private string Taps(string id, int count)
-		{
-			phone.Host.MainLooper.RunAndWait(() =>
-			{
-				var view = phone.Host.Find(id);
-				for (int i = 0; i < count; i++)
-				{
-					view.DispatchTouchEvent(new MotionEvent(MotionEventActions.Down, 0, 0, 0));
-					view.DispatchTouchEvent(new MotionEvent(MotionEventActions.Up, 0, 0, 0));
-				}
-			});
-			return Run("show");
 		}
 
 		private bool Searching()
@@ -76,7 +42,7 @@ namespace Checkpoint.Tests
 		{
 			phone.SignIn();
 			Run(atHome);
-			Taps("settingsLogo", 9);
+			phone.Taps("settingsLogo", 9);
 			return Run("type userNameEditText " + user, "type passwordEditText " + password, "tap saveButton");
 		}
 
@@ -102,7 +68,7 @@ namespace Checkpoint.Tests
 		public void TheSplashGestureOpensTheSettingsWhereStaffSignIn()
 		{
 			phone.Run("wait 1500", "tap eulaApproveBtn");
-			Taps("splashImageView", 9);
+			phone.Taps("splashImageView", 9);
 			Assert.Equal("SettingsView", phone.Activity);
 			Run("type userNameEditText anna", "type passwordEditText 1234", "tap saveButton");
 			Assert.Equal("StorePickerView", phone.Activity);
@@ -248,16 +214,8 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void ExitInTheSettingsClosesTheApp()
 		{
-			Taps("splashImageView", 9);
+			phone.Taps("splashImageView", 9);
 			Assert.Contains("(the app has closed)", Run("tap exitAppBtn"));
-		}
-
-		[Fact]
-		public void TheMarketScreenOpensTheMarketAddress()
-		{
-			phone.Host.MainLooper.RunAndWait(() => Mvx.Resolve<IMvxViewDispatcher>().ShowViewModel(MvxViewModelRequest<MarketViewModel>.GetDefaultRequest()));
-			Assert.Contains("-- intent android.intent.action.VIEW", Run("show"));
-			Assert.Equal(Text("marketUrl"), TaskStack.ExternalIntents[TaskStack.ExternalIntents.Count - 1].Data.ToString());
 		}
 	}
 }

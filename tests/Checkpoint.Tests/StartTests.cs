@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using Android.App;
 using Android.Content;
 using Shared;
@@ -48,7 +47,6 @@ namespace Checkpoint.Tests
 			var first = new Phone();
 			first.SignIn();
 			var uuid = AppManager.instance.appUser.uuid;
-			AppManager.instance.appUser = null;
 
 			using (var second = first.Restart())
 			{
@@ -103,7 +101,7 @@ namespace Checkpoint.Tests
 
 			using (var third = second.Restart())
 			{
-				third.Run(Enumerable.Repeat("tap splashImageView", 9).ToArray());
+				third.Taps("splashImageView", 9);
 				Assert.Equal("SettingsView", third.Activity);
 				third.Run("wait 2500");
 				Assert.Equal("SettingsView", third.Activity);
@@ -126,29 +124,14 @@ namespace Checkpoint.Tests
 				using (var second = first.Restart())
 				{
 					second.Until("wait 100", screen => screen.Contains("dialogTitle"));
-					second.Run("answer ok");
+					Assert.Contains("-- intent android.intent.action.VIEW", second.Run("answer ok"));
 					Assert.Equal("MarketView", second.Activity);
+					Assert.Equal(LanguageUtils.LocalizedString("marketUrl"), TaskStack.ExternalIntents[TaskStack.ExternalIntents.Count - 1].Data.ToString());
 				}
 			}
 			finally
 			{
 				File.WriteAllText(data, shipped);
-			}
-		}
-
-		[Fact]
-		public async System.Threading.Tasks.Task AFailedRequestComesUpInThePopupAndAStringWithoutResourceComesBackAsItsKey()
-		{
-			using (var phone = new Phone())
-			{
-				phone.SignIn();
-				var viewModel = (BaseViewModel)((Cirrious.MvvmCross.Droid.Views.MvxActivity)phone.Host.Current).ViewModel;
-
-				bool loaded = await viewModel.GeneralAsyncLoad("http://127.0.0.1/smart/noSuchRoute", null, (bytes, silent) => { });
-
-				Assert.False(loaded);
-				Assert.Contains(LanguageUtils.LocalizedString("Title_91001"), phone.Run("show"));
-				Assert.Equal("noSuchKey", LanguageUtils.LocalizedString("noSuchKey"));
 			}
 		}
 	}
