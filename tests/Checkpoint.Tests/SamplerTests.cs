@@ -121,6 +121,8 @@ namespace Checkpoint.Tests
 			AppManager.instance.Cart = new Cart { id = 7, barcode = "17" };
 			var box = Open<GarnonoBoxViewModel>();
 			Ui(box, () => box.GetWeight("box-1"));
+			Assert.Equal(LanguageUtils.LocalizedString("newWeight") + " - " + 1250.5.ToString(), box.ItemWeight);
+			Assert.Equal(LanguageUtils.LocalizedString("cartId") + " - 17", box.ItemDesc);
 			Ui(box, () => box.GoWeight.Execute());
 			Assert.Equal(1250.5, AppManager.instance.Cart.weight);
 		}

@@ -3,7 +3,7 @@ using Cirrious.MvvmCross.ViewModels;
 namespace Shared
 {
 	/// <summary>
-	/// Base of the sampler's weighing screens: the three texts that a subclass fills in
+	/// Base of the sampler's weighing screens: the three texts they show, which a subclass fills in
 	/// updateView, and the weigh command.
 	/// </summary>
 	public abstract class GarnonoBoxParentViewModel : BaseViewModel
@@ -11,6 +11,10 @@ namespace Shared
 		protected string _lastItemWeight;
 		protected string _itemDesc;
 		protected string _itemWeight;
+
+		public string LastItemWeight { get { return _lastItemWeight; } }
+		public string ItemDesc { get { return _itemDesc; } }
+		public string ItemWeight { get { return _itemWeight; } }
 
 		public virtual void updateView()
 		{
