@@ -29,9 +29,6 @@ namespace Shared
 		}
 
 		/// <summary>
-		/// Staff go to the admin dashboard; anyone else to the settings, where staff sign in.
-		/// </summary>
-		/// <summary>
 		/// Whether an admin or an operator is signed in.
 		/// </summary>
 		protected static bool IsStaff
@@ -39,6 +36,9 @@ namespace Shared
 			get { return AppManager.instance.settings.IsAdmin || AppManager.instance.settings.IsOperator; }
 		}
 
+		/// <summary>
+		/// Staff go to the admin dashboard; anyone else to the settings, where staff sign in.
+		/// </summary>
 		public IMvxCommand GoAdmin
 		{
 			get
