@@ -79,6 +79,10 @@ namespace Checkpoint.Tests
 			Assert.DoesNotContain(typeof(GarnonoSettingsViewModel), phone.Shown);
 			Ui(main, null, "answer 1234");
 			Assert.Contains(typeof(GarnonoSettingsViewModel), phone.Shown);
+
+			AppManager.instance.sampler = null;
+			Ui(main, () => main.GoSettings.Execute());
+			Assert.Contains(Text("Title_30002"), Ui(main, null, "answer 1234"));
 		}
 
 		[Fact]
@@ -107,6 +111,9 @@ namespace Checkpoint.Tests
 			Assert.Equal("sampler-device", AppManager.instance.appUser.uuid);
 			Assert.Single(phone.Shown, typeof(GarnonoMainViewModel));
 
+			Assert.Contains(Text("Title_80001"), Ui(splash, () => splash.ReportError(new GeneralSmartException())));
+			phone.Run("answer ok");
+			Assert.Single(phone.Shown, typeof(GarnonoMainViewModel));
 			Ui(splash, () => splash.ReportError(new SmartException { code = SmartException.IncompatibleClientVersionExceptionCode }));
 			phone.Run("answer ok");
 			Assert.Contains(typeof(GarnonoMarketViewModel), phone.Shown);
@@ -118,8 +125,10 @@ namespace Checkpoint.Tests
 		[Fact]
 		public void TheBoxWeightBecomesTheCartsWeight()
 		{
-			AppManager.instance.Cart = new Cart { id = 7, barcode = "17" };
+			AppManager.instance.Cart = null;
 			var box = Open<GarnonoBoxViewModel>();
+			Assert.DoesNotContain("-- dialog", Ui(box, () => box.GetWeight("box-1")));
+			AppManager.instance.Cart = new Cart { id = 7, barcode = "17" };
 			Ui(box, () => box.GetWeight("box-1"));
 			Assert.Equal(LanguageUtils.LocalizedString("newWeight") + " - " + 1250.5.ToString(), box.ItemWeight);
 			Assert.Equal(LanguageUtils.LocalizedString("cartId") + " - 17", box.ItemDesc);

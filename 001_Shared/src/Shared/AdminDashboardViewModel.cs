@@ -138,7 +138,7 @@ namespace Shared
 		/// <summary>
 		/// Each row is positional: id, item count, price, validation reason, weight gap. Json.NET
 		/// yields long for integers and double for decimals, so a whole-number price like 5 arrives
-		/// as long and the double cast throws.
+		/// as long; Convert takes either.
 		/// </summary>
 		private void ConvertResults(List<object[]> results){
 			_results.Clear();
@@ -146,9 +146,9 @@ namespace Shared
 				var order = new OrderSearchResult ();
 				order.id = (long)r [0];
 				order.totalItems = (long)r [1];
-				order.totalPrice = (double)r [2];
+				order.totalPrice = Convert.ToDouble (r [2]);
 				order.validationReason = (string)r [3];
-				order.weightGap = (double)r [4];
+				order.weightGap = Convert.ToDouble (r [4]);
 				_results.Add (order);
 			}
 

@@ -26,9 +26,7 @@ namespace Shared
 
 		public override void updateView ()
 		{
-			// Reads the cart number before the null check inside the lambda, so a null cart throws
-			// here.
-			var cartNo = AppManager.instance.Cart.number.ToString();
+			var cartNo = AppManager.instance.Cart?.number.ToString();
 			InvokeOnMainThread (() => {
 				if (cart != null) {
 					_lastItemWeight = LanguageUtils.LocalizedString ("currentWeight") + " - " + cart.weight.ToString ();

@@ -72,9 +72,9 @@ namespace Shared
 		{
 			if (result.Ok)
 			{
-				// The password is checked by the server for the current sampler's user name, so a
-				// sampler must already be signed in.
-				await GeneralAsyncLoad(Configuration.getAdminAuthFullURL(AppManager.instance.sampler.userName), result.Text, ProcessSettingsAuthResponse);
+				// The password is checked by the server for the current sampler's user name; with no
+				// sampler signed in there is no name, and the password is refused.
+				await GeneralAsyncLoad(Configuration.getAdminAuthFullURL(AppManager.instance.sampler?.userName), result.Text, ProcessSettingsAuthResponse);
 			}
 		}
 

@@ -89,7 +89,7 @@ namespace Shared
 			{
 				var tcs = new TaskCompletionSource<bool>();
 				// Only an outdated client version gets a prompt here: accepting goes to the market
-				// screen, declining exits; other errors are left with loading still set.
+				// screen, declining exits; other errors are reported as usual, with loading still set.
 				if (exception.code == SmartException.IncompatibleClientVersionExceptionCode)
 				{
 					bool answer = await UserDialogs.Instance.ConfirmAsync(new ConfirmConfig
@@ -108,6 +108,10 @@ namespace Shared
 					{
 						ShowViewModel<ExitAppViewModel>();
 					}
+				}
+				else
+				{
+					base.ReportError(exception);
 				}
 
 			});

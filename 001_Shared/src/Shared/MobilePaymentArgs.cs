@@ -4,7 +4,7 @@ namespace Shared
 {
 	/// <summary>
 	/// A card payment as the card form hands it on: the card (digits only), CVV, expiry as MMYY,
-	/// the price in cents, whether the buyer is captured and the currency.
+	/// the price in cents, whether the buyer is captured, the currency and the order's id.
 	/// </summary>
 	public class MobilePaymentArgs
 	{
@@ -16,6 +16,7 @@ namespace Shared
 			SalePrice = salePrice;
 			CaptureBuyer = captureBuyer;
 			Currency = currency;
+			OrderId = orderId;
 		}
 
 		public string CreditCardNo { get; private set; }
@@ -24,5 +25,6 @@ namespace Shared
 		public string SalePrice { get; private set; }
 		public bool CaptureBuyer { get; private set; }
 		public string Currency { get; private set; }
+		public string OrderId { get; private set; }
 	}
 }

@@ -163,10 +163,9 @@ namespace Shared
         {
             string content = Encoding.UTF8.GetString(byteContent);
             Dictionary<string, object> dictionary = JsonConvert.DeserializeObject<Dictionary<string, object>>(content);
-            // Json.NET gives whole numbers as long, so this unboxing cast only works when the
-            // weight has a fractional part.
-            LiveWeight = (double)dictionary["weight"];
-            LiveImage = (byte[])dictionary["image"];
+            // Json.NET gives whole numbers as long and the image as its base64 text.
+            LiveWeight = Convert.ToDouble(dictionary["weight"]);
+            LiveImage = Convert.FromBase64String((string)dictionary["image"]);
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace Shared.MivaLin.Utils
             UTF8Encoding encoding = new UTF8Encoding();
             byte[] keyBytes = HexDecode(secret);
             byte[] messageBytes = encoding.GetBytes(message);
-            HMACSHA512 cryptographer = new HMACSHA512(keyBytes);
+            using HMACSHA512 cryptographer = new HMACSHA512(keyBytes);
 
             byte[] bytes = cryptographer.ComputeHash(messageBytes);
             

@@ -47,14 +47,14 @@ namespace com.mivalin.android.core
 			appUpdater.OnComplete += OnUpdateComplete;
 			appUpdater.Update(APK_LINK, PercentChanged);
 
-			// Returning false tells the scheduler the job is done, yet JobFinished is still called
-			// later on completion.
-			return false; // Return true if there might be more work to be done.
+			// The update goes on after this returns; JobFinished tells the scheduler when it ends.
+			return true; // Return true if there might be more work to be done.
 		}
 
 		private void OnUpdateComplete(object sender, bool e)
 		{
 			Mvx.Resolve<IHud>().Hide();
+			Mvx.Resolve<IAppUpdater>().OnComplete -= OnUpdateComplete;
 			// Passes the updater's result through as the reschedule flag.
 			JobFinished(@params, e);
 		}

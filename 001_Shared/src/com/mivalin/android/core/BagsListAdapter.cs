@@ -84,6 +84,7 @@ namespace com.mivalin.android.core
                 var vh = viewHolder as LargeRegularRowWithTagsTemplate;
 
                 vh.tagsLayout.RemoveAllViews();
+                vh.promoTextTv.Text = "";
                 vh.depositText.Visibility = ViewStates.Invisible;
                 vh.depositAmount.Visibility = ViewStates.Invisible;
 

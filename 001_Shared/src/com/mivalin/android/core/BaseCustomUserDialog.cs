@@ -285,14 +285,13 @@ namespace com.mivalin.android.core
             builder.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
 
             //An ugly way to show the keyboard automaticly.
-            builder.SetOnShowListener(new DialogOnShowListener(() =>
+            builder.SetOnShowListener(new DialogOnShowListener(() => activity.RunOnUiThread(() =>
             {
-                // Runs after the 250 ms delay on the worker thread started by
-                // DialogOnShowListener.
+                // Runs after the 250 ms delay of DialogOnShowListener, back on the UI thread.
                 passwordEditText.RequestFocus();
                 var inputManager = (InputMethodManager)activity.GetSystemService(Context.InputMethodService);
                 inputManager.ShowSoftInput(passwordEditText, ShowFlags.Implicit);
-            }));
+            })));
 
             builder.Show();
 

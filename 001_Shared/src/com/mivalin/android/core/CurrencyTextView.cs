@@ -125,10 +125,12 @@ namespace com.mivalin.android.core
             var a = value;
             var decimals = value.Contains(".");
             // Values that already have exactly two decimals pass through unchanged; others are
-            // reformatted, so 5 becomes 5.00 and 3.456 becomes 3.46.
+            // reformatted, so 5 becomes 5.00 and 3.456 becomes 3.46; what does not parse counts as 0.
             if (!decimals || value.Substring(value.IndexOf(".") + 1).Length != 2)
             {
-                a = string.Format("{0:0.00}", float.Parse(value));
+                float parsed;
+                float.TryParse(value, out parsed);
+                a = string.Format("{0:0.00}", parsed);
             }
 
             return a;

@@ -51,7 +51,7 @@ namespace com.mivalin.android.core
             return dialog;
         }
 
-        public IDisposable Confirm(ConfirmConfig config)
+        public override IDisposable Confirm(ConfirmConfig config)
         {
             var topActivityProvider = Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
             var activity = topActivityProvider.Activity;
@@ -75,10 +75,11 @@ namespace com.mivalin.android.core
             okBtn.SetOnClickListener(okClicking);
 
             var cancelBtn = (Button)module.FindViewById(Resource.Id.cancelBtn);
-            // Cancel reports false but leaves the dialog open.
+            // Cancel reports false and then closes the dialog.
             var cancelClicking = new ButtonOnClickListener(() =>
             {
                 config.OnAction.Invoke(false);
+                builder.Dismiss();
             });
             cancelBtn.SetOnClickListener(cancelClicking);
             // Null texts keep whatever labels the layout defines.

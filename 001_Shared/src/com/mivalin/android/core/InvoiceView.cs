@@ -112,7 +112,7 @@ namespace com.mivalin.android.core
 				var tokenSource=new CancellationTokenSource();
 				ScaleImageView imageView = FindViewById<ScaleImageView>(Resource.Id.invoicepdfview);
 
-				var stream = new Java.Net.URL (url).OpenStream ();
+				using var stream = new Java.Net.URL (url).OpenStream ();
 
 				var bm = BitmapFactory.DecodeStream (stream);
 				RunOnUiThread (() => {

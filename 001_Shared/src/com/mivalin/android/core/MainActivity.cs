@@ -421,6 +421,7 @@ namespace com.mivalin.android.core
             {
                 
                 this.FinishAffinity();
+                return;
             }
             Toast.MakeText(this, this.Resources.GetString(Resource.String.pressAgain), ToastLength.Short).Show();
             lastPressTime = thisPressTime;
@@ -675,6 +676,7 @@ namespace com.mivalin.android.core
                         // With a dialog already open, new errors are appended to it rather than
                         // opening a second one.
                         itemErrorListAdapter.AddItems(errorList);
+                        itemErrors.Clear();
                     }
                     else
                     {

@@ -186,6 +186,7 @@ namespace com.mivalin.android.core {
                 if (language == "en") {
                     // Because there is only 1 English language file, there is not need for changing the language
                     langButton.Checked = true;
+                    eulaEnglishLang = true;
                 } else { 
                     langButton.Checked = false; // checked = eng, unchecked = heb
                     // affects setEulaInternalLanguage() -  assumption is device language = heb

@@ -76,15 +76,15 @@ namespace com.mivalin.android.core
             }
         }
 
-        private void downloadInvoice()
+        private async void downloadInvoice()
         {
             Android.OS.StrictMode.VmPolicy.Builder builder = new Android.OS.StrictMode.VmPolicy.Builder();
             Android.OS.StrictMode.SetVmPolicy(builder.Build());
 
-            // Blocks the calling thread until the invoice bytes arrive, with no time limit.
+            // Waits, without holding the UI thread, until the invoice bytes arrive, with no time limit.
             while (ViewModel.Invoice == null)
             {
-                Thread.Sleep(100);
+                await System.Threading.Tasks.Task.Delay(100);
             }
 
             Java.IO.File file = this.ExternalCacheDir;
@@ -139,7 +139,7 @@ namespace com.mivalin.android.core
 				ScaleImageView imageView = (ScaleImageView) FindViewById(Resource.Id.invoicepdfview);
 				imageView.minScale = 1.5f;
                 // Any network or decode failure here leaves the image view blank.
-                Stream stream = new Java.Net.URL(Configuration.getInvoiceImageFullURL(ViewModel.OrderId)).OpenStream();
+                using Stream stream = new Java.Net.URL(Configuration.getInvoiceImageFullURL(ViewModel.OrderId)).OpenStream();
                 Bitmap bm = BitmapFactory.DecodeStream(stream);
                 RunOnUiThread(() =>
                 {
@@ -214,6 +214,7 @@ namespace com.mivalin.android.core
             if ((now - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
             {
                 FinishAffinity();
+                return;
             }
             Android.Widget.Toast.MakeText(this, Resources.GetString(Resource.String.pressAgain), ToastLength.Short).Show();
 

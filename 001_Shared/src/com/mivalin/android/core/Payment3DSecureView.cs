@@ -46,6 +46,7 @@ namespace com.mivalin.android.core
             if ((now - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
             {
                 FinishAffinity();
+                return;
             }
             Toast.MakeText(this, Resources.GetString(Resource.String.pressAgain), ToastLength.Short).Show();
 
@@ -69,20 +70,29 @@ namespace com.mivalin.android.core
             return false;
         }
 
-        public override void OnPageFinished(WebView view, string url)
+        public override async void OnPageFinished(WebView view, string url)
         {
-            // Each finished page posts the device UUID to ask for a secure-check token; Result
-            // blocks the UI thread for up to 20 s.
+            // Each finished page posts the device UUID to ask for a secure-check token, waiting up
+            // to 20 s off the UI thread.
             string xDeviceUUID = AppManager.instance.appUser.uuid;
             HttpClient httpClient = new HttpClient(new AsyncLoaderHttpHandler()); // the demo: the registered IAsyncLoader answers
             httpClient.Timeout = TimeSpan.FromSeconds(20);
             string responseString = null;
             HttpContent requestJSON = new StringContent(xDeviceUUID, System.Text.Encoding.UTF8, "application/json");
-            var response = httpClient.PostAsync(Configuration.getUserPayment3DSecureTokenFullUrl(), requestJSON).Result;
+            HttpResponseMessage response;
+            try
+            {
+                response = await httpClient.PostAsync(Configuration.getUserPayment3DSecureTokenFullUrl(), requestJSON);
+            }
+            catch (Exception)
+            {
+                // A timeout or a network failure ends like an unsuccessful reply.
+                return;
+            }
             if (response.IsSuccessStatusCode)
             {
                 var content = response.Content;
-                responseString = content.ReadAsStringAsync().Result;
+                responseString = await content.ReadAsStringAsync();
                 if (!string.IsNullOrEmpty(responseString))
                 {
                     // Error replies have the form "Error_<code>"; the code after the first

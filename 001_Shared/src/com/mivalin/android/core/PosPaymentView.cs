@@ -391,6 +391,7 @@ namespace com.mivalin.android.core
 				if ((now - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
 				{
 					this.FinishAffinity();
+					return;
 				}
 
 				Toast.MakeText(this, Resources.GetString(Resource.String.pressAgain), ToastLength.Short).Show();

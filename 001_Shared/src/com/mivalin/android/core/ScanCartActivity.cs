@@ -226,6 +226,7 @@ namespace com.mivalin.android.core
                 if ((now - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
                 {
                     FinishAffinity();
+                    return;
                 }
                 Toast.MakeText(this, Resources.GetString(Resource.String.pressAgain), ToastLength.Short).Show();
 

@@ -182,6 +182,7 @@ namespace com.mivalin.android.core
             // is marked signed out with no operator.
             if (AppManager.instance.settings == null || AppManager.instance.settings.serverIP == null || AppManager.instance.settings.serverIP.Length == 0)
             {
+                AppManager.instance.settings = AppManager.instance.settings ?? new Settings();
                 AppManager.instance.settings.serverIP = GetString(Resource.String.serverIp);
                 AppManager.instance.settings.IsAuthenticated = false;
 
@@ -342,10 +343,11 @@ namespace com.mivalin.android.core
         {
             DateTime now = DateTime.Now;
             // A second press within 1500 ms of the previous one finishes every activity in the
-            // task; every press shows the toast and records its time.
+            // task; any other press shows the toast and records its time.
             if ((now - lastPressTime).TotalMilliseconds <= doublePressInterval_ms)
             {
                 this.FinishAffinity();
+                return;
             }
 
               Toast.MakeText(this, base.Resources.GetString(Resource.String.pressAgain), ToastLength.Short).Show();

@@ -26,9 +26,9 @@ namespace com.mivalin.android.core
         public bool DidTouch { get; set; }
         public ImageView slidingButton;
         /// <summary>
-        /// Zero means "not captured yet"; the first move records the button's resting X here.
+        /// -1 means "not captured yet"; the first move records the button's resting X here.
         /// </summary>
-        public float initialX = 0;
+        public float initialX = -1;
 
         public SwipeButton(Context context) : base(context)
         {
@@ -131,7 +131,7 @@ namespace com.mivalin.android.core
 
         private void moveAction(MotionEvent e)
         {
-            if (swipeButton.initialX == 0)
+            if (swipeButton.initialX == -1)
             {
                 swipeButton.initialX = swipeButton.slidingButton.GetX();
             }

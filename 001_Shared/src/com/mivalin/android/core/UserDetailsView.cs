@@ -232,7 +232,7 @@ namespace com.mivalin.android.core
 			request.SaleInstallments = new Java.Lang.Integer (1);
 			request.SaleProductName = "Mivalin";
 			request.CaptureBuyer = new Java.Lang.Boolean (args.CaptureBuyer);
-			request.SaleTransactionId = "12345";
+			request.SaleTransactionId = args.OrderId;
 			// The result arrives in OnSuccess or OnFailed on this listener, so the two steps are
 			// chained through those callbacks.
 			PayMe.GenerateSale (request , this);
