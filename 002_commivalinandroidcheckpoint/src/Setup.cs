@@ -16,7 +16,7 @@ namespace com.mivalin.android.checkpoint
 
 			Cirrious.CrossCore.Mvx.RegisterSingleton<ILanguageUtil>(new com.mivalin.android.core.LanguageUtil(applicationContext));
 
-			var baseSetup = new com.mivalin.android.core.BaseSetup();
+			new com.mivalin.android.core.BaseSetup();
 			Cirrious.CrossCore.Mvx.Resolve<IChargerListener>().Register();
 			AppUpdaterService.Schedule(applicationContext);
 
@@ -44,16 +44,10 @@ namespace com.mivalin.android.checkpoint
 
 		protected override Assembly[] GetViewAssemblies()
 		{
-			List<Assembly> result;
-
-			var lista = new List<Assembly>(base.GetViewAssemblies())
+			return new List<Assembly>(base.GetViewAssemblies())
 			{
 				typeof(com.mivalin.android.core.MainActivity).Assembly
-			};
-
-			result = lista;
-
-			return result.ToArray();
+			}.ToArray();
 		}	
 	}
 }
