@@ -78,7 +78,7 @@ namespace com.mivalin.android.core
             var topActivityProvider = Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
             var activity = topActivityProvider.Activity;
             
-            var builder = GenerateAlertDialog(activity);
+            var dialog = GenerateAlertDialog(activity);
 
             var alertContentViewResource = GetAlertContentViewResource();
             var module = activity.LayoutInflater.Inflate(alertContentViewResource, null, false);
@@ -91,23 +91,23 @@ namespace com.mivalin.android.core
             descriptionTextView.Text = customConfig.Config.Description;
 
             var okBtn = module.FindViewById<Button>(Resource.Id.dialogOkButton);
-            okBtn.SetOnClickListener(new ButtonOnClickListener(builder.Dismiss));
+            okBtn.SetOnClickListener(new ButtonOnClickListener(dialog.Dismiss));
             
             var imageView = module.FindViewById<ImageView>(Resource.Id.dialogImageView);
 
             handleDialogType(imageView, okBtn, customConfig.Config.Type);
 
             // A tap outside does not close the dialog; the button is the way out.
-            builder.SetCanceledOnTouchOutside(false);
-            builder.SetOnDismissListener(new DialogOnDismissListener(customConfig.Config.Dismiss));
+            dialog.SetCanceledOnTouchOutside(false);
+            dialog.SetOnDismissListener(new DialogOnDismissListener(customConfig.Config.Dismiss));
             
-            builder.SetView(module);
+            dialog.SetView(module);
             HideTextViewIfNecessary(new TextView[] { descriptionTextView });
             // Transparent window background so only the layout's own shape is drawn.
-            builder.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
-            builder.Show();
+            dialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
+            dialog.Show();
 
-            return builder;
+            return dialog;
         }
 
         /// <summary>
@@ -143,8 +143,7 @@ namespace com.mivalin.android.core
 
         protected AlertDialog GenerateAlertDialog(Activity activity)
         {
-            var builder = VersionCheck.GetBuilder(activity);
-            return builder;
+            return VersionCheck.CreateDialog(activity);
         }
 
 
@@ -171,7 +170,7 @@ namespace com.mivalin.android.core
             var topActivityProvider = Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
             var activity = topActivityProvider.Activity;
 
-            var builder = VersionCheck.GetBuilder(activity);
+            var dialog = VersionCheck.CreateDialog(activity);
             // Needs a CustomConfirmConfig; any other config gives null here and fails when Config
             // is read.
             var confirmConfig = _config as CustomConfirmConfig;
@@ -193,13 +192,13 @@ namespace com.mivalin.android.core
             var okClicking = new ButtonOnClickListener(() =>
             {
                 confirmConfig.Config.OKAction(true);
-                builder.Dismiss();
+                dialog.Dismiss();
             });
 
             var cancelClicking = new ButtonOnClickListener(() =>
             {
                 confirmConfig.Config.OKAction(false);
-                builder.Dismiss();
+                dialog.Dismiss();
             });
 
 
@@ -211,13 +210,13 @@ namespace com.mivalin.android.core
 
             handleDialogType(imageView, DialogOkBtn, confirmConfig.Config.Type);
 
-            builder.SetView(module);
-            builder.SetCanceledOnTouchOutside(false);
+            dialog.SetView(module);
+            dialog.SetCanceledOnTouchOutside(false);
             HideTextViewIfNecessary(new TextView[] { descriptionTextView });
-            builder.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
-            builder.Show();
+            dialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
+            dialog.Show();
 
-            return builder;
+            return dialog;
         }
 
         public override IDisposable Prompt(PromptConfig _config)
@@ -225,7 +224,7 @@ namespace com.mivalin.android.core
             var topActivityProvider = Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
             Activity activity = topActivityProvider.Activity;
 
-            var builder = VersionCheck.GetBuilder(activity);
+            var dialog = VersionCheck.CreateDialog(activity);
 
 
             // Needs a CustomPromptConfig, otherwise promptConfig is null.
@@ -258,7 +257,7 @@ namespace com.mivalin.android.core
 
                 //pass input to app and dismiss
                 promptConfig.Config.ResultAction(new PromptResult(true, input));
-                builder.Dismiss();
+                dialog.Dismiss();
 
             });
 
@@ -268,7 +267,7 @@ namespace com.mivalin.android.core
                 // input except by the flag.
                 promptConfig.Config.ResultAction(new PromptResult(false, ""));
                 //dismiss prompt window
-                builder.Dismiss();
+                dialog.Dismiss();
             });
 
 
@@ -277,15 +276,15 @@ namespace com.mivalin.android.core
 
             handleDialogType(imageView, DialogOkBtn, promptConfig.Config.Type);
 
-            builder.SetView(module);
+            dialog.SetView(module);
 
             HideTextViewIfNecessary(new TextView[] { descriptionTextView });
 
-            builder.SetCanceledOnTouchOutside(false);
-            builder.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
+            dialog.SetCanceledOnTouchOutside(false);
+            dialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
 
             //An ugly way to show the keyboard automaticly.
-            builder.SetOnShowListener(new DialogOnShowListener(() => activity.RunOnUiThread(() =>
+            dialog.SetOnShowListener(new DialogOnShowListener(() => activity.RunOnUiThread(() =>
             {
                 // Runs after the 250 ms delay of DialogOnShowListener, back on the UI thread.
                 passwordEditText.RequestFocus();
@@ -293,9 +292,9 @@ namespace com.mivalin.android.core
                 inputManager.ShowSoftInput(passwordEditText, ShowFlags.Implicit);
             })));
 
-            builder.Show();
+            dialog.Show();
 
-            return builder;
+            return dialog;
         }
     }
 }

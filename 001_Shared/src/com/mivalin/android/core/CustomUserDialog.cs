@@ -21,26 +21,26 @@ namespace com.mivalin.android.core
             var topActivityProvider = Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
             var activity = topActivityProvider.Activity;
 
-            var builder = VersionCheck.GetBuilder(activity);
+            var dialog = VersionCheck.CreateDialog(activity);
 
             var module = activity.LayoutInflater.Inflate(Resource.Layout.customAlertDialog, null, false);
-            builder.SetView(module);
+            dialog.SetView(module);
             var customText = (TextView)module.FindViewById(Resource.Id.dialogText);
 
             customText.SetText(config.Message, TextView.BufferType.Spannable);
 
             var okBtn = (Button)module.FindViewById(Resource.Id.okBtn);
-            okBtn.SetOnClickListener(new ButtonOnClickListener(builder.Dismiss));
+            okBtn.SetOnClickListener(new ButtonOnClickListener(dialog.Dismiss));
 
             // The action runs on any dismissal, so it fires once whether OK was pressed or the
             // dialog was closed another way.
-            builder.SetOnDismissListener(new DialogOnDismissListener(config.OnAction));
+            dialog.SetOnDismissListener(new DialogOnDismissListener(config.OnAction));
 
 
-            builder.Show();
+            dialog.Show();
 
 
-            return builder;
+            return dialog;
         }
 
 
@@ -56,11 +56,11 @@ namespace com.mivalin.android.core
             var topActivityProvider = Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
             var activity = topActivityProvider.Activity;
 
-            var builder = VersionCheck.GetBuilder(activity);
+            var dialog = VersionCheck.CreateDialog(activity);
 
 
             var module = activity.LayoutInflater.Inflate(Resource.Layout.customUserDialogOkCancel, null, false);
-            builder.SetView(module);
+            dialog.SetView(module);
             var customText = (TextView)module.FindViewById(Resource.Id.dialogText);
             customText.SetTextColor(Android.Graphics.Color.ParseColor("#000000"));
             customText.SetText(config.Message, Android.Widget.TextView.BufferType.Spannable);
@@ -70,7 +70,7 @@ namespace com.mivalin.android.core
             {
                 // OK reports true and then closes the dialog.
                 config.OnAction.Invoke(true);
-                builder.Dismiss();
+                dialog.Dismiss();
             });
             okBtn.SetOnClickListener(okClicking);
 
@@ -79,7 +79,7 @@ namespace com.mivalin.android.core
             var cancelClicking = new ButtonOnClickListener(() =>
             {
                 config.OnAction.Invoke(false);
-                builder.Dismiss();
+                dialog.Dismiss();
             });
             cancelBtn.SetOnClickListener(cancelClicking);
             // Null texts keep whatever labels the layout defines.
@@ -93,9 +93,9 @@ namespace com.mivalin.android.core
                 okBtn.Text = config.OkText;
             }
 
-            builder.Show();
+            dialog.Show();
 
-            return builder;
+            return dialog;
         }
     }
 }

@@ -687,14 +687,14 @@ namespace com.mivalin.android.core
                         picker.PauseScanning();
                         showsPopup = true;
                         removeScanAnimation();
-                        var builder = VersionCheck.GetBuilder(this);
+                        var dialog = VersionCheck.CreateDialog(this);
 
                         View customView = LayoutInflater.Inflate(Resource.Layout.errorItemList, null);
                         TextView titleTextView = customView.FindViewById<TextView>(Resource.Id.titleTextView);
                         Button okButton = customView.FindViewById<Button>(Resource.Id.okButton);
 
 
-                        okButton.SetOnClickListener(new ButtonOnClickListener(() => { builder.Dismiss(); }));
+                        okButton.SetOnClickListener(new ButtonOnClickListener(() => { dialog.Dismiss(); }));
 
                         itemErrorListAdapter = new ItemErrorListAdapter(this, errorList);
                         ListView errorItemListView = customView.FindViewById<ListView>(Resource.Id.errorOfflineListView);
@@ -719,13 +719,13 @@ namespace com.mivalin.android.core
                             }
                         });
 
-                        builder.SetOnDismissListener(dOnDismiss);
+                        dialog.SetOnDismissListener(dOnDismiss);
 
-                        builder.SetCanceledOnTouchOutside(false);
-                        builder.SetView(customView);
+                        dialog.SetCanceledOnTouchOutside(false);
+                        dialog.SetView(customView);
                         customView.LayoutDirection = LayoutDirection.Ltr;
-                        builder.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
-                        builder.Show();
+                        dialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
+                        dialog.Show();
                     }
                 }
                 else

@@ -129,12 +129,12 @@ namespace com.mivalin.android.core {
         /// after setEulaLanguage has replaced EulaContentView.
         /// </summary>
         private void OnEulaPressed() {
-            eulaBuilder = VersionCheck.GetBuilder(this);
+            eulaDialog = VersionCheck.CreateDialog(this);
             setEulaLanguage();
             Button eulaCloseBtn = EulaContentView.FindViewById<Button>(Resource.Id.eulaCloseBtn);
             eulaCloseBtn.SetOnClickListener(new ButtonOnClickListener(() => {
                 CloseDrawer();
-                eulaBuilder.Dismiss();
+                eulaDialog.Dismiss();
             }));
 
             showEula();
@@ -146,22 +146,22 @@ namespace com.mivalin.android.core {
         /// than the activity content, for example 1040x1840 on 1080x1920.
         /// </summary>
         private void showEula() {
-            eulaBuilder.SetView(EulaContentView);
-            eulaBuilder.SetCanceledOnTouchOutside(false);
+            eulaDialog.SetView(EulaContentView);
+            eulaDialog.SetCanceledOnTouchOutside(false);
 
             EulaContentView.LayoutDirection = Android.Views.LayoutDirection.Locale;
-            eulaBuilder.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
-            eulaBuilder.Show();
+            eulaDialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
+            eulaDialog.Show();
 
             WindowManagerLayoutParams lp = new WindowManagerLayoutParams();
-            lp.CopyFrom(eulaBuilder.Window.Attributes);
+            lp.CopyFrom(eulaDialog.Window.Attributes);
             View view = FindViewById(Android.Resource.Id.Content);
             lp.Width = view.Width - 40;
             lp.Height = view.Height - 80;
-            eulaBuilder.Window.Attributes = lp;
+            eulaDialog.Window.Attributes = lp;
         }
 
-        private AlertDialog eulaBuilder;
+        private AlertDialog eulaDialog;
 
         /// <summary>
         /// Loads eula_&lt;language&gt;.html from the assets, so every language that GetLanguage can
@@ -401,7 +401,7 @@ namespace com.mivalin.android.core {
         /// </summary>
         protected void showManualBarcodeDialog() {
             PauseScanning();
-            var dialog = VersionCheck.GetBuilder(this);
+            var dialog = VersionCheck.CreateDialog(this);
             View view = LayoutInflater.Inflate(Resource.Layout.manual_barcode_popup_view, null);
             var barcodeEditText = view.FindViewById<EditText>(Resource.Id.BarcodeEditText);
             view.FindViewById<Button>(Resource.Id.closeButton).SetOnClickListener(new ButtonOnClickListener(dialog.Dismiss));

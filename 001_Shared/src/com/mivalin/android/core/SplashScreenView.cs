@@ -59,7 +59,7 @@ namespace com.mivalin.android.core
         private CountDownTimer _timer;
         WebView eulaWebView;
         ToggleButton chkState;
-        Android.App.AlertDialog eulaBuilder;
+        Android.App.AlertDialog eulaDialog;
         View mainView;
 
         public SplashScreenView() : base()
@@ -95,7 +95,7 @@ namespace com.mivalin.android.core
             mainView = FindViewById(Resource.Id.mainRelativeLayout);
             FindViewById(Resource.Id.splashImageView).SetOnTouchListener(this);
 
-            eulaBuilder = VersionCheck.GetBuilder(this);
+            eulaDialog = VersionCheck.CreateDialog(this);
             setEulaLanguage();
             joinEulaButtons();
 
@@ -116,7 +116,7 @@ namespace com.mivalin.android.core
             chkState.Click += (sender, e) =>
             {
                 updateEulaLanguage();
-                eulaBuilder.Dismiss();
+                eulaDialog.Dismiss();
                 setEulaLanguage();
                 updateEulaButtons();
                 joinEulaButtons();
@@ -153,21 +153,21 @@ namespace com.mivalin.android.core
         {
             try
             {             
-                eulaBuilder.SetView(ContentView);
-                eulaBuilder.SetCanceledOnTouchOutside(false);
+                eulaDialog.SetView(ContentView);
+                eulaDialog.SetCanceledOnTouchOutside(false);
                 ContentView.LayoutDirection = Android.Views.LayoutDirection.Rtl;
-                eulaBuilder.Window.SetBackgroundDrawable(new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent));
-                eulaBuilder.Show();
+                eulaDialog.Window.SetBackgroundDrawable(new Android.Graphics.Drawables.ColorDrawable(Android.Graphics.Color.Transparent));
+                eulaDialog.Show();
 
                 // The size is set after Show by copying the current window attributes and then
                 // giving the dialog mainView's width and height.
                 var lp = new Android.Views.WindowManagerLayoutParams();
                 //Here, we can change dialog properties
-                lp.CopyFrom(eulaBuilder.Window.Attributes);
+                lp.CopyFrom(eulaDialog.Window.Attributes);
                 lp.Width = mainView.Width;
                 lp.Height = mainView.Height;
 
-                eulaBuilder.Window.Attributes = lp;
+                eulaDialog.Window.Attributes = lp;
             }
             catch
             {
@@ -369,7 +369,7 @@ namespace com.mivalin.android.core
             prefEditor.Commit();
             Thread t = new Thread(speedyLoadTrick);
             t.Start();
-            eulaBuilder.Dismiss();
+            eulaDialog.Dismiss();
         }
 
 

@@ -106,12 +106,12 @@ namespace com.mivalin.android.core
             // and does not open a duplicate popup.
             var errorList = new List<ItemErrorDto>(errorListOrig);
             errorListOrig.Clear();
-            var builder = VersionCheck.GetBuilder(this);
+            var dialog = VersionCheck.CreateDialog(this);
             var dialogView = LayoutInflater.Inflate(Resource.Layout.errorItemList, null);
 
             // Ok button
             var okButton = dialogView.FindViewById<Button>(Resource.Id.okButton);
-            okButton.SetOnClickListener(new ButtonOnClickListener(() => builder.Dismiss()));
+            okButton.SetOnClickListener(new ButtonOnClickListener(() => dialog.Dismiss()));
 
             var adapter = new ItemErrorListAdapter(this, errorList);
             var errorListView = dialogView.FindViewById<ListView>(Resource.Id.errorOfflineListView);
@@ -123,12 +123,12 @@ namespace com.mivalin.android.core
 				errorListOrig.Clear ();
 				ViewModel.moveForeward ();
 			});
-			builder.SetOnDismissListener (dismisslistener);
+			dialog.SetOnDismissListener (dismisslistener);
 
-            builder.SetView(dialogView);
+            dialog.SetView(dialogView);
             dialogView.LayoutDirection = LayoutDirection.Locale;
-            builder.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
-            builder.Show();
+            dialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
+            dialog.Show();
         }
 
 		public override void OnBackPressed() {

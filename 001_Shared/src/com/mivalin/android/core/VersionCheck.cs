@@ -4,11 +4,11 @@ using Android.OS;
 namespace com.mivalin.android.core
 {
     /// <summary>
-    /// What depends on the device's Android version: the dialogs' builder and the version test.
+    /// What depends on the device's Android version: the dialogs' creation and the version test.
     /// </summary>
     public static class VersionCheck
     {
-        public static AlertDialog GetBuilder(Activity activity)
+        public static AlertDialog CreateDialog(Activity activity)
         {
             return new AlertDialog.Builder(activity).Create();
         }
