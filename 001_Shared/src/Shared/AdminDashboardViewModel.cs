@@ -129,8 +129,8 @@ namespace Shared
 			// Serializes response handling so ConvertResults and UpdateView don't interleave
 			// across overlapping loads.
 			lock(this)	{
-				List<object[]> preResponse = JsonConvert.DeserializeObject<List<object[]>>(s);
-				this.ConvertResults(preResponse);
+				List<object[]> rows = JsonConvert.DeserializeObject<List<object[]>>(s);
+				this.ConvertResults(rows);
 				this.UpdateView();
 			}
 		}
@@ -142,13 +142,13 @@ namespace Shared
 		/// </summary>
 		private void ConvertResults(List<object[]> results){
 			_results.Clear();
-			foreach (var r in results) {
+			foreach (var row in results) {
 				var order = new OrderSearchResult ();
-				order.id = (long)r [0];
-				order.totalItems = (long)r [1];
-				order.totalPrice = Convert.ToDouble (r [2]);
-				order.validationReason = (string)r [3];
-				order.weightGap = Convert.ToDouble (r [4]);
+				order.id = (long)row [0];
+				order.totalItems = (long)row [1];
+				order.totalPrice = Convert.ToDouble (row [2]);
+				order.validationReason = (string)row [3];
+				order.weightGap = Convert.ToDouble (row [4]);
 				_results.Add (order);
 			}
 
@@ -165,8 +165,7 @@ namespace Shared
 		private void processHijackOrderResponse(byte[] byteContent, bool silent)
 		{
 			string s = System.Text.Encoding.UTF8.GetString(byteContent);
-				var newOrder = JsonConvert.DeserializeObject<SmartOrder>(s);
-				AppManager.instance.activeOrder = newOrder;
+				AppManager.instance.activeOrder = JsonConvert.DeserializeObject<SmartOrder>(s);
 			this.ShowViewModel<AdminOrderViewModel>(null);
 		}
 

@@ -193,16 +193,16 @@ namespace Shared
 		public void handleItemScanned(string barcode)
 		{
 			IItemBarcoderUtil util = Mvx.Resolve<IItemBarcoderUtil>();
-			Dictionary<string, string> res = util.parseBarcode(barcode);
+			Dictionary<string, string> barcodeParts = util.parseBarcode(barcode);
 
 			string weight = null;
 
-			if (res != null)
+			if (barcodeParts != null)
 			{
 				// Weighted barcodes carry a code and a weight; the weight is in thousandths, e.g.
 				// "1250" matches an item weight of 1.25.
-				weight = res.GetValueOrDefault("Weight");
-				barcode = res.GetValueOrDefault("Code");
+				weight = barcodeParts.GetValueOrDefault("Weight");
+				barcode = barcodeParts.GetValueOrDefault("Code");
 			}
 
 			bool foundItem = false;
@@ -214,16 +214,16 @@ namespace Shared
             {
                 if (item.scannedBarcode.Equals(barcode) ||
 					((item.item.barcode != null) && (item.item.barcode.Equals(barcode) || item.item.barcode.Equals(stripCodeString))) ||
-                    findByItemId(barcode, item.item) ||
+                    matchesItemId(barcode, item.item) ||
                     foundInAdditionalBarcodes(barcode, item.item.additionalIdentifiers))
                 {
 
                     if (weight != null) {
-						var r = double.Parse(weight) / 1000.0;
+						var scannedWeight = double.Parse(weight) / 1000.0;
 
 						// A line with a different weight is another weighed item under the same
 						// code, so matching goes on.
-						if (item.weight != r)
+						if (item.weight != scannedWeight)
 						{
 							continue;
 						}
@@ -231,14 +231,13 @@ namespace Shared
 
 					if (item.quantity == item.adminVerificationQuantity)
 					{
-						var isWeightedItem = item.isWeightedItem;
 						// For weighed items sharing a scanned barcode, a fully verified line is
 						// skipped so a later unverified twin can be counted.
-						if (isWeightedItem) {
+						if (item.isWeightedItem) {
 							foundItemQuantity = 0;
-							foreach (ScannedItem item2 in AppManager.instance.activeOrder.items)
+							foreach (ScannedItem otherItem in AppManager.instance.activeOrder.items)
 							{
-								if (item2.scannedBarcode == item.scannedBarcode)
+								if (otherItem.scannedBarcode == item.scannedBarcode)
 								{
 									foundItemQuantity++;
 
@@ -281,9 +280,9 @@ namespace Shared
 
 		private bool foundInAdditionalBarcodes(string barcode, HashSet<ItemIdentifier> additionalIdentifiers)
 		{
-			foreach (ItemIdentifier id in additionalIdentifiers)
+			foreach (ItemIdentifier identifier in additionalIdentifiers)
 			{
-				if (id.code.Equals(barcode))
+				if (identifier.code.Equals(barcode))
 				{
 					return true;
 				}
@@ -291,14 +290,9 @@ namespace Shared
 			return false;
 		}
 
-		private bool findByItemId(string barcode, Item item)
+		private bool matchesItemId(string barcode, Item item)
 		{
-            bool res = false;
-			if (item.id.Equals(barcode))
-			{
-				res = true;
-			}
-			return res;
+			return item.id.Equals(barcode);
 		}
 
 		private string stripCode(string barcode)

@@ -22,8 +22,8 @@ namespace Shared
                 // characters starting at index 8.
                 if (barcode.StartsWith("743") && barcode.Length == 16 && barcode.EndsWith("743"))
                 {
-                    var opTrimmed = barcode.Substring(8, 5);
-                    return Int64.Parse(opTrimmed);
+                    var numberDigits = barcode.Substring(8, 5);
+                    return Int64.Parse(numberDigits);
                 }
                 ret = 0;
                 try

@@ -20,9 +20,9 @@ namespace Shared
             if (order != null && order.rewards != null)
             {
                 double totalReduction = 0;
-                foreach (PriceReductionReward pr in order.rewards)
+                foreach (PriceReductionReward reward in order.rewards)
                 {
-                    totalReduction += pr.reductionPrice;
+                    totalReduction += reward.reductionPrice;
                 }
                 totalReduction *= -1;
                 // A zero total, a missing order or missing rewards all return "0".

@@ -46,7 +46,7 @@ namespace Shared
 			string memberId = (string)request["memberId"];
 			if (!Data("customers")["customers"].Any(c => (string)c == memberId))
 			{
-				throw new SmartException { code = 402, level = ExceptionLevel.Error };
+				throw new SmartException { code = SmartException.CustomerNotFoundExceptionCode, level = ExceptionLevel.Error };
 			}
 			var order = orders[(long)request["orderId"]];
 			order.memberId = memberId;
@@ -59,7 +59,7 @@ namespace Shared
 			var box = Data("boxes")["boxes"].FirstOrDefault(b => (string)b["barcode"] == (string)request["scannedBarcode"]);
 			if (box == null)
 			{
-				throw new SmartException { code = 304, level = ExceptionLevel.Error };
+				throw new SmartException { code = SmartException.SmartBoxNotFoundExceptionCode, level = ExceptionLevel.Error };
 			}
 			string outcome = (string)box["checkout"];
 			if (outcome == "intervention")

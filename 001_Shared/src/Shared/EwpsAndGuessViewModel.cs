@@ -201,11 +201,9 @@ namespace Shared
 
 		private GuessedItem searchForItemInGuessedItems(string barcode)
 		{ 
-			var item = GuessedItems
+			return GuessedItems
 			       .Where(gi => gi.scannedItem.item.barcode == barcode)
 			       .FirstOrDefault();
-
-			return item;
         }
 
         /// <summary>
@@ -266,15 +264,15 @@ namespace Shared
 			// Serializes order updates so totals from two replies are not interleaved.
 			lock (this)
 			{
-				OrderResponse r = Newtonsoft.Json.JsonConvert.DeserializeObject<OrderResponse>(str);
+				OrderResponse orderResponse = Newtonsoft.Json.JsonConvert.DeserializeObject<OrderResponse>(str);
 				// A reply without an order leaves the active order and totals unchanged.
-				if (r.order != null)
+				if (orderResponse.order != null)
 				{
-					AppManager.instance.activeOrder = r.order;
+					AppManager.instance.activeOrder = orderResponse.order;
 
-					Price = "" + r.order.totalPrice;
-					TotalGrossPrice = "" + r.order.totalGrossPrice;
-					Count = r.order.totalItems;
+					Price = "" + orderResponse.order.totalPrice;
+					TotalGrossPrice = "" + orderResponse.order.totalGrossPrice;
+					Count = orderResponse.order.totalItems;
 
 				}
             } 

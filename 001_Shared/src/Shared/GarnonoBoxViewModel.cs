@@ -52,8 +52,7 @@ namespace Shared
 		}
 
 		public async Task<bool> AddWeight(){
-			bool b = await base.GeneralAsyncLoad(Configuration.getAddCartFullURL(), cart, ProcessAddResponse);
-			return b;
+			return await base.GeneralAsyncLoad(Configuration.getAddCartFullURL(), cart, ProcessAddResponse);
 		}
 
 		private void ProcessAddResponse(byte[] byteContent, bool silent)
@@ -66,8 +65,7 @@ namespace Shared
 		}
 
 		public async Task<bool> GetWeight(string barcode){
-			bool b = await base.GeneralAsyncLoad(Configuration.getWeightFromBoxFullURL(), barcode, ProcessGetWeightResponse);
-			return b;
+			return await base.GeneralAsyncLoad(Configuration.getWeightFromBoxFullURL(), barcode, ProcessGetWeightResponse);
 		}
 
 		private void ProcessGetWeightResponse(byte[] byteContent, bool silent)
@@ -75,8 +73,8 @@ namespace Shared
 			var resp = Encoding.UTF8.GetString(byteContent);
 			// The "en" culture makes a box reply such as "1234.5" parse with a dot separator on
 			// any device locale.
-			var ci = new CultureInfo("en");
-            cartNewWeight = double.Parse(resp, ci);
+			var culture = new CultureInfo("en");
+            cartNewWeight = double.Parse(resp, culture);
             updateView();
 		}
 	}

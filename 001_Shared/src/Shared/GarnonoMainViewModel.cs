@@ -97,8 +97,7 @@ namespace Shared
 		private void ProcessResponse(byte[] byteContent, bool silent)
         {
 			string str = Encoding.UTF8.GetString(byteContent);
-			User user = User.toObj(str);
-			AppManager.instance.sampler = user;
+			AppManager.instance.sampler = User.toObj(str);
 			// Hides the loading dialog before navigating so it does not stay over the scan screen.
 			UserDialogs.Instance.HideLoading();
 			ShowViewModel<GarnonoScanViewModel>();

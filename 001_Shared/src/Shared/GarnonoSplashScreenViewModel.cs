@@ -78,8 +78,7 @@ namespace Shared
 		private void ProcessResponse(byte[] byteContent, bool silent)
 		{
 			string str = Encoding.UTF8.GetString(byteContent);
-			AppUser user = JsonConvert.DeserializeObject<AppUser>(str);
-			AppManager.instance.appUser = user;
+			AppManager.instance.appUser = JsonConvert.DeserializeObject<AppUser>(str);
 		}
 
 		public override void ReportError(SmartException exception)

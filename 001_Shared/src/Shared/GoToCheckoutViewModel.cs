@@ -44,9 +44,9 @@ namespace Shared
             }
         }
 
-        private async void ProcessSyncResponse(HttpResponseMessage stream, bool silent)
+        private async void ProcessSyncResponse(HttpResponseMessage response, bool silent)
         {
-            var json = await stream.Content.ReadAsStringAsync();
+            var json = await response.Content.ReadAsStringAsync();
         }
 
         public void goToVerify()

@@ -113,9 +113,9 @@ namespace Shared
         /// Replaces the box and raises every property, because a new box can change everything the
         /// view binds to.
         /// </summary>
-        async void ProcessGetBoxResponse(HttpResponseMessage stream, bool silent)
+        async void ProcessGetBoxResponse(HttpResponseMessage response, bool silent)
         {
-            var content = await stream.Content.ReadAsStringAsync();
+            var content = await response.Content.ReadAsStringAsync();
             SmartBox box = JsonConvert.DeserializeObject<SmartBox>(content);
             // The read above may finish off the UI thread, so the bound state is changed on the
             // main thread.
@@ -240,9 +240,7 @@ namespace Shared
 
 		private string getBucketUrl()
 		{
-			string bucketName = LanguageUtils.LocalizedString("imagesBucketName");
-
-			return bucketName;
+			return LanguageUtils.LocalizedString("imagesBucketName");
 		}
 	}
 
@@ -278,8 +276,7 @@ namespace Shared
 			// For example, id 42 gives "/static/images/items/42", which becomes the full URL with
 			// ".png" appended.
 			string imagePath = "/static/images/items/" + item.id;
-			string imageUrl = Configuration.getFullImageUrl(imagePath) + ".png";
-			return imageUrl;
+			return Configuration.getFullImageUrl(imagePath) + ".png";
 		}
 
 		public string GetImageURL(ItemErrorDto item)

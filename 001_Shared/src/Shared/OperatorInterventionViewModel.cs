@@ -127,18 +127,16 @@ namespace Shared
         private void ProcessResponse(byte[] byteContent, bool silent)
         {
             string content = Encoding.UTF8.GetString(byteContent);
-            List<AbstractInterventionResult> interventionResultsArray = JsonConvert.DeserializeObject<List<AbstractInterventionResult>>(content);
-            OperatorInterventionViewModel that = this;
+            List<AbstractInterventionResult> interventionResultList = JsonConvert.DeserializeObject<List<AbstractInterventionResult>>(content);
             List<InterventionItemWrapper> interventionResults = new List<InterventionItemWrapper>();
-            foreach (AbstractInterventionResult interventionResult in interventionResultsArray)
+            foreach (AbstractInterventionResult interventionResult in interventionResultList)
             {
                 // The message field holds a localization key whose format is filled from the
                 // ';'-separated arguments. For example a format "{0} x {1}" with "Milk;2" gives
                 // "Milk x 2". A null arguments value throws.
                 string formatString = LanguageUtils.LocalizedString(interventionResult.message);
                 string[] args = interventionResult.arguments.Split(';');
-                string message = String.Format(formatString, args);
-                interventionResult.message = message;
+                interventionResult.message = String.Format(formatString, args);
                 interventionResults.Add(new InterventionItemWrapper(interventionResult, this));
             }
             InvokeOnMainThread(delegate
@@ -147,7 +145,7 @@ namespace Shared
                 _filteredinterventionResults = _interventionResults;
                 // Setting the search to null resets the filter to the full new list.
                 SearchString = null;
-                that.RaiseAllPropertiesChanged();
+                RaiseAllPropertiesChanged();
             });
         }
 

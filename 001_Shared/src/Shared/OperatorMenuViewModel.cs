@@ -24,7 +24,6 @@ namespace Shared
 		}
 
 		private void load(){
-			long[] arr = new long[]{AppManager.instance.settings.OperatorStoreId};
 			_store = AppManager.instance.settings.OperatorStore;
 		}
 

@@ -46,14 +46,14 @@ namespace Shared
         }
 
         /// <summary>
-        /// Null okText or noText lets the dialog fall back to localized defaults.
+        /// Null okText or cancelText lets the dialog fall back to localized defaults.
         /// </summary>
-        public PopupEventArgs(Action<bool> action, SmartException exception,string okText = null,string noText = null, BaseViewModel viewModel = null)
+        public PopupEventArgs(Action<bool> action, SmartException exception,string okText = null,string cancelText = null, BaseViewModel viewModel = null)
         {
             this.ConfirmAction = action;
             this.smartException = exception;
             this.OkText = okText;
-            this.CancelText = noText;
+            this.CancelText = cancelText;
             this.ViewModel = viewModel;
         }
 

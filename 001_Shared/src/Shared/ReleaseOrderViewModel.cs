@@ -48,10 +48,10 @@ namespace Shared
 		}
 
 		/// <summary>
-		/// Also called with a null stream when there is no user, so it must not read the stream. It
+		/// Also called with null content when there is no user, so it must not read the content. It
 		/// clears the session and marks the rating screen as already shown.
 		/// </summary>
-		private void ProcessReturnToSplashResponse(byte[] stream, bool value)
+		private void ProcessReturnToSplashResponse(byte[] byteContent, bool silent)
 		{
 			Mvx.Resolve<IReleaseOrder>().ShowSplashScreen();
 			AppManager.instance.appUser = null;

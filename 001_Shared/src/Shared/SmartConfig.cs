@@ -57,8 +57,8 @@ namespace Shared
 		void SetTitleAndDescription(int code){
 			string titleKey = "Title_" + code;
 			string descriptionKey = "Description_" + code;
-			Title = LanguageUtils.LocalizedString("Title_" + code);
-			Description = LanguageUtils.LocalizedString("Description_" + code);
+			Title = LanguageUtils.LocalizedString(titleKey);
+			Description = LanguageUtils.LocalizedString(descriptionKey);
 			if (Description.Equals (descriptionKey)) {
 				Description = "";
 			}

@@ -63,7 +63,7 @@ namespace Shared
         protected static readonly int CartNotFoundExceptionCode = 301;
         protected static readonly int NotAWaveCodeExceptionCode = 302;
         protected static readonly int RetailerNotFoundExceptionCode = 303;
-        protected static readonly int SmartBoxNotFoundExceptionCode = 304;
+        public static readonly int SmartBoxNotFoundExceptionCode = 304;
         protected static readonly int StoreNotFoundExceptionCode = 305;
         protected static readonly int WaveNotReachableExceptionCode = 306;
         protected static readonly int WrongStoreExceptionCode = 307;
@@ -73,7 +73,7 @@ namespace Shared
         // Signs with User
         //401:**
         protected static readonly int BlockedAppUserExceptionCode = 401;
-        protected static readonly int CustomerNotFoundExceptionCode = 402;
+        public static readonly int CustomerNotFoundExceptionCode = 402;
         public static readonly int IncompatibleClientVersionExceptionCode = 403;
         protected static readonly int RoleHasNoMenuExceptionCode = 404;
         protected static readonly int RoleNotFoundExceptionCode = 405;

@@ -92,10 +92,8 @@ namespace Shared
 				Config = new SmartConfig(exception, action)
 			});
 
-			var retVal = result ;
-
 			// Throws if action is null, unlike Show and Confirm, which use null-conditional calls.
-			action.Invoke (retVal);
+			action.Invoke (result);
 			return true;
 		}
 
@@ -124,21 +122,19 @@ namespace Shared
                     Message = getMessage(exception.code),
                     OkText = okText,
                     CancelText = cancelText,
-                    Config = new SmartConfig(exception,okText,cancelText,(bool obj )=> 
+                    Config = new SmartConfig(exception,okText,cancelText,(bool confirmed )=> 
                         { 
                             if (viewModel != null)
                             {
                                 viewModel.IsLoading = false;
                                 viewModel.OkPressedOnSmartPopup = true;
-                                action?.Invoke(obj);
+                                action?.Invoke(confirmed);
                             }
                         })
                 });
 
-            var retVal = result;
-
             // Invoked whether or not viewModel is set, and also possibly from the config callback.
-            action.Invoke(retVal);
+            action.Invoke(result);
             return true;
         }
 
@@ -153,8 +149,7 @@ namespace Shared
 			if (description == "\n\nDescription_" + code) {
 				description = "";
 			}
-			var ret = title+description;
-			return ret;
+			return title+description;
 		}
 
     }

@@ -74,8 +74,7 @@ namespace Shared
 			// A validation reason of "ScaleNoWeight" reports an error and keeps the previous
 			// active order.
 			if (newOrder.validation.lastValidation.validationReadonKey == "ScaleNoWeight") {
-				SmartException exception = new WaveNoScaleSmartException ();
-				this.ReportError (exception);
+				this.ReportError (new WaveNoScaleSmartException ());
 				return;
 			}
 			AppManager.instance.activeOrder = newOrder;
@@ -92,10 +91,10 @@ namespace Shared
 
 
 		public void moveForeward(){
-			SmartOrder o = AppManager.instance.activeOrder;
+			SmartOrder order = AppManager.instance.activeOrder;
 			// Pushed or validated orders go to payment, skipping the chooser when the store has
 			// exactly one payment option.
-			if (o.pushed || o.validation.lastValidation.isSuccessfull) {
+			if (order.pushed || order.validation.lastValidation.isSuccessfull) {
 				if (AppManager.instance.activeOrder.store.PaymentOptions.Count == 1) {
 					PaymentOptionsManager.HandlePaymentOption (AppManager.instance.activeOrder.store.PaymentOptions [0]);
 					return;
@@ -105,7 +104,7 @@ namespace Shared
 			}
 			// Failed validation shows guessed missing items if any, otherwise the plain Ewps
 			// screen.
-			List<GuessedItem> guesses = o.validation.lastValidation.possibleMissingItems;
+			List<GuessedItem> guesses = order.validation.lastValidation.possibleMissingItems;
 			if (guesses != null && guesses.Count > 0) {
 				this.ShowViewModel<EwpsAndGuessViewModel>();
 				return;
