@@ -63,16 +63,16 @@ namespace com.mivalin.android.core
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var _order = ItemsSource[position];
+            var order = ItemsSource[position];
             var vh = holder as AdminOrderRowViewHolder;
-            vh.orderIdTv.Text = _order.id+"";
-            vh.totalItems.Text = _order.totalItems+"";
-            vh.validationReason.Text =  _order.validationReason;
+            vh.orderIdTv.Text = order.id+"";
+            vh.totalItems.Text = order.totalItems+"";
+            vh.validationReason.Text =  order.validationReason;
             // The weight gap is shown rounded to two decimals in parentheses, e.g. 0.4567 becomes
             // "(0.46)".
-            vh.gapTextInfo.Text = "(" + Math.Round( _order.weightGap, 2) + ")";
+            vh.gapTextInfo.Text = "(" + Math.Round( order.weightGap, 2) + ")";
             
-            vh.orderAmount.money = _order.totalPrice;
+            vh.orderAmount.money = order.totalPrice;
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)

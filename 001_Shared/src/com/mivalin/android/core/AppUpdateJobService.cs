@@ -30,22 +30,22 @@ namespace com.mivalin.android.core
 			this.@params = @params;
 
 			TimeSpan now = DateTime.Now.TimeOfDay;
-			TimeSpan time1 = new TimeSpan(2, 30, 0);
-			TimeSpan time2 = new TimeSpan(3, 31, 0);
+			TimeSpan windowStart = new TimeSpan(2, 30, 0);
+			TimeSpan windowEnd = new TimeSpan(3, 31, 0);
 
 			// Compare returns -1 or 1 outside the window, so both bounds are inclusive.
-			if (TimeSpan.Compare(now, time1) == -1 || TimeSpan.Compare(now, time2) == 1)
+			if (TimeSpan.Compare(now, windowStart) == -1 || TimeSpan.Compare(now, windowEnd) == 1)
 			{
 				return false;
 			}
 			Mvx.Resolve<IHud>().Show("Updating...");
-			String APK_LINK = LanguageUtils.LocalizedString("apkLink");
+			String apkLink = LanguageUtils.LocalizedString("apkLink");
 
 			IAppUpdater appUpdater =  Mvx.Resolve<IAppUpdater>();
 			// Subscribes before Update so that a completion which fires straight away is not
 			// missed.
 			appUpdater.OnComplete += OnUpdateComplete;
-			appUpdater.Update(APK_LINK, PercentChanged);
+			appUpdater.Update(apkLink, PercentChanged);
 
 			// The update goes on after this returns; JobFinished tells the scheduler when it ends.
 			return true; // Return true if there might be more work to be done.

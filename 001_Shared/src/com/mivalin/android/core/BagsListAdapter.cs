@@ -102,8 +102,8 @@ namespace com.mivalin.android.core
             // blocks.
             if (viewHolder is LargeRegularRowTemplate)
             {
-                var LargeHolder = viewHolder as LargeRegularRowTemplate;
-                LargeHolder.tvItemName.Text = item.item.shortName;
+                var regularHolder = viewHolder as LargeRegularRowTemplate;
+                regularHolder.tvItemName.Text = item.item.shortName;
 
                 // Prices are always formatted with a "." decimal separator, whatever the device
                 // culture.
@@ -124,10 +124,10 @@ namespace com.mivalin.android.core
 
                 var activity = (MvxActivity)Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>().Activity;
 
-                LargeHolder.tvItemPrice.Text = item.unitPrice.ToString(nfiUS); // a binding to a value's text binds a path of that name
-                LargeHolder.tvItemPrice2.Text = (item.price - rewardSum).ToString(nfiUS);
+                regularHolder.tvItemPrice.Text = item.unitPrice.ToString(nfiUS); // a binding to a value's text binds a path of that name
+                regularHolder.tvItemPrice2.Text = (item.price - rewardSum).ToString(nfiUS);
 
-                var spinnerButton = LargeHolder.tvQuantity2 as Android.Widget.Button;
+                var spinnerButton = regularHolder.tvQuantity2 as Android.Widget.Button;
 
                 spinnerButton.Text = $"{item.quantity}";
                 // The position is stored on the button and read back when it is clicked, so the
@@ -148,19 +148,19 @@ namespace com.mivalin.android.core
                     posPaymentContext.addListToMainView(adapter, spinnerButton, scannedItem);
                 }));
 
-                LargeHolder.ibAddButton.Tag = position;
-                LargeHolder.ibAddButton.SetOnClickListener(new ButtonOnClickListener(() =>
+                regularHolder.ibAddButton.Tag = position;
+                regularHolder.ibAddButton.SetOnClickListener(new ButtonOnClickListener(() =>
                 {
                     Context context; _weakContext.TryGetTarget(out context); var posPaymentContext = context as PosPaymentView;
 
-                    posPaymentContext.AddItem(LargeHolder.ibAddButton);
+                    posPaymentContext.AddItem(regularHolder.ibAddButton);
                 }));
-                LargeHolder.ibDeleteButton.Tag = position;
-                LargeHolder.ibDeleteButton.SetOnClickListener(new ButtonOnClickListener(() =>
+                regularHolder.ibDeleteButton.Tag = position;
+                regularHolder.ibDeleteButton.SetOnClickListener(new ButtonOnClickListener(() =>
                 {
                     Context context; _weakContext.TryGetTarget(out context); var posPaymentContext = context as PosPaymentView;
 
-                    posPaymentContext.DeleteItem(LargeHolder.ibDeleteButton);
+                    posPaymentContext.DeleteItem(regularHolder.ibDeleteButton);
                 }));
 
                 // The same drawable is used both while loading and when the image fails.
@@ -173,9 +173,9 @@ namespace com.mivalin.android.core
                 .Load(item.item.imageUrl)
                 .Placeholder(drawableId)
                 .Error(drawableId)
-                .Into(LargeHolder.ivItemImage2);
+                .Into(regularHolder.ivItemImage2);
 
-                LargeHolder.vscTv.Visibility = ViewStates.Invisible;
+                regularHolder.vscTv.Visibility = ViewStates.Invisible;
             }
         }
 
@@ -188,15 +188,15 @@ namespace com.mivalin.android.core
             switch ((RowTypes)viewType)
             {
                 case RowTypes.LARGE_ROW_REGULAR_ITEM:
-                    View row1 = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.items_list_view_regular_item, parent, false);
+                    View regularRow = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.items_list_view_regular_item, parent, false);
 
-                    return new LargeRegularRowTemplate(row1, null);
+                    return new LargeRegularRowTemplate(regularRow, null);
 
                 case RowTypes.LARGE_REGULAR_ITEM_WITH_TAGS:
 
-                    View row5 = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.items_list_view_regular_item_with_tags, parent, false);
+                    View taggedRow = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.items_list_view_regular_item_with_tags, parent, false);
 
-                    return new LargeRegularRowWithTagsTemplate(row5, null);
+                    return new LargeRegularRowWithTagsTemplate(taggedRow, null);
             }
             return null;
         }

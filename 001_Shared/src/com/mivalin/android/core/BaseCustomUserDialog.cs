@@ -81,19 +81,19 @@ namespace com.mivalin.android.core
             var dialog = GenerateAlertDialog(activity);
 
             var alertContentViewResource = GetAlertContentViewResource();
-            var module = activity.LayoutInflater.Inflate(alertContentViewResource, null, false);
+            var contentView = activity.LayoutInflater.Inflate(alertContentViewResource, null, false);
 
 
-            var titleTextView = module.FindViewById<TextView>(Resource.Id.titleTextView);
+            var titleTextView = contentView.FindViewById<TextView>(Resource.Id.titleTextView);
             titleTextView.Text = customConfig.Config.Title;
             
-            var descriptionTextView = module.FindViewById<TextView>(Resource.Id.descriptionTextView);
+            var descriptionTextView = contentView.FindViewById<TextView>(Resource.Id.descriptionTextView);
             descriptionTextView.Text = customConfig.Config.Description;
 
-            var okBtn = module.FindViewById<Button>(Resource.Id.dialogOkButton);
+            var okBtn = contentView.FindViewById<Button>(Resource.Id.dialogOkButton);
             okBtn.SetOnClickListener(new ButtonOnClickListener(dialog.Dismiss));
             
-            var imageView = module.FindViewById<ImageView>(Resource.Id.dialogImageView);
+            var imageView = contentView.FindViewById<ImageView>(Resource.Id.dialogImageView);
 
             handleDialogType(imageView, okBtn, customConfig.Config.Type);
 
@@ -101,7 +101,7 @@ namespace com.mivalin.android.core
             dialog.SetCanceledOnTouchOutside(false);
             dialog.SetOnDismissListener(new DialogOnDismissListener(customConfig.Config.Dismiss));
             
-            dialog.SetView(module);
+            dialog.SetView(contentView);
             HideTextViewIfNecessary(new TextView[] { descriptionTextView });
             // Transparent window background so only the layout's own shape is drawn.
             dialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
@@ -116,27 +116,27 @@ namespace com.mivalin.android.core
         /// </summary>
         void handleDialogType(ImageView imageView,Button okBtn, ExceptionLevel type)
         {
-            int buttonColor = 0;
+            int buttonBackgroundResource = 0;
             int imageResource = 0;
             switch (type)
             {
                 case ExceptionLevel.Error:
-                    buttonColor = GetErrorButtonBackgroundResource();
+                    buttonBackgroundResource = GetErrorButtonBackgroundResource();
                     imageResource = Resource.Drawable.dialog_error;
                     break;
 
                 case ExceptionLevel.Info:
-                    buttonColor = GetInfoButtonBackgroundResource();
+                    buttonBackgroundResource = GetInfoButtonBackgroundResource();
                     imageResource = Resource.Drawable.info;
                     break;
 
                 case ExceptionLevel.Warning:
-                    buttonColor = GetWarningButtonBackgroundResource();
+                    buttonBackgroundResource = GetWarningButtonBackgroundResource();
                     imageResource = Resource.Drawable.warning;
                     break;
 
             }
-            okBtn.SetBackgroundResource(buttonColor);
+            okBtn.SetBackgroundResource(buttonBackgroundResource);
             imageView.SetImageResource(imageResource);
             
         }
@@ -165,7 +165,7 @@ namespace com.mivalin.android.core
 
         protected virtual bool ShouldHideCancelOnConfirm() { return false; }
 
-        public override IDisposable Confirm(ConfirmConfig _config)
+        public override IDisposable Confirm(ConfirmConfig config)
         {
             var topActivityProvider = Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
             var activity = topActivityProvider.Activity;
@@ -173,21 +173,21 @@ namespace com.mivalin.android.core
             var dialog = VersionCheck.CreateDialog(activity);
             // Needs a CustomConfirmConfig; any other config gives null here and fails when Config
             // is read.
-            var confirmConfig = _config as CustomConfirmConfig;
+            var confirmConfig = config as CustomConfirmConfig;
 
             var confirmContentViewResource = GetConfirmContentViewResource();
-            var module = activity.LayoutInflater.Inflate(confirmContentViewResource, null, false);
+            var contentView = activity.LayoutInflater.Inflate(confirmContentViewResource, null, false);
 
-            var titleTextView = module.FindViewById<TextView>(Resource.Id.dialogTitle);
+            var titleTextView = contentView.FindViewById<TextView>(Resource.Id.dialogTitle);
 
             titleTextView.Text = confirmConfig.Config.Title;
 
 
-            var descriptionTextView = module.FindViewById<TextView>(Resource.Id.dialogMessageText);
+            var descriptionTextView = contentView.FindViewById<TextView>(Resource.Id.dialogMessageText);
             descriptionTextView.Text = confirmConfig.Config.Description;
 
-            var DialogOkBtn = module.FindViewById<Button>(Resource.Id.dialogOkButton);
-            var cancelBtn = module.FindViewById<Button>(Resource.Id.dialogCancelButton);
+            var okBtn = contentView.FindViewById<Button>(Resource.Id.dialogOkButton);
+            var cancelBtn = contentView.FindViewById<Button>(Resource.Id.dialogCancelButton);
 
             var okClicking = new ButtonOnClickListener(() =>
             {
@@ -202,15 +202,15 @@ namespace com.mivalin.android.core
             });
 
 
-            var imageView = module.FindViewById<ImageView>(Resource.Id.dialogImageView);
+            var imageView = contentView.FindViewById<ImageView>(Resource.Id.dialogImageView);
 
 
-            DialogOkBtn.SetOnClickListener(okClicking);
+            okBtn.SetOnClickListener(okClicking);
             cancelBtn.SetOnClickListener(cancelClicking);
 
-            handleDialogType(imageView, DialogOkBtn, confirmConfig.Config.Type);
+            handleDialogType(imageView, okBtn, confirmConfig.Config.Type);
 
-            dialog.SetView(module);
+            dialog.SetView(contentView);
             dialog.SetCanceledOnTouchOutside(false);
             HideTextViewIfNecessary(new TextView[] { descriptionTextView });
             dialog.Window.SetBackgroundDrawable(new ColorDrawable(Color.Transparent));
@@ -219,7 +219,7 @@ namespace com.mivalin.android.core
             return dialog;
         }
 
-        public override IDisposable Prompt(PromptConfig _config)
+        public override IDisposable Prompt(PromptConfig config)
         {
             var topActivityProvider = Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Droid.Platform.IMvxAndroidCurrentTopActivity>();
             Activity activity = topActivityProvider.Activity;
@@ -228,26 +228,26 @@ namespace com.mivalin.android.core
 
 
             // Needs a CustomPromptConfig, otherwise promptConfig is null.
-            var promptConfig = _config as CustomPromptConfig;
+            var promptConfig = config as CustomPromptConfig;
 
             var promptContentViewResource = GetPromptContentViewResource();
-            var module = activity.LayoutInflater.Inflate(promptContentViewResource, null, false);
+            var contentView = activity.LayoutInflater.Inflate(promptContentViewResource, null, false);
 
 
-            var titleTextView = module.FindViewById<TextView>(Resource.Id.dialogTitle);
+            var titleTextView = contentView.FindViewById<TextView>(Resource.Id.dialogTitle);
             titleTextView.Text = promptConfig.Config.Title;
 
 
-            var descriptionTextView = module.FindViewById<TextView>(Resource.Id.dialogMessageText);
+            var descriptionTextView = contentView.FindViewById<TextView>(Resource.Id.dialogMessageText);
             descriptionTextView.Text = promptConfig.Config.Description;
 
-            var cancelBtn = module.FindViewById<Button>(Resource.Id.dialogCancelButton);
-            var DialogOkBtn = module.FindViewById<Button>(Resource.Id.dialogOkButton);
+            var cancelBtn = contentView.FindViewById<Button>(Resource.Id.dialogCancelButton);
+            var okBtn = contentView.FindViewById<Button>(Resource.Id.dialogOkButton);
 
-            var passwordEditText = module.FindViewById<EditText>(Resource.Id.password);
+            var passwordEditText = contentView.FindViewById<EditText>(Resource.Id.password);
 
 
-            var imageView = module.FindViewById<ImageView>(Resource.Id.dialogImageView);
+            var imageView = contentView.FindViewById<ImageView>(Resource.Id.dialogImageView);
 
 
             var okClicking = new ButtonOnClickListener(() =>
@@ -271,12 +271,12 @@ namespace com.mivalin.android.core
             });
 
 
-            DialogOkBtn.SetOnClickListener(okClicking);
+            okBtn.SetOnClickListener(okClicking);
             cancelBtn.SetOnClickListener(cancelClicking);
 
-            handleDialogType(imageView, DialogOkBtn, promptConfig.Config.Type);
+            handleDialogType(imageView, okBtn, promptConfig.Config.Type);
 
-            dialog.SetView(module);
+            dialog.SetView(contentView);
 
             HideTextViewIfNecessary(new TextView[] { descriptionTextView });
 

@@ -110,10 +110,10 @@ namespace com.mivalin.android.core
                 {
                     Settings.System.PutInt(ContentResolver, Settings.System.ScreenBrightnessMode, 1);
                 }
-                WindowManagerLayoutParams layoutpars = Window.Attributes;
+                WindowManagerLayoutParams layoutParams = Window.Attributes;
 
-                layoutpars.ScreenBrightness = (float)0.55; //override to default SYSTEM brightness
-                Window.Attributes = layoutpars;
+                layoutParams.ScreenBrightness = (float)0.55; //override to default SYSTEM brightness
+                Window.Attributes = layoutParams;
 
 
             } catch(Exception e)
@@ -122,9 +122,9 @@ namespace com.mivalin.android.core
             }
         }
 
-        public bool isForeground(string PackageName)
+        public bool isForeground(string packageName)
         {
-            return Mvx.Resolve<IAppForeground>().IsAppForeground(PackageName);
+            return Mvx.Resolve<IAppForeground>().IsAppForeground(packageName);
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace com.mivalin.android.core
 		/// </summary>
 		private void CloseKeyboard()
 		{
-			var InMgr = (InputMethodManager)this.GetSystemService(Context.InputMethodService);
+			var inputManager = (InputMethodManager)this.GetSystemService(Context.InputMethodService);
 
 			var view = CurrentFocus;
 
@@ -169,8 +169,8 @@ namespace com.mivalin.android.core
 				view = new View(this);
 			}
 
-			InMgr.HideSoftInputFromWindow(view.WindowToken, 0);
-			InMgr.ShowSoftInputFromInputMethod(view.WindowToken, 0);
+			inputManager.HideSoftInputFromWindow(view.WindowToken, 0);
+			inputManager.ShowSoftInputFromInputMethod(view.WindowToken, 0);
 		}
 	}
 }

@@ -120,9 +120,9 @@ namespace com.mivalin.android.core
             row.tvItemName.Text = item.item.shortName;
             row.tvItemPrice.Text = item.unitPrice.ToString();
             row.tvItemPrice2.Text = item.price.ToString();
-            var quantity = (Button)row.tvQuantity2;
-            quantity.Text = item.isWeightedItem ? item.weight.ToString() : item.quantity.ToString();
-            quantity.SetOnClickListener(new ButtonOnClickListener(() => ShowQuantities(quantity, item)));
+            var quantityButton = (Button)row.tvQuantity2;
+            quantityButton.Text = item.isWeightedItem ? item.weight.ToString() : item.quantity.ToString();
+            quantityButton.SetOnClickListener(new ButtonOnClickListener(() => ShowQuantities(quantityButton, item)));
             row.vscTv.Visibility = ViewStates.Invisible;
             Glide.With(Application.Context).Load(item.item.imageUrl).Placeholder(Resource.Drawable.image_missing2).Error(Resource.Drawable.image_missing2).Into(row.ivItemImage2);
 

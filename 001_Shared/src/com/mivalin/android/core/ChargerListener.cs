@@ -20,7 +20,7 @@ namespace com.mivalin.android.core
 
         #region Members
 
-        private Intent batteryStatus;
+        private Intent batteryChangedIntent;
 
         /*
            * We need to save the last status of the battery, so we don't alert that there is a change when there isn't.
@@ -42,15 +42,13 @@ namespace com.mivalin.android.core
             Mvx.Trace("Mivalin trace log - Battery changed listener triggered");
 
             //status is the battery status (not the charger status)
-            var status = intent.GetIntExtra("status", -1);
+            var status = intent.GetIntExtra(BatteryManager.ExtraStatus, -1);
 
             //check for valid data
             if (status == -1)
             {
                 return;
             }
-
-            var x = intent.GetIntExtra(Android.OS.BatteryManager.ActionCharging, -1);
 
             //cast to BatteryStatus enum
             var currentStatus = (BatteryStatus)status;
@@ -93,15 +91,15 @@ namespace com.mivalin.android.core
 
             if (lastStatus == default(BatteryStatus))
             {
-                var status = batteryStatus.GetIntExtra("plugged", -1);
+                var plugged = batteryChangedIntent.GetIntExtra(BatteryManager.ExtraPlugged, -1);
                 //check for valid data
-                if (status == -1)
+                if (plugged == -1)
                 {
                     return false;
                 }
 
-                var currentStatus = (BatteryPlugged)status;
-                isCharging = currentStatus == BatteryPlugged.Ac || currentStatus == BatteryPlugged.Usb || currentStatus == BatteryPlugged.Wireless;
+                var pluggedType = (BatteryPlugged)plugged;
+                isCharging = pluggedType == BatteryPlugged.Ac || pluggedType == BatteryPlugged.Usb || pluggedType == BatteryPlugged.Wireless;
             }
             //if there was a change after the application loaded we can use the saved status
             else
@@ -123,7 +121,7 @@ namespace com.mivalin.android.core
             var intentFilter = new IntentFilter(Intent.ActionBatteryChanged);
 
             //save the receiver to get the charging extra.
-            batteryStatus = Application.Context.RegisterReceiver(this, intentFilter);
+            batteryChangedIntent = Application.Context.RegisterReceiver(this, intentFilter);
         }
         #endregion
 

@@ -55,20 +55,20 @@ namespace com.mivalin.android.core
         }
 
 
-        public override void SetBaseTextSize(float p0)
+        public override void SetBaseTextSize(float textSize)
         {
             // The symbol always takes the base size. Decimals match it when resizeAllNumber is
             // set; otherwise they are drawn at 70 percent, so 20 becomes 14.
-            SetSymbolTextSize(p0);
+            SetSymbolTextSize(textSize);
             if (resizeAllNumber)
             {
-                SetDecimalsTextSize(p0);
+                SetDecimalsTextSize(textSize);
             }
             else
             {
-                SetDecimalsTextSize(p0 * 0.7f);
+                SetDecimalsTextSize(textSize * 0.7f);
             }
-            base.SetBaseTextSize(p0);
+            base.SetBaseTextSize(textSize);
         }
 
 
@@ -88,41 +88,41 @@ namespace com.mivalin.android.core
             var df = new Java.Text.DecimalFormat(decimalFormat, decimalFormatSymbols);
             SetDecimalFormat(df);
 
-            float val;
+            float amount;
             try
             {
                 // If parsing fails, the amount shown is 0.
-                val = float.Parse(value);
+                amount = float.Parse(value);
             }
             catch (Exception e)
             {
-                val = 0.0f;
+                amount = 0.0f;
             }
 
-            SetAmount(val);
+            SetAmount(amount);
         }
 
         private void resizeText(string value)
         {
-            string tempVal = paddingString(value);
+            string paddedValue = paddingString(value);
 
             if (shouldResize)
             {
-                var pSize = size;
+                var textSize = size;
                 // Each character from resizeByStringLength up to the padded length cuts the size
                 // by 10 percent. With the default start of 7, the value 1234.50 (7 chars) shrinks
                 // once, from 21 to 18.9, and 12345.50 shrinks twice, to about 17.0.
-                for (int i = resizeByStringLength; i <= tempVal.Length; i++)
-                    pSize *= 0.9f;
+                for (int i = resizeByStringLength; i <= paddedValue.Length; i++)
+                    textSize *= 0.9f;
 
-                SetBaseTextSize(pSize);
+                SetBaseTextSize(textSize);
             }
         }
 
         /* Take the input value, whose length shouldn't neccessicerily be 2 after the '.' and adds zeros accordingly to the given string */
         private string paddingString(string value)
         {
-            var a = value;
+            var padded = value;
             var decimals = value.Contains(".");
             // Values that already have exactly two decimals pass through unchanged; others are
             // reformatted, so 5 becomes 5.00 and 3.456 becomes 3.46; what does not parse counts as 0.
@@ -130,10 +130,10 @@ namespace com.mivalin.android.core
             {
                 float parsed;
                 float.TryParse(value, out parsed);
-                a = string.Format("{0:0.00}", parsed);
+                padded = string.Format("{0:0.00}", parsed);
             }
 
-            return a;
+            return padded;
         }
 
         public CurrencyTextView(Context context) : base(context)

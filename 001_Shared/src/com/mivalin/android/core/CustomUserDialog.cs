@@ -23,13 +23,13 @@ namespace com.mivalin.android.core
 
             var dialog = VersionCheck.CreateDialog(activity);
 
-            var module = activity.LayoutInflater.Inflate(Resource.Layout.customAlertDialog, null, false);
-            dialog.SetView(module);
-            var customText = (TextView)module.FindViewById(Resource.Id.dialogText);
+            var contentView = activity.LayoutInflater.Inflate(Resource.Layout.customAlertDialog, null, false);
+            dialog.SetView(contentView);
+            var customText = (TextView)contentView.FindViewById(Resource.Id.dialogText);
 
             customText.SetText(config.Message, TextView.BufferType.Spannable);
 
-            var okBtn = (Button)module.FindViewById(Resource.Id.okBtn);
+            var okBtn = (Button)contentView.FindViewById(Resource.Id.okBtn);
             okBtn.SetOnClickListener(new ButtonOnClickListener(dialog.Dismiss));
 
             // The action runs on any dismissal, so it fires once whether OK was pressed or the
@@ -47,8 +47,7 @@ namespace com.mivalin.android.core
         public override IDisposable Prompt(PromptConfig config)
         {
             // Hands the prompt to the shared dialog instance rather than building one here.
-            var dialog = UserDialogs.Instance.Prompt(config);
-            return dialog;
+            return UserDialogs.Instance.Prompt(config);
         }
 
         public override IDisposable Confirm(ConfirmConfig config)
@@ -59,13 +58,13 @@ namespace com.mivalin.android.core
             var dialog = VersionCheck.CreateDialog(activity);
 
 
-            var module = activity.LayoutInflater.Inflate(Resource.Layout.customUserDialogOkCancel, null, false);
-            dialog.SetView(module);
-            var customText = (TextView)module.FindViewById(Resource.Id.dialogText);
+            var contentView = activity.LayoutInflater.Inflate(Resource.Layout.customUserDialogOkCancel, null, false);
+            dialog.SetView(contentView);
+            var customText = (TextView)contentView.FindViewById(Resource.Id.dialogText);
             customText.SetTextColor(Android.Graphics.Color.ParseColor("#000000"));
             customText.SetText(config.Message, Android.Widget.TextView.BufferType.Spannable);
 
-            var okBtn = (Button)module.FindViewById(Resource.Id.okBtn);
+            var okBtn = (Button)contentView.FindViewById(Resource.Id.okBtn);
             var okClicking = new ButtonOnClickListener(() =>
             {
                 // OK reports true and then closes the dialog.
@@ -74,7 +73,7 @@ namespace com.mivalin.android.core
             });
             okBtn.SetOnClickListener(okClicking);
 
-            var cancelBtn = (Button)module.FindViewById(Resource.Id.cancelBtn);
+            var cancelBtn = (Button)contentView.FindViewById(Resource.Id.cancelBtn);
             // Cancel reports false and then closes the dialog.
             var cancelClicking = new ButtonOnClickListener(() =>
             {

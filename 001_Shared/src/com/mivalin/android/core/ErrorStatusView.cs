@@ -17,7 +17,7 @@ namespace com.mivalin.android.core {
             base.OnViewModelSet();
             SetContentView(Resource.Layout.errorStatusLandingRootView);
             overrideFonts(false, null);
-            TextView error = (TextView)FindViewById(Resource.Id.errorTextView);
+            TextView errorTextView = (TextView)FindViewById(Resource.Id.errorTextView);
             string errorText = ViewModel.ErrorText;
             string localizedErrorText = LanguageUtils.LocalizedString(ViewModel.ErrorText);
             if (errorText.Equals(localizedErrorText)) {
@@ -25,7 +25,7 @@ namespace com.mivalin.android.core {
             } else {
                 errorText = localizedErrorText;
             }
-            error.Text = errorText;
+            errorTextView.Text = errorText;
 
             // Menu entries to hide on this screen. Scanning, cart reset, history and EULA are all
             // unavailable here.

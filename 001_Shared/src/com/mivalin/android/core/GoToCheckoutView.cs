@@ -67,14 +67,14 @@ namespace com.mivalin.android.core
             this.CreateBindingSet<GoToCheckoutView, GoToCheckoutViewModel>()
                 .Bind(totalIncVatTextView)
                 .For(rc => rc.Text)
-                .To(ViewModel => ViewModel.Price)
+                .To(vm => vm.Price)
                 .Apply();
 
             var totalExcVatTextView = FindViewById<CurrencyTextView>(Resource.Id.totalVatExcludedTextView);
             this.CreateBindingSet<GoToCheckoutView, GoToCheckoutViewModel>()
                 .Bind(totalExcVatTextView)
                 .For(rc => rc.Text)
-                .To(ViewModel => ViewModel.TotalGrossPrice)
+                .To(vm => vm.TotalGrossPrice)
                 .Apply();
         }
 

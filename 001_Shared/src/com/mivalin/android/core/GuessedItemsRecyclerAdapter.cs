@@ -77,9 +77,9 @@ namespace com.mivalin.android.core
             // if the list changes afterwards.
             itemHolder.ibAddButton.SetOnClickListener(new ButtonOnClickListener(() =>
             {
-                Context context; _weakContext.TryGetTarget(out context); var guessedRowCtx = context as EwpsAndGuessView;
+                Context context; _weakContext.TryGetTarget(out context); var guessView = context as EwpsAndGuessView;
 
-                guessedRowCtx.ViewModel.AddItemCommand.Execute(item);
+                guessView.ViewModel.AddItemCommand.Execute(item);
             }));
 
             // Shows the localized label followed by the quantity already scanned.

@@ -22,8 +22,8 @@ namespace com.mivalin.android.core
         public GuessedItemsRecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             mAdapter = new GuessedItemsRecyclerAdapter(context);
-            LinearLayoutManager LayoutMgr = new LinearLayoutManager(context, LinearLayoutManager.Vertical, false);
-            SetLayoutManager(LayoutMgr);
+            LinearLayoutManager layoutManager = new LinearLayoutManager(context, LinearLayoutManager.Vertical, false);
+            SetLayoutManager(layoutManager);
             this.SetAdapter(mAdapter);
         }
     }

@@ -30,7 +30,7 @@ namespace com.mivalin.android.core
         /// Returns null when the context is not a HistoricalTransactionsView, which makes the
         /// binding in the constructor throw.
         /// </summary>
-        HistoricalTransactionsView mainView { get { return (mContext as HistoricalTransactionsView); } }
+        HistoricalTransactionsView historyView { get { return (mContext as HistoricalTransactionsView); } }
 
         /// <summary>
         /// Sets the items source for the adapter
@@ -59,7 +59,7 @@ namespace com.mivalin.android.core
             }));
 
             // Binds the list to HistoricalOrders, which the view model starts with an empty list.
-            mainView.CreateBinding(this).For(source => source.ItemsSource).To((HistoricalTransactionsViewModel vm) => vm.HistoricalOrders).Apply();
+            historyView.CreateBinding(this).For(source => source.ItemsSource).To((HistoricalTransactionsViewModel vm) => vm.HistoricalOrders).Apply();
         }
 
         public override int ItemCount =>  ItemsSource.Count;
@@ -72,7 +72,7 @@ namespace com.mivalin.android.core
             vh.historicalTransactionDate.Text = order.checkoutTimeStr;
             vh.historicalTransactionAmount.money = order.totalPrice;
 
-			((View)vh.viewHistoricalTransactionBtn).SetTag(Resource.Id.viewHistoricalTransactionBtn, order.id);
+			vh.viewHistoricalTransactionBtn.SetTag(Resource.Id.viewHistoricalTransactionBtn, order.id);
 
             vh.viewHistoricalTransactionBtn.SetOnClickListener(new ButtonOnClickListener(() =>
             {

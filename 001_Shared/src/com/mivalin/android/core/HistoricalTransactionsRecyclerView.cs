@@ -27,8 +27,8 @@ namespace com.mivalin.android.core
         {
             mContext = context;
             mAdapter = new HistoricalTransactionsRecyclerAdapter(context);
-            LinearLayoutManager LayoutMgr = new LinearLayoutManager(context, LinearLayoutManager.Vertical, false);
-            SetLayoutManager(LayoutMgr);
+            LinearLayoutManager layoutManager = new LinearLayoutManager(context, LinearLayoutManager.Vertical, false);
+            SetLayoutManager(layoutManager);
             this.SetAdapter(mAdapter);
         }       
     }

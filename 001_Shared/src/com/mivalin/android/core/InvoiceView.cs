@@ -114,10 +114,10 @@ namespace com.mivalin.android.core
 
 				using var stream = new Java.Net.URL (url).OpenStream ();
 
-				var bm = BitmapFactory.DecodeStream (stream);
+				var bitmap = BitmapFactory.DecodeStream (stream);
 				RunOnUiThread (() => {
 					hud.Hide ();
-					imageView.SetImageBitmap (bm);
+					imageView.SetImageBitmap (bitmap);
 				});
 				
 

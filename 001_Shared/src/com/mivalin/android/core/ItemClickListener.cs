@@ -41,13 +41,13 @@ namespace com.mivalin.android.core
     public class ItemClickListener : Java.Lang.Object, AdapterView.IOnItemClickListener
     {
         private PopupWindow popup;
-        private MainViewModel ViewModel;
+        private MainViewModel viewModel;
         private ScannedItem selectedItem;
 
-        public ItemClickListener(PopupWindow popup, MainViewModel ViewModel, ScannedItem selectedItem)
+        public ItemClickListener(PopupWindow popup, MainViewModel viewModel, ScannedItem selectedItem)
         {
             this.popup = popup;
-            this.ViewModel = ViewModel;
+            this.viewModel = viewModel;
             this.selectedItem = selectedItem;
         }
 
@@ -61,8 +61,8 @@ namespace com.mivalin.android.core
                 // Difference between chosen and current quantity, e.g. position 4 on a line of 2
                 // gives 5 - 2 = +3 to add; position 0 on 3 gives -2 to delete.
                 int change = ((position + 1) - selectedItem.quantity);
-                if (change > 0) ViewModel.AddItem(selectedItem.scannedBarcode, change);
-                else if (change < 0) ViewModel.DeleteItem(selectedItem.scannedBarcode, Math.Abs(change));
+                if (change > 0) viewModel.AddItem(selectedItem.scannedBarcode, change);
+                else if (change < 0) viewModel.DeleteItem(selectedItem.scannedBarcode, Math.Abs(change));
 
             }
         }

@@ -181,8 +181,8 @@ namespace com.mivalin.android.core
 
             // 50 dp converted to pixels makes a square button, e.g. about 150 px on a density of
             // 3.
-            int dpToPs = convertDpToPixel(50);
-            RelativeLayout.LayoutParams layoutParams = new RelativeLayout.LayoutParams(dpToPs, dpToPs);
+            int buttonSizePx = convertDpToPixel(50);
+            RelativeLayout.LayoutParams layoutParams = new RelativeLayout.LayoutParams(buttonSizePx, buttonSizePx);
             layoutParams.AddRule(LayoutRules.AlignParentBottom);
             layoutParams.AddRule(LayoutRules.AlignParentLeft);
             layoutParams.BottomMargin = 25;
@@ -327,7 +327,6 @@ namespace com.mivalin.android.core
                 {
 
                     Window.ClearFlags(WindowManagerFlags.KeepScreenOn);
-                    var overlayView = picker.OverlayView;
                     removeScanAnimation();
                     addScanAnimation();
                 });
@@ -534,25 +533,25 @@ namespace com.mivalin.android.core
             // inflate your layout or dynamically add view
             popUp.ContentView = LayoutInflater.Inflate(Resource.Layout.custom_spinner_view, null);
 
-            int dividingResolutionDimension = 0;
+            int popupTop = 0;
             // Exact 16:9 screens open the popup at half the height, e.g. 1920x1080 gives y = 960;
             // others use height / 2.5, e.g. 2160 / 2.5 = 864.
             if (((double)size.Y / (double)size.X) == (double)16 / 9)
             {
-                dividingResolutionDimension = size.Y / 2;
+                popupTop = size.Y / 2;
             }
             else
             {
-                dividingResolutionDimension = (int)(size.Y / 2.5);
+                popupTop = (int)(size.Y / 2.5);
             }
 
             // Centred horizontally by offsetting half of a 55 dp wide popup (27 dp).
-            popUp.ShowAtLocation(linearLayout, GravityFlags.NoGravity, (size.X / 2) - convertDpToPixel(27), dividingResolutionDimension);
+            popUp.ShowAtLocation(linearLayout, GravityFlags.NoGravity, (size.X / 2) - convertDpToPixel(27), popupTop);
             popUp.OutsideTouchable = false;
             popUp.Touchable = true;
 
             // Height runs from the top offset to 8 dp above the screen bottom.
-            popUp.Update(convertDpToPixel(55), size.Y - dividingResolutionDimension - convertDpToPixel(8));
+            popUp.Update(convertDpToPixel(55), size.Y - popupTop - convertDpToPixel(8));
 
             ListView spinnerListView = popUp.ContentView.FindViewById<ListView>(Resource.Id.spinnerListView);
 
@@ -700,7 +699,7 @@ namespace com.mivalin.android.core
                         ListView errorItemListView = customView.FindViewById<ListView>(Resource.Id.errorOfflineListView);
                         errorItemListView.Adapter = itemErrorListAdapter;
 
-                        DialogOnDismissListener dOnDismiss = new DialogOnDismissListener(() =>
+                        DialogOnDismissListener dismissListener = new DialogOnDismissListener(() =>
                         {
                             // Resetting the adapter lets the next batch of errors open a new
                             // dialog.
@@ -719,7 +718,7 @@ namespace com.mivalin.android.core
                             }
                         });
 
-                        dialog.SetOnDismissListener(dOnDismiss);
+                        dialog.SetOnDismissListener(dismissListener);
 
                         dialog.SetCanceledOnTouchOutside(false);
                         dialog.SetView(customView);

@@ -105,7 +105,7 @@ namespace com.mivalin.android.core {
                 // An empty result array, which Android sends when the request is interrupted,
                 // counts as a denial and closes the task.
                 if (grantResults.Length == 1 && grantResults [0] == Permission.Granted) {
-                    ((ScanditSDKBarcodePicker)picker).StartScanning();
+                    picker.StartScanning();
                 } else {
                     // permission denied
                     FinishAffinity();
@@ -205,7 +205,7 @@ namespace com.mivalin.android.core {
         }
 
         private void setEulaInternalLanguage(WebView eulaWebView) {
-            TextView view = EulaContentView.FindViewById<TextView>(Resource.Id.eulaTitle);
+            TextView eulaTitle = EulaContentView.FindViewById<TextView>(Resource.Id.eulaTitle);
             Button closeBtn = EulaContentView.FindViewById<Button>(Resource.Id.eulaCloseBtn);
             // eulaEnglishLang tracks the language currently shown. Each tap switches between
             // English and the localized text, and the flag is flipped at the end.
@@ -215,13 +215,13 @@ namespace com.mivalin.android.core {
                 eulaWebView.LoadUrl("file:///android_asset/eula_en.html");
 
                 // Set eula title
-                view.Text = "EULA";
+                eulaTitle.Text = "EULA";
 
                 // Set eula close button
                 closeBtn.Text = "Close";
 
                 // Set font size
-                view.SetTextSize(ComplexUnitType.Dip, 30);
+                eulaTitle.SetTextSize(ComplexUnitType.Dip, 30);
             }
             // This flag is set to false in setEulaLanguage, and only when the device language is
             // not English, so the first tap shows English.
@@ -283,7 +283,7 @@ namespace com.mivalin.android.core {
         public bool OnTouch(View v, MotionEvent e) {
             // This value is parsed but not used. Parse still throws if the string is not a
             // boolean.
-            bool gonNotAddAdminCounter = Boolean.Parse(LanguageUtils.LocalizedString("showMinimalMenuOnly"));
+            bool showMinimalMenuOnly = Boolean.Parse(LanguageUtils.LocalizedString("showMinimalMenuOnly"));
             if (e.Action == MotionEventActions.Down) {
 
                 // We are on admin mode
@@ -383,14 +383,14 @@ namespace com.mivalin.android.core {
 
         public void ResumeScanning() {
             if (picker != null) {
-                ((ScanditSDKBarcodePicker)picker).ResumeScanning();
+                picker.ResumeScanning();
                 addScanAnimation();
             }
         }
 
         public void PauseScanning () {
             if (picker != null) {
-                ((ScanditSDKBarcodePicker)picker).PauseScanning();
+                picker.PauseScanning();
                 removeScanAnimation();
             }
         }

@@ -25,7 +25,7 @@ namespace com.mivalin.android.core
 	    private Thread invoiceThread;
 		String orderId;
         private RelativeLayout downloadTv;
-        private RelativeLayout shareTv;
+        private RelativeLayout shareLayout;
         private DateTime lastPressTime;
         private PopupWindow popUp;
         private Thread ratingThread;
@@ -55,16 +55,16 @@ namespace com.mivalin.android.core
             }));
             invoiceThread.Start();
 
-            shareTv = FindViewById<RelativeLayout>(Resource.Id.shareLayout);
+            shareLayout = FindViewById<RelativeLayout>(Resource.Id.shareLayout);
 
-            shareTv.SetOnClickListener(new ButtonOnClickListener(() => {
+            shareLayout.SetOnClickListener(new ButtonOnClickListener(() => {
                 downloadInvoice();
             }));
 
             // The stored flag records whether the rating screen was shown; the cast fails if the
             // attribute is missing or not a bool.
-            bool shouldShowRatingCatDialog = (bool)AppManager.instance.GetObjectFromAdditionalAttributes(AppManager.DidShowRatingScreenKey);
-            if (!shouldShowRatingCatDialog)
+            bool didShowRatingScreen = (bool)AppManager.instance.GetObjectFromAdditionalAttributes(AppManager.DidShowRatingScreenKey);
+            if (!didShowRatingScreen)
             {
                 ratingThread = new Thread(new ThreadStart(() =>
                 {
@@ -135,7 +135,6 @@ namespace com.mivalin.android.core
 			{
                 // The internal cache is emptied before each invoice load.
                 clearCache();
-                CancellationTokenSource cancellationTokenSource = new CancellationTokenSource();
 				ScaleImageView imageView = (ScaleImageView) FindViewById(Resource.Id.invoicepdfview);
 				imageView.minScale = 1.5f;
                 // Any network or decode failure here leaves the image view blank.
@@ -178,17 +177,17 @@ namespace com.mivalin.android.core
 
         private void ratingBarChanged(object sender, RatingBar.RatingBarChangeEventArgs e)
         {
-            RatingBar r = sender as RatingBar;
+            RatingBar ratingBar = sender as RatingBar;
             // Reaches the popup root by walking up three parents; this depends on the popup
             // layout's nesting.
-            View ratingContainer = r.Parent as View;
+            View ratingContainer = ratingBar.Parent as View;
             View container = ratingContainer.Parent as View;
             View popUpContainer = container.Parent as View;
 
             Button rateBtn = popUpContainer.FindViewById<Button>(Resource.Id.rateBtn);
 
             // Rating is possible only once at least one star is chosen.
-            if (r.Rating > 0)
+            if (ratingBar.Rating > 0)
             {
                 rateBtn.SetBackgroundColor(new Android.Graphics.Color(ContextCompat.GetColor(this, Resource.Color.rateButton)));
                 rateBtn.Enabled = true;

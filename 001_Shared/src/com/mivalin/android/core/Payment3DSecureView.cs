@@ -57,11 +57,11 @@ namespace com.mivalin.android.core
     public class Payment3DSecureWebViewClient : WebViewClient
     {
         static HttpClient client = new HttpClient(new HttpClientHandler { AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate });
-        private Payment3DSecureView View;
+        private Payment3DSecureView secureView;
 
         public Payment3DSecureWebViewClient(Payment3DSecureView view)
         {
-            View = view;
+            secureView = view;
         }
 
         public override bool ShouldOverrideUrlLoading(WebView view, string url)
@@ -91,8 +91,7 @@ namespace com.mivalin.android.core
             }
             if (response.IsSuccessStatusCode)
             {
-                var content = response.Content;
-                responseString = await content.ReadAsStringAsync();
+                responseString = await response.Content.ReadAsStringAsync();
                 if (!string.IsNullOrEmpty(responseString))
                 {
                     // Error replies have the form "Error_<code>"; the code after the first
@@ -103,12 +102,12 @@ namespace com.mivalin.android.core
                         string errorCodeStr = values[1];
 
                         IMvxViewDispatcher dispatcher = Mvx.Resolve<IMvxViewDispatcher>();
-                        View.ViewModel.HandleErrorResponse(dispatcher, errorCodeStr);
+                        secureView.ViewModel.HandleErrorResponse(dispatcher, errorCodeStr);
                     }
                     else
                     {
                         // Any other non-empty reply is the token used to pay.
-                        View.ViewModel.payTransaction(responseString);
+                        secureView.ViewModel.payTransaction(responseString);
                     }
                 }
 

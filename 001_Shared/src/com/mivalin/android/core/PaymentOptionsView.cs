@@ -62,8 +62,8 @@ namespace com.mivalin.android.core
         {
             // Opens the checkout view model explicitly and then finishes, so back goes to checkout
             // rather than to the activity below in the stack.
-            var view = Cirrious.CrossCore.Mvx.Resolve<Cirrious.MvvmCross.Views.IMvxViewDispatcher>();
-            view.ShowViewModel(Cirrious.MvvmCross.ViewModels.MvxViewModelRequest<GoToCheckoutViewModel>.GetDefaultRequest());
+            var dispatcher = Cirrious.CrossCore.Mvx.Resolve<Cirrious.MvvmCross.Views.IMvxViewDispatcher>();
+            dispatcher.ShowViewModel(Cirrious.MvvmCross.ViewModels.MvxViewModelRequest<GoToCheckoutViewModel>.GetDefaultRequest());
             this.Finish();
         }
 

@@ -111,14 +111,14 @@ namespace com.mivalin.android.core
 
 			prefs = GetSharedPreferences("MOBILE_PAYMENT", FileCreationMode.Private);
 
-			var withIntervention = FindViewById<ImageView>(Resource.Id.imageView1);
+			var interventionImageView = FindViewById<ImageView>(Resource.Id.imageView1);
 			SmartOrder activeOrder = AppManager.instance.activeOrder;
 			if (activeOrder.interventionResults != null)
 			{
 				bool hasIntervention = activeOrder.interventionResults.Any(ir => !ir.approved);
 				if (hasIntervention)
 				{
-					withIntervention.SetImageResource(Resource.Drawable.intervention);
+					interventionImageView.SetImageResource(Resource.Drawable.intervention);
 				}
 			}
 
@@ -176,10 +176,10 @@ namespace com.mivalin.android.core
 			// above sets it to false whenever bags exist, so the cast only runs after that write.
 			if (hasBags && ViewModel.Bags != null && ViewModel.Bags.Count > 0 && !(bool) AppManager.instance.GetObjectFromAdditionalAttributes(AppManager.DidChooseBagsKey)) 
 			{
-				Display screenRes = WindowManager.DefaultDisplay;
-				DisplayMetrics dp = new DisplayMetrics();
-				screenRes.GetMetrics(dp);
-				screenWidthInPixel = dp.WidthPixels;
+				Display display = WindowManager.DefaultDisplay;
+				DisplayMetrics metrics = new DisplayMetrics();
+				display.GetMetrics(metrics);
+				screenWidthInPixel = metrics.WidthPixels;
 
 				var recyclerView = FindViewById<RecyclerView>(Resource.Id.BagsListView);
 				bagsAdapter = new BagsListAdapter(this, ViewModel.Bags);
@@ -344,11 +344,11 @@ namespace com.mivalin.android.core
 			RatingBar ratingbar = sender as RatingBar;
 			// The rate button is found three parents above the rating bar, so this depends on that
 			// nesting in the popup layout.
-			View v1 = ratingbar.Parent as View;
-			View v2 = v1.Parent as View;
-			View v3 = v2.Parent as View;
+			View ratingContainer = ratingbar.Parent as View;
+			View container = ratingContainer.Parent as View;
+			View popUpContainer = container.Parent as View;
 
-			Button rateButton = v3.FindViewById<Button>(Resource.Id.rateBtn);
+			Button rateButton = popUpContainer.FindViewById<Button>(Resource.Id.rateBtn);
 			// Rating 0 disables the rate button, so a rating can only be sent once at least one
 			// star is set.
 			if (ratingbar.Rating > 0)
@@ -411,13 +411,13 @@ namespace com.mivalin.android.core
 
 		private void createUserDetailsPopUp()
 		{
-			RelativeLayout rl = FindViewById<RelativeLayout>(Resource.Id.RelativeVerifyingCartLayout);
+			RelativeLayout verifyingCartLayout = FindViewById<RelativeLayout>(Resource.Id.RelativeVerifyingCartLayout);
 			Point size = new Point();
 			WindowManager.DefaultDisplay.GetRealSize(size);
 
 			popUp = new PopupWindow();
 			popUp.ContentView = LayoutInflater.Inflate(Resource.Layout.user_details_view, null);
-			popUp.ShowAtLocation(rl, GravityFlags.CenterHorizontal | GravityFlags.CenterVertical, 0, 0);
+			popUp.ShowAtLocation(verifyingCartLayout, GravityFlags.CenterHorizontal | GravityFlags.CenterVertical, 0, 0);
 			popUp.OutsideTouchable = false;
 			popUp.Touchable = true;
 			popUp.Update(size.X, size.Y);
@@ -492,21 +492,19 @@ namespace com.mivalin.android.core
 
 		public void DeleteItem(View sender)
 		{
-			View s = sender;
 			// The row index is read from the view's Tag, so every add or delete button must carry
 			// its position as a parseable integer tag.
-			int idx = int.Parse(s.Tag.ToString());
+			int idx = int.Parse(sender.Tag.ToString());
 			ScannedItem si = ViewModel.Bags[idx];
-			lastViewUsed = s;
+			lastViewUsed = sender;
 			messenger.Publish(new DeleteItemMessage(sender, si));
 		}
 
 		public void AddItem(View sender)
 		{
-			View s = sender;
-			int idx = int.Parse(s.Tag.ToString());
+			int idx = int.Parse(sender.Tag.ToString());
 			ScannedItem si = ViewModel.Bags[idx];
-			lastViewUsed = s;
+			lastViewUsed = sender;
 			messenger.Publish(new AddItemMessage(sender, si));
 		}
 
@@ -515,18 +513,18 @@ namespace com.mivalin.android.core
 			if (needAnimations) {
 				CurrencyTextView priceTextView = new CurrencyTextView(this);
 				priceTextView.Text = priceTxt;
-				int[] s = new int[2];
-				view.GetLocationOnScreen(s);
-				int fromLeft = s[0];
-				int fromTop = s[1] - view.Height / 2;
+				int[] location = new int[2];
+				view.GetLocationOnScreen(location);
+				int fromLeft = location[0];
+				int fromTop = location[1] - view.Height / 2;
 
 				priceTextView.SetSymbol(LanguageUtils.LocalizedString("symbol"));
 				priceTextView.size = 24f;
 
 				priceTextView.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 
-				RelativeLayout rl = FindViewById<RelativeLayout>(Resource.Id.TitleLayout);
-				rl.AddView(priceTextView);
+				RelativeLayout titleLayout = FindViewById<RelativeLayout>(Resource.Id.TitleLayout);
+				titleLayout.AddView(priceTextView);
 				priceTextView.Visibility = ViewStates.Invisible;
 				bool isLtr = Boolean.Parse(LanguageUtils.LocalizedString("isLtr"));
 
@@ -552,10 +550,10 @@ namespace com.mivalin.android.core
 						priceView.GetLocationInWindow(position);
 						// In right-to-left layouts the horizontal translation is mirrored by
 						// negating it.
-						int mul = isLtr ? 1 : -1;
+						int direction = isLtr ? 1 : -1;
 						// The target centres the floating label on the total, e.g. total at x 100,
 						// width 200, label width 60 gives 100 + 100 - 30 = 170.
-						int toLeft = (position[0] + priceView.Width / 2 - priceTextView.Width / 2) * mul;
+						int toLeft = (position[0] + priceView.Width / 2 - priceTextView.Width / 2) * direction;
 						int toTop = position[1] - priceView.Height / 2 - priceTextView.Height / 4;
 
 						priceTextView.Animate().SetDuration(750).TranslationY(toTop).TranslationX(toLeft).Start();

@@ -17,25 +17,25 @@ namespace com.mivalin.android.core
         private const int INITIAL_POS = 25;
         private int pos;
         private long lastTick;
-        private Paint paintRedLine;
+        private Paint linePaint;
         private int left;
         private int right;
-        private int animWidth;
+        private int maxPos;
         private int fwdCount;
         private const int fwdJump = 5;
         private int viewHeight;
         private int viewWidth;
         private Android.Graphics.Drawables.GradientDrawable border;
-        private object mSvgLock = new object();
+        private object drawLock = new object();
         private bool fwd = true;
 
         public ScanAnimation(Context context) : base(context)
         {
             lastTick = 0;
-            paintRedLine = new Paint();
-            paintRedLine.Color = Color.ParseColor("#C5CAE9");
-            paintRedLine.SetStyle(Paint.Style.Stroke);
-            paintRedLine.StrokeWidth = 3f;
+            linePaint = new Paint();
+            linePaint.Color = Color.ParseColor("#C5CAE9");
+            linePaint.SetStyle(Paint.Style.Stroke);
+            linePaint.StrokeWidth = 3f;
 
             border = new Android.Graphics.Drawables.GradientDrawable();
             SetBackgroundStrokeToNormal();
@@ -62,7 +62,7 @@ namespace com.mivalin.android.core
             pos = INITIAL_POS;
             // The line travels between INITIAL_POS and viewHeight - INITIAL_POS; for a 400 px view
             // that is 25 to 375.
-            animWidth = viewHeight - pos;
+            maxPos = viewHeight - pos;
             // Inset the line by one thirtieth of the width on each side, e.g. 18 px on a 540 px
             // view.
             left = w / 30;
@@ -71,17 +71,17 @@ namespace com.mivalin.android.core
 
         protected override void OnDraw(Canvas canvas)
         {
-            lock (mSvgLock)
+            lock (drawLock)
             {
                 // DateTime ticks are 100 ns, so dividing by 1000 gives units of 100 µs; DELAY 100
                 // means the line steps at most every 10 ms.
                 if ((DateTime.Now.Ticks - lastTick) / 1000 >= DELAY)
                 {
-                    if (fwd && pos < animWidth)
+                    if (fwd && pos < maxPos)
                     {
                         pos += fwdJump;
                         fwdCount++;
-                        if (pos >= animWidth)
+                        if (pos >= maxPos)
                         {
                             fwd = false;
                         }
@@ -101,7 +101,7 @@ namespace com.mivalin.android.core
                     lastTick = DateTime.Now.Ticks;
                 }
 
-                canvas.DrawRect(left, pos, right, pos + 1, paintRedLine);
+                canvas.DrawRect(left, pos, right, pos + 1, linePaint);
                 // Requesting another draw from every OnDraw keeps the animation running for as
                 // long as the view is attached.
                 PostInvalidate();

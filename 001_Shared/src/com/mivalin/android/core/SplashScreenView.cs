@@ -135,7 +135,7 @@ namespace com.mivalin.android.core
             bool agree = pref.GetBoolean("agree", false);
             if (agree)
             {
-                Thread t = new Thread(speedyLoadTrick);
+                Thread t = new Thread(signIn);
                 t.Start();
             }
             else
@@ -176,7 +176,7 @@ namespace com.mivalin.android.core
             }
         }
 
-        private async void speedyLoadTrick()
+        private async void signIn()
         {
             // A missing or empty server address is replaced by the one in resources, and the user
             // is marked signed out with no operator.
@@ -277,28 +277,28 @@ namespace com.mivalin.android.core
         {
            var approveBtn = ContentView.FindViewById<Button>(Resource.Id.eulaApproveBtn);
             var exitBtn = ContentView.FindViewById<Button>(Resource.Id.eulaExitBtn);
-            var txtView = ContentView.FindViewById<TextView>(Resource.Id.textView1);
+            var titleTextView = ContentView.FindViewById<TextView>(Resource.Id.textView1);
             // Without texts, labels come from resources; with texts, the order is title, exit,
             // approve.
             if (texts == null)
             {
                 approveBtn.Text = Resources.GetString(Resource.String.confirm);
                 exitBtn.Text = Resources.GetString(Resource.String.exit);
-                txtView.Text = Resources.GetString(Resource.String.eula);
+                titleTextView.Text = Resources.GetString(Resource.String.eula);
             }
             else
             {
-                txtView.Text = texts[0];
+                titleTextView.Text = texts[0];
                 exitBtn.Text = texts[1];
                 approveBtn.Text = texts[2];
             }
           
 
             // Titles longer than 8 characters use 20 dip, shorter ones 30 dip.
-            if (txtView.Text.Length > 8)
-                txtView.SetTextSize(Android.Util.ComplexUnitType.Dip, 20);
+            if (titleTextView.Text.Length > 8)
+                titleTextView.SetTextSize(Android.Util.ComplexUnitType.Dip, 20);
             else
-                txtView.SetTextSize(Android.Util.ComplexUnitType.Dip, 30);
+                titleTextView.SetTextSize(Android.Util.ComplexUnitType.Dip, 30);
         }
 
         public bool OnTouch(View v, MotionEvent e)
@@ -367,7 +367,7 @@ namespace com.mivalin.android.core
             var prefEditor = pref.Edit();
             prefEditor.PutBoolean("agree", true);
             prefEditor.Commit();
-            Thread t = new Thread(speedyLoadTrick);
+            Thread t = new Thread(signIn);
             t.Start();
             eulaDialog.Dismiss();
         }

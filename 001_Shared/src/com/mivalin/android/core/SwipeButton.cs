@@ -64,7 +64,6 @@ namespace com.mivalin.android.core
             slideButton.SetImageResource(Resource.Drawable.pay_white);
             slidingButton = slideButton;
 
-            Drawable lineDrawable = ContextCompat.GetDrawable(context, Resource.Drawable.Line);
             RelativeLayout.LayoutParams slideButtonLayoutParams = new RelativeLayout.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
             slideButtonLayoutParams.AddRule(LayoutRules.AlignParentLeft);
             slideButtonLayoutParams.AddRule(LayoutRules.CenterVertical);
@@ -164,11 +163,11 @@ namespace com.mivalin.android.core
             if (currentActivity is UserDetailsView)
             {
                 var detailsView = (UserDetailsView)currentActivity;
-                Boolean ok = detailsView.validateInput();
+                Boolean isValid = detailsView.validateInput();
 
                 // When validation fails the slider is reset so the user can try again; once paid,
                 // later releases do nothing.
-                if (!payed && ok)
+                if (!payed && isValid)
                 {
                     isPayment = true;
                     detailsView.payTransaction();
@@ -181,11 +180,11 @@ namespace com.mivalin.android.core
             }
             else if (currentActivity is com.mivalin.android.core.Views.SavedPaymentUserView)
             {
-                var detailsView = (com.mivalin.android.core.Views.SavedPaymentUserView)currentActivity;
+                var savedPaymentView = (com.mivalin.android.core.Views.SavedPaymentUserView)currentActivity;
                 if (!payed)
                 {
                     isPayment = true;
-                    detailsView.ViewModel.payTransaction();
+                    savedPaymentView.ViewModel.payTransaction();
                     payed = true;
                 }
             }

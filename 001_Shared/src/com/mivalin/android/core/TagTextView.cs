@@ -18,8 +18,8 @@ namespace com.mivalin.android.core
 		public TagTextView (string text, Color textColor) : base(Application.Context)
 		{
 			SetBackgroundResource (Resource.Drawable.badge_circle_blue);
-			Color textColor2 = new Color (ContextCompat.GetColor(Application.Context, Resource.Color.tagtext));
-			SetTextColor (textColor2);
+			Color tagTextColor = new Color (ContextCompat.GetColor(Application.Context, Resource.Color.tagtext));
+			SetTextColor (tagTextColor);
 			this.Text = text;
 			TextSize = 10;
 			TextAlignment = TextAlignment.Center;

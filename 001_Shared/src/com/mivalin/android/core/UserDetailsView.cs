@@ -167,7 +167,7 @@ namespace com.mivalin.android.core
 		/// </summary>
 		public bool validateInput() {
 			if (selectedCard == null) {
-				cretaeToast(LanguageUtils.LocalizedString("Title_50001"));
+				createToast(LanguageUtils.LocalizedString("Title_50001"));
 				return false;
 			} else if (String.IsNullOrEmpty(cardNo.Text)) {
 				cardNo.RequestFocus();
@@ -197,7 +197,7 @@ namespace com.mivalin.android.core
 			return true;
 		}
 
-		private void cretaeToast(String msg)
+		private void createToast(String msg)
 		{
 			validationToast = Toast.MakeText (this, msg, ToastLength.Short);
 			validationToast.SetGravity(GravityFlags.Center, 0, 0);
@@ -261,41 +261,41 @@ namespace com.mivalin.android.core
 			}
 		}
 
-		public void OnFailed(Java.Lang.Exception p0, PayMeError p1)
+		public void OnFailed(Java.Lang.Exception exception, PayMeError error)
 		{
-			NavigateErrorView(p1);
+			NavigateErrorView(error);
 		}
 
-		public void OnSuccess(Java.Lang.Object p0)
+		public void OnSuccess(Java.Lang.Object response)
 		{
 			// The sale is paid in two steps: generating a sale yields an id, and paying it with
 			// the card details follows. The card arguments come from the mobilePaymentArgs field
 			// set in payTransaction.
-			if (p0 is GenerateSaleResponse){
-				var genRes = (GenerateSaleResponse)p0;
+			if (response is GenerateSaleResponse){
+				var genRes = (GenerateSaleResponse)response;
 				var locUtil = (LocalizationUtil) Mvx.Resolve<ILocalizationUtil>();
 				var additionalFields = locUtil.GetMobilePaymentAdditionalData (FindViewById<LinearLayout> (Resource.Id.fieldsLayout));
 				PayTransaction(mobilePaymentArgs, genRes.PaymeSaleId, additionalFields);
 			}
-			else if (p0 is PaySaleResponse)
+			else if (response is PaySaleResponse)
 				NavigateOKView();			
 		}
 
-		private void NavigateErrorView(PayMeError p1){
+		private void NavigateErrorView(PayMeError error){
 			var viewDispatcher = Mvx.Resolve<IMvxViewDispatcher>();
 			// Shows the service's error detail text on the error screen.
-			var errorText = p1.StatusErrorDetails;
-			var error = MvxViewModelRequest<ErrorStatusViewModel>.GetDefaultRequest();
-			error.ParameterValues = new Dictionary<string, string>();
-			error.ParameterValues.Add("errorText", errorText);
-			viewDispatcher.ShowViewModel(error);
+			var errorText = error.StatusErrorDetails;
+			var errorRequest = MvxViewModelRequest<ErrorStatusViewModel>.GetDefaultRequest();
+			errorRequest.ParameterValues = new Dictionary<string, string>();
+			errorRequest.ParameterValues.Add("errorText", errorText);
+			viewDispatcher.ShowViewModel(errorRequest);
 		}
 
 		private void NavigateOKView(){
 			var viewDispatcher = Mvx.Resolve<IMvxViewDispatcher>();
-			var ok = MvxViewModelRequest<OkStatusViewModel>.GetDefaultRequest();
-			ok.ParameterValues = new Dictionary<string, string>();
-			viewDispatcher.ShowViewModel(ok);
+			var okRequest = MvxViewModelRequest<OkStatusViewModel>.GetDefaultRequest();
+			okRequest.ParameterValues = new Dictionary<string, string>();
+			viewDispatcher.ShowViewModel(okRequest);
 
 		}
 

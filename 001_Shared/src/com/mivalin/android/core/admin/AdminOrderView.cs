@@ -49,21 +49,21 @@ namespace com.mivalin.android.core.admin
         /// </summary>
         void addManualBarcodeButton()
         {
-            LinearLayout groupBtn = (LinearLayout)this.LayoutInflater.Inflate(Resource.Layout.ManualBarcodeButton, null);
-            groupBtn.SetBackgroundResource(Resource.Drawable.manual_barcode_background);
+            LinearLayout manualBarcodeButton = (LinearLayout)this.LayoutInflater.Inflate(Resource.Layout.ManualBarcodeButton, null);
+            manualBarcodeButton.SetBackgroundResource(Resource.Drawable.manual_barcode_background);
 
-            int length = convertDpToPixel(50);
-            var lParams = new RelativeLayout.LayoutParams(length, length);
-            lParams.AddRule(LayoutRules.AlignParentBottom);
-            lParams.AddRule(LayoutRules.AlignParentLeft);
-            lParams.BottomMargin = 25;
-            lParams.LeftMargin = 25;
+            int buttonSize = convertDpToPixel(50);
+            var layoutParams = new RelativeLayout.LayoutParams(buttonSize, buttonSize);
+            layoutParams.AddRule(LayoutRules.AlignParentBottom);
+            layoutParams.AddRule(LayoutRules.AlignParentLeft);
+            layoutParams.BottomMargin = 25;
+            layoutParams.LeftMargin = 25;
 
 
-            groupBtn.SetOnClickListener(new ButtonOnClickListener(addManualBarcode));
-            groupBtn.LayoutParameters = lParams;
-            picker.AddView(groupBtn);
-            groupBtn.TranslationY = -25;
+            manualBarcodeButton.SetOnClickListener(new ButtonOnClickListener(addManualBarcode));
+            manualBarcodeButton.LayoutParameters = layoutParams;
+            picker.AddView(manualBarcodeButton);
+            manualBarcodeButton.TranslationY = -25;
         }
 
         protected override Scandit.ScanditSDKAutoAdjustingBarcodePicker GetPicker()
@@ -98,9 +98,9 @@ namespace com.mivalin.android.core.admin
 				return new MvxCommand (() => {
 					
 					var popup = Cirrious.CrossCore.Mvx.Resolve<Shared.ISmartPopup>();
-                    popup.ConfirmDisplayer(( obj) =>
+                    popup.ConfirmDisplayer(( confirmed) =>
                     {
-                        if (obj)
+                        if (confirmed)
                         {
                             goBack();
                         }
@@ -130,9 +130,9 @@ namespace com.mivalin.android.core.admin
 				return new MvxCommand (() => {
 					
 					var popup = Cirrious.CrossCore.Mvx.Resolve<Shared.ISmartPopup>();
-                    popup.ConfirmDisplayer((obj) =>
+                    popup.ConfirmDisplayer((confirmed) =>
                     {
-                        if (obj)
+                        if (confirmed)
                         {
                             ViewModel.GoMainViewModel.Execute();
                         }
@@ -212,8 +212,8 @@ namespace com.mivalin.android.core.admin
 
         private void setNumberOfItemsText(int totalItems, int scannedItems)
         {
-            TextView tView = this.FindViewById<TextView>(Resource.Id.numberOfItemsScanned);
-            tView.Text = scannedItems+"/"+totalItems;
+            TextView itemsCountTextView = this.FindViewById<TextView>(Resource.Id.numberOfItemsScanned);
+            itemsCountTextView.Text = scannedItems+"/"+totalItems;
         }
 
         public void DidScanBarcode (string barcode, string symbology)
@@ -263,9 +263,9 @@ namespace com.mivalin.android.core.admin
                 {
                     // Detaches the animation first so AddView never gets a view that already has a
                     // parent.
-                    var tempParent = this.scanAnimationView.Parent;
-                    if (tempParent != null)
-                        ((RelativeLayout)tempParent).RemoveView(this.scanAnimationView);
+                    var animationParent = this.scanAnimationView.Parent;
+                    if (animationParent != null)
+                        ((RelativeLayout)animationParent).RemoveView(this.scanAnimationView);
 
                     if (!AppManager.instance.settings.IsRescanComplete)
                     {
